@@ -1,0 +1,4 @@
+public partial class uiMainLoop : UnityEngine.MonoBehaviour {
+    private void thisIsMyToDoList() {
+    }
+}
