@@ -9,7 +9,7 @@ public partial class uiMainLoop : MonoBehaviour {
 		// gives none.
 		int numTrainingCycles = (int) (7*weeksElapsed);
 		for(int i=0; i<numTrainingCycles; i++) {
-			ui.db.IterateTrainingCycle(userTeamID, incpopUpIterOnCompletion);
+			StartCoroutine(doPlayerTrainingPhase(userTeamID, weeksElapsed, incpopUpIterOnCompletion));
 			// Pausing only on even cycles spreads the work across frames.
 			if(i%2==0) {
 				yield return new WaitForSeconds(0.2f);

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Text;
 using Ionic.Zip;
 
-public class uiMainLoop : MonoBehaviour {
+public partial class uiMainLoop : MonoBehaviour {
 	
 	/// <summary>
 	/// Weekly contract pass over every team. It pays wages scaled by weeksElapsed, counts contracts

@@ -1034,7 +1034,7 @@ public partial class uiMainLoop: MonoBehaviour
 		}
 		if (ui.popupIteration == 38 && progressVal > 0.97f) {
 			bool initialise = true;
-			StartCoroutine(COROUTINEgenerateLeaguePlayoffSchedule(initialise,getCurrFranchiseHalfLength()) );
+			StartCoroutine(addnewcomps(initialise,getCurrFranchiseHalfLength()) );
 			ui.popupIteration ++;
 			ui.rolloverDetialsString = "Generating and Checking Schedule";
 		}

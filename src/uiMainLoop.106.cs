@@ -2,7 +2,6 @@ using UnityEngine;
 
 public partial class uiMainLoop : MonoBehaviour
 {
-    public uidata ui;
     /// <summary>
     /// Coroutine that opens a new season. It always posts the welcome message first, even when
     /// there are no teams, then resets current-season stats one step per frame.

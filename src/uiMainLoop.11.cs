@@ -6,32 +6,15 @@ using System;
 
 public partial class uiMainLoop : MonoBehaviour {
 	
-	public	const float 	_HOUSE_FRACTIONAL_GAIN = 0.55f;
-	public	const float 	_WAGERING_OPENS_MINS_BEFORE_GAMES_AVAIL_PLAYOFFS = 120.0f;
-	public	const int 		_AI_RECRUTMENT_AGE_THRESH = 22;
-	public 	const float 	_ABS_WEIGHT_TRAIN_EFFECT_RANGE = 10.0f;
-	public	const float 	_TICKET_PRICE = 25.0f;
-	public	const float 	_INJURY_AND_COUNTRY_FLAG_WIDTH_HEIGHT = 20.0f;
 	
-	private Texture2D 	gameLogoSmall;
 	
-	private Texture2D 	blackTex;
 	
-	private Texture2D 	shineTex2;
-	private Texture2D 	shineTex3;
 	
-	private Texture2D 	genTex04;
-	private Texture2D 	genTex28;
-	private Texture2D 	genTex35;
 	
 	//Flag Border
-	private Texture2D 	flagBorderTex;
 	
-	private Texture2D[] iconsTex;
 	
-	public 	uidata ui;
 	
-	public 	float ui_design_width;
 	
 	/// <summary>
 	/// Draws the 37 px header strip and its left, middle and right parts. It returns the y just

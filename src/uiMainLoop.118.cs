@@ -9,7 +9,7 @@ using Ionic.Zip;
 /// Unity component whose screen methods draw with the immediate-mode GUI. Their data lives in ui,
 /// where table slots are reused across screens and overwritten by each screen's init.
 /// </summary>
-public class uiMainLoop : MonoBehaviour {
+public partial class uiMainLoop : MonoBehaviour {
 
 	/// <summary>
 	/// Draws the player statistics screen and handles its input. GUI calls are only valid during

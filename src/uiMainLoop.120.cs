@@ -3,11 +3,9 @@ using System.Collections;
 using System.IO;
 using UnityEngine.UI;
 using System;
-using UnityEngine.EventSystems;
 using Ionic.Zip;
 using System.Linq;
 using System.Security.Cryptography;
-using MatchdayManager;
 using UnityEngine.Events;
 
 public partial class uiMainLoop : MonoBehaviour {

@@ -9,7 +9,7 @@ using Ionic.Zip;
 public partial class uiMainLoop: MonoBehaviour {
 	
 	// add new comps function
-	private	IEnumerator addnewcomps (int halflength) {
+	private	IEnumerator addnewcomps (bool incpopUpIterOnCompletion, int halflength) {
 		
 		
 		// This coroutine walks every competition in leaguedetials and, when the current round is
@@ -18,7 +18,7 @@ public partial class uiMainLoop: MonoBehaviour {
 		// values add nothing. The halflength argument is copied unchanged into the halflength
 		// column of every match row inserted.
 		ArrayList sourceComps = new ArrayList();
-		sourceComps = na.ui.db.BasicQueryReturnArrayList("SELECT leagueID FROM leaguedetials;");
+		sourceComps = ui.db.BasicQueryReturnArrayList("SELECT leagueID FROM leaguedetials;");
 		
 		// With no rows in leaguedetials nothing is scheduled, but the popup counter and the final
 		// yield still run.
@@ -34,10 +34,10 @@ public partial class uiMainLoop: MonoBehaviour {
 				
 				// Season and round are read once per competition, before any insert. Every new
 				// match gets season sep and round cr + 1.
-				int sep = na.getCurrentSeasonOfLeague(currentCompID);
-				int cr = na.getCurrentRoundOfLeague(currentCompID);
+				int sep = getCurrentSeasonOfLeague(currentCompID);
+				int cr = getCurrentRoundOfLeague(currentCompID);
 				// compstructure picks which bracket block below runs for this competition.
-				int compstructure = na.getCompStructure(currentCompID);
+				int compstructure = getCompStructure(currentCompID);
 				// At least one frame passes per competition even when nothing is scheduled, so a
 				// long league list is spread over several frames.
 				yield return null;
@@ -71,7 +71,7 @@ public partial class uiMainLoop: MonoBehaviour {
 						sep.ToString() + " AND leagueID = " +
 						currentCompID.ToString() + ";";
 					ArrayList matchList = new ArrayList();
-					matchList = na.ui.db.BasicQueryReturnArrayList(qry);
+					matchList = ui.db.BasicQueryReturnArrayList(qry);
 					// Nothing is scheduled while any fixture remains after the current round.
 					if (matchList.Count == 0) {
 						// Counts the distinct finals rounds already in this season (any matchtype
@@ -83,7 +83,7 @@ public partial class uiMainLoop: MonoBehaviour {
 						qry = "SELECT distinct roundnum FROM matchschedule WHERE matchtype != 0 AND leagueID = " +
 							currentCompID.ToString() + " AND seasonnum = " +
 							sep.ToString() + " ORDER BY roundnum;";
-						matchList = na.ui.db.BasicQueryReturnArrayList(qry);
+						matchList = ui.db.BasicQueryReturnArrayList(qry);
 						// The stage checks below are separate ifs, not else-ifs. This count is
 						// taken once before all of them, so rows inserted by one stage never make
 						// a later check in the same call pass.
@@ -112,7 +112,7 @@ public partial class uiMainLoop: MonoBehaviour {
 							// A fresh list per query, since each query's rows are read
 							// independently.
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								ArrayList line = new ArrayList();
 								line = (ArrayList)massQ[0];
@@ -123,7 +123,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND conferenceID = 1 AND divisionID = 2 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 1;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								ArrayList line = new ArrayList();
 								line = (ArrayList)massQ[0];
@@ -134,7 +134,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND conferenceID = 1 AND divisionID = 3 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 1;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								ArrayList line = new ArrayList();
 								line = (ArrayList)massQ[0];
@@ -145,7 +145,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND conferenceID = 1 AND divisionID = 4 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 1;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								ArrayList line = new ArrayList();
 								line = (ArrayList)massQ[0];
@@ -158,7 +158,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND conferenceID = 1 AND divisionID = 1 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 2;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								ArrayList line = new ArrayList();
 								line = (ArrayList)massQ[1];
@@ -169,7 +169,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND conferenceID = 1 AND divisionID = 2 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 2;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								ArrayList line = new ArrayList();
 								line = (ArrayList)massQ[1];
@@ -180,7 +180,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND conferenceID = 1 AND divisionID = 3 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 2;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								ArrayList line = new ArrayList();
 								line = (ArrayList)massQ[1];
@@ -191,7 +191,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND conferenceID = 1 AND divisionID = 4 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 2;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								ArrayList line = new ArrayList();
 								line = (ArrayList)massQ[1];
@@ -241,7 +241,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								// Column 10, fullsim, is 1 only when the user's team is home or
 								// away. Both sides of the comparison come from int.ToString(), so
 								// equal ids give equal strings.
-								if (insertWaitPoints[2] == na.ui.userTeamID.ToString() || insertWaitPoints[3] == na.ui.userTeamID.ToString()) {
+								if (insertWaitPoints[2] == ui.userTeamID.ToString() || insertWaitPoints[3] == ui.userTeamID.ToString()) {
 									insertWaitPoints[10] = "1";
 								} else {
 									insertWaitPoints[10] = "0";
@@ -395,7 +395,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								
 								// One row is inserted per pass, with a frame yield after each so
 								// that the four inserts spread over four frames.
-								na.ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
+								ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
 								// Yielding after each insert keeps any single frame to one
 								// database write.
 								yield return null;
@@ -412,7 +412,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND matchtype = 1 AND seasonnum = " +
 								sep.ToString() + " ORDER BY roundnum DESC,  matchID LIMIT 4;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							int[] winners = new int[4];
 							// With no qualifying finals found nothing is inserted for this stage.
 							if (massQ.Count > 0) {
@@ -478,7 +478,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									insertWaitPoints[7] = "0";
 									insertWaitPoints[8] = "0";
 									insertWaitPoints[9] = "0";
-									if (insertWaitPoints[2] == na.ui.userTeamID.ToString() || insertWaitPoints[3] == na.ui.userTeamID.ToString()) {
+									if (insertWaitPoints[2] == ui.userTeamID.ToString() || insertWaitPoints[3] == ui.userTeamID.ToString()) {
 										insertWaitPoints[10] = "1";
 									} else {
 										insertWaitPoints[10] = "0";
@@ -617,7 +617,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									insertWaitPoints[142] = "20000";
 									insertWaitPoints[143] = "0";
 									insertWaitPoints[144] = (halflength).ToString();
-									na.ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
+									ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
 									yield return null;
 								}
 							}
@@ -632,7 +632,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND matchtype = 2 AND seasonnum = " +
 								sep.ToString() + " ORDER BY roundnum DESC LIMIT 2;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							// Each entry receives the winner of one semi final, computed by the
 							// draw rule above.
 							int[] loserteams = new int[2];
@@ -679,7 +679,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								// final. Example: semi winners placed 5th and 2nd come back as 2nd
 								// then 5th, so 2nd hosts.
 								massQ = new ArrayList();
-								massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+								massQ = ui.db.BasicQueryReturnArrayList(qry);
 								if (massQ.Count > 0) {
 									for (int i = 0; i < massQ.Count; i++) {
 										ArrayList line = new ArrayList();
@@ -703,7 +703,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								insertWaitPoints[7] = "0";
 								insertWaitPoints[8] = "0";
 								insertWaitPoints[9] = "0";
-								if (insertWaitPoints[2] == na.ui.userTeamID.ToString() || insertWaitPoints[3] == na.ui.userTeamID.ToString()) {
+								if (insertWaitPoints[2] == ui.userTeamID.ToString() || insertWaitPoints[3] == ui.userTeamID.ToString()) {
 									insertWaitPoints[10] = "1";
 								} else {
 									insertWaitPoints[10] = "0";
@@ -842,7 +842,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								insertWaitPoints[142] = "20000";
 								insertWaitPoints[143] = "0";
 								insertWaitPoints[144] = (halflength).ToString();
-								na.ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
+								ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
 							}
 						}
 					}
@@ -856,14 +856,14 @@ public partial class uiMainLoop: MonoBehaviour {
 						sep.ToString() + " AND leagueID = " +
 						currentCompID.ToString() + ";";
 					ArrayList matchList = new ArrayList();
-					matchList = na.ui.db.BasicQueryReturnArrayList(qry);
+					matchList = ui.db.BasicQueryReturnArrayList(qry);
 					// The same guard as format 9: nothing is added while a fixture exists after
 					// round cr.
 					if (matchList.Count == 0) {
 						qry = "SELECT distinct roundnum FROM matchschedule WHERE matchtype != 0 AND leagueID = " +
 							currentCompID.ToString() + " AND seasonnum = " +
 							sep.ToString() + " ORDER BY roundnum;";
-						matchList = na.ui.db.BasicQueryReturnArrayList(qry);
+						matchList = ui.db.BasicQueryReturnArrayList(qry);
 						int numberOfPlayoffRounds = matchList.Count;
 						
 						split playLooper;
@@ -881,7 +881,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND conferenceID = 1 AND divisionID = 1 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 1;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								ArrayList line = new ArrayList();
 								line = (ArrayList)massQ[0];
@@ -892,7 +892,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND conferenceID = 1 AND divisionID = 2 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 1;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								ArrayList line = new ArrayList();
 								line = (ArrayList)massQ[0];
@@ -903,7 +903,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND conferenceID = 1 AND divisionID = 3 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 1;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								ArrayList line = new ArrayList();
 								line = (ArrayList)massQ[0];
@@ -919,7 +919,7 @@ public partial class uiMainLoop: MonoBehaviour {
 							// Example: winners placed 4th, 1st and 7th overall become seeds 1, 2
 							// and 3 as 1st, 4th and 7th.
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								for (int i = 0; i < massQ.Count; i++) {
 									ArrayList line = new ArrayList();
@@ -938,7 +938,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								finalsteamids[1] + " AND teamid != " +
 								finalsteamids[2] + " ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 5;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								for (int i = 0; i < 5; i++) {
 									ArrayList line = new ArrayList();
@@ -981,7 +981,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								insertWaitPoints[8] = "0";
 								insertWaitPoints[9] = "0";
 
-								if (insertWaitPoints[2] == na.ui.userTeamID.ToString() || insertWaitPoints[3] == na.ui.userTeamID.ToString()) {
+								if (insertWaitPoints[2] == ui.userTeamID.ToString() || insertWaitPoints[3] == ui.userTeamID.ToString()) {
 									insertWaitPoints[10] = "1";
 								} else {
 									insertWaitPoints[10] = "0";
@@ -1123,7 +1123,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								insertWaitPoints[144] = (halflength).ToString();
 
 								// One row per pass, followed by a frame yield.
-								na.ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
+								ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
 								yield return null;
 							}
 						}
@@ -1137,7 +1137,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND matchtype = 1 AND seasonnum = " +
 								sep.ToString() + " ORDER BY roundnum DESC,  matchID LIMIT 4;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							// Sized for the four qualifying final winners.
 							int[] winners = new int[4];
 							if (massQ.Count > 0) {
@@ -1198,7 +1198,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									insertWaitPoints[8] = "0";
 									insertWaitPoints[9] = "0";
 									
-									if (insertWaitPoints[2] == na.ui.userTeamID.ToString() || insertWaitPoints[3] == na.ui.userTeamID.ToString()) {
+									if (insertWaitPoints[2] == ui.userTeamID.ToString() || insertWaitPoints[3] == ui.userTeamID.ToString()) {
 										insertWaitPoints[10] = "1";
 									} else {
 										insertWaitPoints[10] = "0";
@@ -1337,7 +1337,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									insertWaitPoints[142] = "20000";
 									insertWaitPoints[143] = "0";
 									insertWaitPoints[144] = (halflength).ToString();
-									na.ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
+									ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
 									yield return null;
 								}
 							}
@@ -1352,7 +1352,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND matchtype = 2 AND seasonnum = " +
 								sep.ToString() + " ORDER BY roundnum DESC LIMIT 2;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							// Each entry receives the winner of one semi final.
 							int[] loserteams = new int[2];
 							if (massQ.Count > 0) {
@@ -1394,7 +1394,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								// The better-placed finalist goes to index 0 and hosts the grand
 								// final.
 								massQ = new ArrayList();
-								massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+								massQ = ui.db.BasicQueryReturnArrayList(qry);
 								if (massQ.Count > 0) {
 									for (int i = 0; i < massQ.Count; i++) {
 										ArrayList line = new ArrayList();
@@ -1420,7 +1420,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									insertWaitPoints[7] = "0";
 									insertWaitPoints[8] = "0";
 									insertWaitPoints[9] = "0";
-									if (insertWaitPoints[2] == na.ui.userTeamID.ToString() || insertWaitPoints[3] == na.ui.userTeamID.ToString()) {
+									if (insertWaitPoints[2] == ui.userTeamID.ToString() || insertWaitPoints[3] == ui.userTeamID.ToString()) {
 										insertWaitPoints[10] = "1";
 									} else {
 										insertWaitPoints[10] = "0";
@@ -1559,7 +1559,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									insertWaitPoints[142] = "20000";
 									insertWaitPoints[143] = "0";
 									insertWaitPoints[144] = (halflength).ToString();
-									na.ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
+									ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
 								}
 							}
 						}
@@ -1575,14 +1575,14 @@ public partial class uiMainLoop: MonoBehaviour {
 						sep.ToString() + " AND leagueID = " +
 						currentCompID.ToString() + ";";
 					ArrayList matchList = new ArrayList();
-					matchList = na.ui.db.BasicQueryReturnArrayList(qry);
+					matchList = ui.db.BasicQueryReturnArrayList(qry);
 					// The same guard as the other formats: the next stage is built only when
 					// nothing is scheduled after round cr.
 					if (matchList.Count == 0) {
 						qry = "SELECT distinct roundnum FROM matchschedule WHERE matchtype != 0 AND leagueID = " +
 							currentCompID.ToString() + " AND seasonnum = " +
 							sep.ToString() + " ORDER BY roundnum;";
-						matchList = na.ui.db.BasicQueryReturnArrayList(qry);
+						matchList = ui.db.BasicQueryReturnArrayList(qry);
 						int numberOfPlayoffRounds = matchList.Count;
 						
 						split playLooper;
@@ -1605,7 +1605,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND divisionID = 1 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid;";
 							ArrayList rbnteams = new ArrayList();
-							rbnteams = na.ui.db.BasicQueryReturnArrayList(qry);
+							rbnteams = ui.db.BasicQueryReturnArrayList(qry);
 							if (rbnteams.Count > 0) {
 								for (int i = 0; i < rbnteams.Count; i++) {
 									ArrayList line = new ArrayList();
@@ -1625,7 +1625,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND divisionID = 2 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid;";
 							rbnteams = new ArrayList();
-							rbnteams = na.ui.db.BasicQueryReturnArrayList(qry);
+							rbnteams = ui.db.BasicQueryReturnArrayList(qry);
 							if (rbnteams.Count > 0) {
 								for (int i = 0; i < rbnteams.Count; i++) {
 									ArrayList line = new ArrayList();
@@ -1662,7 +1662,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								insertWaitPoints[7] = "0";
 								insertWaitPoints[8] = "0";
 								insertWaitPoints[9] = "0";
-								if (insertWaitPoints[2] == na.ui.userTeamID.ToString() || insertWaitPoints[3] == na.ui.userTeamID.ToString()) {
+								if (insertWaitPoints[2] == ui.userTeamID.ToString() || insertWaitPoints[3] == ui.userTeamID.ToString()) {
 									insertWaitPoints[10] = "1";
 								} else {
 									insertWaitPoints[10] = "0";
@@ -1802,7 +1802,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								insertWaitPoints[143] = "0";
 								insertWaitPoints[144] = (halflength).ToString();
 								// Both crossover rows are written without a yield between them.
-								na.ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
+								ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
 							}
 							// One frame passes after the crossover round has been written.
 							yield return null;
@@ -1817,7 +1817,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND matchtype = 1 AND seasonnum = " +
 								sep.ToString() + " ORDER BY roundnum DESC LIMIT 2;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							// Sized for the two crossover winners.
 							int[] winners = new int[2];
 							if (massQ.Count > 0) {
@@ -1861,7 +1861,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								// After this sort winners[0] is the better-placed qualifier and
 								// winners[1] the lower one.
 								massQ = new ArrayList();
-								massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+								massQ = ui.db.BasicQueryReturnArrayList(qry);
 								if (massQ.Count > 0) {
 									for (int i = 0; i < massQ.Count; i++) {
 										ArrayList line = new ArrayList();
@@ -1882,7 +1882,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									currentCompID.ToString() + " AND divisionID = 1 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid;";
 								massQ = new ArrayList();
-								massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+								massQ = ui.db.BasicQueryReturnArrayList(qry);
 								if (massQ.Count > 0) {
 									for (int i = 0; i < massQ.Count; i++) {
 										ArrayList line = new ArrayList();
@@ -1900,7 +1900,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									currentCompID.ToString() + " AND divisionID = 2 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid;";
 								massQ = new ArrayList();
-								massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+								massQ = ui.db.BasicQueryReturnArrayList(qry);
 								if (massQ.Count > 0) {
 									for (int i = 0; i < massQ.Count; i++) {
 										ArrayList line = new ArrayList();
@@ -1919,7 +1919,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								// After this sort High is the better-placed division leader and
 								// Low the other.
 								massQ = new ArrayList();
-								massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+								massQ = ui.db.BasicQueryReturnArrayList(qry);
 								if (massQ.Count > 0) {
 									for (int i = 0; i < massQ.Count; i++) {
 										ArrayList line = new ArrayList();
@@ -1955,7 +1955,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									insertWaitPoints[7] = "0";
 									insertWaitPoints[8] = "0";
 									insertWaitPoints[9] = "0";
-									if (insertWaitPoints[2] == na.ui.userTeamID.ToString() || insertWaitPoints[3] == na.ui.userTeamID.ToString()) {
+									if (insertWaitPoints[2] == ui.userTeamID.ToString() || insertWaitPoints[3] == ui.userTeamID.ToString()) {
 										insertWaitPoints[10] = "1";
 									} else {
 										insertWaitPoints[10] = "0";
@@ -2094,7 +2094,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									insertWaitPoints[142] = "20000";
 									insertWaitPoints[143] = "0";
 									insertWaitPoints[144] = (halflength).ToString();
-									na.ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
+									ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
 								}
 							}
 							// One frame passes after the semis have been written.
@@ -2110,7 +2110,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND matchtype = 2 AND seasonnum = " +
 								sep.ToString() + " ORDER BY roundnum DESC LIMIT 2;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							int[] loserteams = new int[2];
 							if (massQ.Count > 0) {
 								int loserIter = 0;
@@ -2149,7 +2149,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								// The better-placed finalist goes to index 0 and hosts the grand
 								// final.
 								massQ = new ArrayList();
-								massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+								massQ = ui.db.BasicQueryReturnArrayList(qry);
 								if (massQ.Count > 0) {
 									for (int i = 0; i < massQ.Count; i++) {
 										ArrayList line = new ArrayList();
@@ -2171,7 +2171,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								insertWaitPoints[7] = "0";
 								insertWaitPoints[8] = "0";
 								insertWaitPoints[9] = "0";
-								if (insertWaitPoints[2] == na.ui.userTeamID.ToString() || insertWaitPoints[3] == na.ui.userTeamID.ToString()) {
+								if (insertWaitPoints[2] == ui.userTeamID.ToString() || insertWaitPoints[3] == ui.userTeamID.ToString()) {
 									insertWaitPoints[10] = "1";
 								} else {
 									insertWaitPoints[10] = "0";
@@ -2310,7 +2310,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								insertWaitPoints[142] = "20000";
 								insertWaitPoints[143] = "0";
 								insertWaitPoints[144] = (halflength).ToString();
-								na.ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
+								ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
 							}
 						}
 					}
@@ -2323,12 +2323,12 @@ public partial class uiMainLoop: MonoBehaviour {
 						sep.ToString() + " AND leagueID = " +
 						currentCompID.ToString() + ";";
 					ArrayList matchList = new ArrayList();
-					matchList = na.ui.db.BasicQueryReturnArrayList(qry);
+					matchList = ui.db.BasicQueryReturnArrayList(qry);
 					if (matchList.Count == 0) {
 						qry = "SELECT distinct roundnum FROM matchschedule WHERE matchtype != 0 AND leagueID = " +
 							currentCompID.ToString() + " AND seasonnum = " +
 							sep.ToString() + " ORDER BY roundnum;";
-						matchList = na.ui.db.BasicQueryReturnArrayList(qry);
+						matchList = ui.db.BasicQueryReturnArrayList(qry);
 						int numberOfPlayoffRounds = matchList.Count;
 						
 						split playLooper;
@@ -2346,7 +2346,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND conferenceID = 1 AND divisionID = 1 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 1;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								ArrayList line = new ArrayList();
 								line = (ArrayList)massQ[0];
@@ -2357,7 +2357,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND conferenceID = 1 AND divisionID = 2 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 1;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								ArrayList line = new ArrayList();
 								line = (ArrayList)massQ[0];
@@ -2368,7 +2368,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND conferenceID = 1 AND divisionID = 3 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 1;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								ArrayList line = new ArrayList();
 								line = (ArrayList)massQ[0];
@@ -2379,7 +2379,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND conferenceID = 1 AND divisionID = 4 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 1;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								ArrayList line = new ArrayList();
 								line = (ArrayList)massQ[0];
@@ -2391,7 +2391,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND conferenceID = 1 AND divisionID = 1 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 2;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								ArrayList line = new ArrayList();
 								line = (ArrayList)massQ[1];
@@ -2402,7 +2402,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND conferenceID = 1 AND divisionID = 2 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 2;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								ArrayList line = new ArrayList();
 								line = (ArrayList)massQ[1];
@@ -2413,7 +2413,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND conferenceID = 1 AND divisionID = 3 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 2;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								ArrayList line = new ArrayList();
 								line = (ArrayList)massQ[1];
@@ -2424,7 +2424,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND conferenceID = 1 AND divisionID = 4 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 2;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								ArrayList line = new ArrayList();
 								line = (ArrayList)massQ[1];
@@ -2464,7 +2464,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								insertWaitPoints[8] = "0";
 								insertWaitPoints[9] = "0";
 
-								if (insertWaitPoints[2] == na.ui.userTeamID.ToString() || insertWaitPoints[3] == na.ui.userTeamID.ToString()) {
+								if (insertWaitPoints[2] == ui.userTeamID.ToString() || insertWaitPoints[3] == ui.userTeamID.ToString()) {
 									insertWaitPoints[10] = "1";
 								} else {
 									insertWaitPoints[10] = "0";
@@ -2605,7 +2605,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								insertWaitPoints[143] = "0";
 								insertWaitPoints[144] = (halflength).ToString();
 
-								na.ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
+								ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
 								yield return null;
 							}
 						}
@@ -2619,7 +2619,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND matchtype = 1 AND seasonnum = " +
 								sep.ToString() + " ORDER BY roundnum DESC,  matchID LIMIT 4;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							// Sized for the four qualifying final winners.
 							int[] winners = new int[4];
 							if (massQ.Count > 0) {
@@ -2672,7 +2672,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									insertWaitPoints[8] = "0";
 									insertWaitPoints[9] = "0";
 									
-									if (insertWaitPoints[2] == na.ui.userTeamID.ToString() || insertWaitPoints[3] == na.ui.userTeamID.ToString()) {
+									if (insertWaitPoints[2] == ui.userTeamID.ToString() || insertWaitPoints[3] == ui.userTeamID.ToString()) {
 										insertWaitPoints[10] = "1";
 									} else {
 										insertWaitPoints[10] = "0";
@@ -2811,7 +2811,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									insertWaitPoints[142] = "20000";
 									insertWaitPoints[143] = "0";
 									insertWaitPoints[144] = (halflength).ToString();
-									na.ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
+									ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
 									yield return null;
 								}
 							}
@@ -2826,7 +2826,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND matchtype = 2 AND seasonnum = " +
 								sep.ToString() + " ORDER BY roundnum DESC LIMIT 2;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							int[] loserteams = new int[2];
 							if (massQ.Count > 0) {
 								int loserIter = 0;
@@ -2865,7 +2865,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								// The better-placed finalist goes to index 0 and hosts the grand
 								// final.
 								massQ = new ArrayList();
-								massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+								massQ = ui.db.BasicQueryReturnArrayList(qry);
 								if (massQ.Count > 0) {
 									for (int i = 0; i < massQ.Count; i++) {
 										ArrayList line = new ArrayList();
@@ -2886,7 +2886,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								insertWaitPoints[7] = "0";
 								insertWaitPoints[8] = "0";
 								insertWaitPoints[9] = "0";
-								if (insertWaitPoints[2] == na.ui.userTeamID.ToString() || insertWaitPoints[3] == na.ui.userTeamID.ToString()) {
+								if (insertWaitPoints[2] == ui.userTeamID.ToString() || insertWaitPoints[3] == ui.userTeamID.ToString()) {
 									insertWaitPoints[10] = "1";
 								} else {
 									insertWaitPoints[10] = "0";
@@ -3025,7 +3025,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								insertWaitPoints[142] = "20000";
 								insertWaitPoints[143] = "0";
 								insertWaitPoints[144] = (halflength).ToString();
-								na.ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
+								ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
 							}
 						}
 					}
@@ -3039,12 +3039,12 @@ public partial class uiMainLoop: MonoBehaviour {
 						sep.ToString() + " AND leagueID = " +
 						currentCompID.ToString() + ";";
 					ArrayList matchList = new ArrayList();
-					matchList = na.ui.db.BasicQueryReturnArrayList(qry);
+					matchList = ui.db.BasicQueryReturnArrayList(qry);
 					if (matchList.Count == 0) {
 						qry = "SELECT distinct roundnum FROM matchschedule WHERE matchtype != 0 AND leagueID = " +
 							currentCompID.ToString() + " AND seasonnum = " +
 							sep.ToString() + " ORDER BY roundnum;";
-						matchList = na.ui.db.BasicQueryReturnArrayList(qry);
+						matchList = ui.db.BasicQueryReturnArrayList(qry);
 						// The round count is taken before matchList is reused for the team and
 						// match queries below, so overwriting matchList does not change which
 						// stage runs.
@@ -3068,7 +3068,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + 
 								" ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid;";
 							matchList = new ArrayList();
-							matchList = na.ui.db.BasicQueryReturnArrayList(qry);
+							matchList = ui.db.BasicQueryReturnArrayList(qry);
 							if (matchList.Count > 0) {
 								for (int i = 0; i < matchList.Count; i++) {
 									ArrayList line = new ArrayList();
@@ -3109,7 +3109,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								insertWaitPoints[7] = "0";
 								insertWaitPoints[8] = "0";
 								insertWaitPoints[9] = "0";
-								if (insertWaitPoints[2] == na.ui.userTeamID.ToString() || insertWaitPoints[3] == na.ui.userTeamID.ToString()) {
+								if (insertWaitPoints[2] == ui.userTeamID.ToString() || insertWaitPoints[3] == ui.userTeamID.ToString()) {
 									insertWaitPoints[10] = "1";
 								} else {
 									insertWaitPoints[10] = "0";
@@ -3248,7 +3248,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								insertWaitPoints[142] = "20000";
 								insertWaitPoints[143] = "0";
 								insertWaitPoints[144] = (halflength).ToString();
-								na.ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
+								ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
 							}
 							// One frame passes after the two qualifying finals have been written.
 							yield return null;
@@ -3264,7 +3264,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND matchtype = 1 AND seasonnum = " +
 								sep.ToString() + " ORDER BY roundnum DESC LIMIT 2;";
 							matchList = new ArrayList();
-							matchList = na.ui.db.BasicQueryReturnArrayList(qry);
+							matchList = ui.db.BasicQueryReturnArrayList(qry);
 							// Sized for the two qualifying final winners.
 							int[] winners = new int[2];
 							if (matchList.Count > 0) {
@@ -3306,7 +3306,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								// After this sort winners[0] is the better-placed qualifier and
 								// winners[1] the lower one.
 								matchList = new ArrayList();
-								matchList = na.ui.db.BasicQueryReturnArrayList(qry);
+								matchList = ui.db.BasicQueryReturnArrayList(qry);
 								if (matchList.Count > 0) {
 									for (int i = 0; i < matchList.Count; i++) {
 										ArrayList line = new ArrayList();
@@ -3324,7 +3324,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									currentCompID.ToString() + 
 									" ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid;";
 								matchList = new ArrayList();
-								matchList = na.ui.db.BasicQueryReturnArrayList(qry);
+								matchList = ui.db.BasicQueryReturnArrayList(qry);
 								if (matchList.Count > 0) {
 									for (int i = 0; i < matchList.Count; i++) {
 										ArrayList line = new ArrayList();
@@ -3360,7 +3360,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									insertWaitPoints[7] = "0";
 									insertWaitPoints[8] = "0";
 									insertWaitPoints[9] = "0";
-									if (insertWaitPoints[2] == na.ui.userTeamID.ToString() || insertWaitPoints[3] == na.ui.userTeamID.ToString()) {
+									if (insertWaitPoints[2] == ui.userTeamID.ToString() || insertWaitPoints[3] == ui.userTeamID.ToString()) {
 										insertWaitPoints[10] = "1";
 									} else {
 										insertWaitPoints[10] = "0";
@@ -3499,7 +3499,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									insertWaitPoints[142] = "20000";
 									insertWaitPoints[143] = "0";
 									insertWaitPoints[144] = (halflength).ToString();
-									na.ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
+									ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
 								}
 							}
 							yield return null;
@@ -3514,7 +3514,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND matchtype = 2 AND seasonnum = " +
 								sep.ToString() + " ORDER BY roundnum DESC LIMIT 2;";
 							matchList = new ArrayList();
-							matchList = na.ui.db.BasicQueryReturnArrayList(qry);
+							matchList = ui.db.BasicQueryReturnArrayList(qry);
 							int[] winners = new int[2];
 							if (matchList.Count > 0) {
 								int winnerIter = 0;
@@ -3556,7 +3556,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								// The better-placed finalist goes to index 0 and hosts the grand
 								// final.
 								matchList = new ArrayList();
-								matchList = na.ui.db.BasicQueryReturnArrayList(qry);
+								matchList = ui.db.BasicQueryReturnArrayList(qry);
 								if (matchList.Count > 0) {
 									for (int i = 0; i < matchList.Count; i++) {
 										ArrayList line = new ArrayList();
@@ -3576,7 +3576,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								insertWaitPoints[7] = "0";
 								insertWaitPoints[8] = "0";
 								insertWaitPoints[9] = "0";
-								if (insertWaitPoints[2] == na.ui.userTeamID.ToString() || insertWaitPoints[3] == na.ui.userTeamID.ToString()) {
+								if (insertWaitPoints[2] == ui.userTeamID.ToString() || insertWaitPoints[3] == ui.userTeamID.ToString()) {
 									insertWaitPoints[10] = "1";
 								} else {
 									insertWaitPoints[10] = "0";
@@ -3715,7 +3715,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								insertWaitPoints[142] = "20000";
 								insertWaitPoints[143] = "0";
 								insertWaitPoints[144] = (halflength).ToString();
-								na.ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
+								ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
 							}
 						}
 					}
@@ -3729,12 +3729,12 @@ public partial class uiMainLoop: MonoBehaviour {
 						sep.ToString() + " AND leagueID = " +
 						currentCompID.ToString() + ";";
 					ArrayList matchList = new ArrayList();
-					matchList = na.ui.db.BasicQueryReturnArrayList(qry);
+					matchList = ui.db.BasicQueryReturnArrayList(qry);
 					if (matchList.Count == 0) {
 						qry = "SELECT distinct roundnum FROM matchschedule WHERE matchtype != 0 AND leagueID = " +
 							currentCompID.ToString() + " AND seasonnum = " +
 							sep.ToString() + " ORDER BY roundnum;";
-						matchList = na.ui.db.BasicQueryReturnArrayList(qry);
+						matchList = ui.db.BasicQueryReturnArrayList(qry);
 						int numberOfPlayoffRounds = matchList.Count;
 						
 						split playLooper;
@@ -3752,7 +3752,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + 
 								" ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 4;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								for (int i = 0; i < massQ.Count; i++) {
 									ArrayList line = new ArrayList();
@@ -3786,7 +3786,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								insertWaitPoints[8] = "0";
 								insertWaitPoints[9] = "0";
 
-								if (insertWaitPoints[2] == na.ui.userTeamID.ToString() || insertWaitPoints[3] == na.ui.userTeamID.ToString()) {
+								if (insertWaitPoints[2] == ui.userTeamID.ToString() || insertWaitPoints[3] == ui.userTeamID.ToString()) {
 									insertWaitPoints[10] = "1";
 								} else {
 									insertWaitPoints[10] = "0";
@@ -3926,7 +3926,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								insertWaitPoints[142] = "20000";
 								insertWaitPoints[143] = "0";
 								insertWaitPoints[144] = (halflength).ToString();
-								na.ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
+								ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
 								yield return null;
 							}
 						}
@@ -3940,7 +3940,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND matchtype = 2 AND seasonnum = " +
 								sep.ToString() + " ORDER BY roundnum DESC LIMIT 2;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							// Sized for the two semi final winners.
 							int[] winners = new int[2];
 							if (massQ.Count > 0) {
@@ -3980,7 +3980,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								// The better-placed finalist goes to index 0 and hosts the grand
 								// final.
 								massQ = new ArrayList();
-								massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+								massQ = ui.db.BasicQueryReturnArrayList(qry);
 								if (massQ.Count > 0) {
 									for (int i = 0; i < massQ.Count; i++) {
 										ArrayList line = new ArrayList();
@@ -4001,7 +4001,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								insertWaitPoints[7] = "0";
 								insertWaitPoints[8] = "0";
 								insertWaitPoints[9] = "0";
-								if (insertWaitPoints[2] == na.ui.userTeamID.ToString() || insertWaitPoints[3] == na.ui.userTeamID.ToString()) {
+								if (insertWaitPoints[2] == ui.userTeamID.ToString() || insertWaitPoints[3] == ui.userTeamID.ToString()) {
 									insertWaitPoints[10] = "1";
 								} else {
 									insertWaitPoints[10] = "0";
@@ -4140,7 +4140,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								insertWaitPoints[142] = "20000";
 								insertWaitPoints[143] = "0";
 								insertWaitPoints[144] = (halflength).ToString();
-								na.ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
+								ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
 							}
 						}
 					}
@@ -4154,12 +4154,12 @@ public partial class uiMainLoop: MonoBehaviour {
 						sep.ToString() + " AND leagueID = " +
 						currentCompID.ToString() + ";";
 					ArrayList matchList = new ArrayList();
-					matchList = na.ui.db.BasicQueryReturnArrayList(qry);
+					matchList = ui.db.BasicQueryReturnArrayList(qry);
 					if (matchList.Count == 0) {
 						qry = "SELECT distinct roundnum FROM matchschedule WHERE matchtype != 0 AND leagueID = " +
 							currentCompID.ToString() + " AND seasonnum = " +
 							sep.ToString() + " ORDER BY roundnum;";
-						matchList = na.ui.db.BasicQueryReturnArrayList(qry);
+						matchList = ui.db.BasicQueryReturnArrayList(qry);
 						int numberOfPlayoffRounds = matchList.Count;
 						
 						split playLooper;
@@ -4178,7 +4178,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND conferenceID = 1 AND divisionID = 1 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 1;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								ArrayList line = new ArrayList();
 								line = (ArrayList)massQ[0];
@@ -4189,7 +4189,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND conferenceID = 1 AND divisionID = 2 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 1;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								ArrayList line = new ArrayList();
 								line = (ArrayList)massQ[0];
@@ -4201,7 +4201,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND conferenceID = 2 AND divisionID = 1 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 1;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								ArrayList line = new ArrayList();
 								line = (ArrayList)massQ[0];
@@ -4212,7 +4212,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND conferenceID = 2 AND divisionID = 2 " + 
 								"ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 1;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								ArrayList line = new ArrayList();
 								line = (ArrayList)massQ[0];
@@ -4229,7 +4229,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								finalsteamids[2] + " AND teamid != " +
 								finalsteamids[3] + " ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 3;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								for (int i = 0; i < massQ.Count; i++) {
 									ArrayList line = new ArrayList();
@@ -4251,7 +4251,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								finalsteamids[5] + " AND teamid != " +
 								finalsteamids[6] + " ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid LIMIT 1;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								ArrayList line = new ArrayList();
 								line = (ArrayList)massQ[0];
@@ -4275,7 +4275,7 @@ public partial class uiMainLoop: MonoBehaviour {
 							// winners placed 1st, 3rd, 6th and 9th overall become seeds 1, 2, 4
 							// and 7 if the wildcards sit 2nd, 4th, 5th and 7th.
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								for (int i = 0; i < massQ.Count; i++) {
 									ArrayList line = new ArrayList();
@@ -4316,7 +4316,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								insertWaitPoints[8] = "0";
 								insertWaitPoints[9] = "0";
 
-								if (insertWaitPoints[2] == na.ui.userTeamID.ToString() || insertWaitPoints[3] == na.ui.userTeamID.ToString()) {
+								if (insertWaitPoints[2] == ui.userTeamID.ToString() || insertWaitPoints[3] == ui.userTeamID.ToString()) {
 									insertWaitPoints[10] = "1";
 								} else {
 									insertWaitPoints[10] = "0";
@@ -4457,7 +4457,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								insertWaitPoints[143] = "0";
 								insertWaitPoints[144] = (halflength).ToString();
 
-								na.ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
+								ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
 								yield return null;
 							}
 						}
@@ -4471,7 +4471,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND matchtype = 1 AND seasonnum = " +
 								sep.ToString() + " ORDER BY roundnum DESC LIMIT 4;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							// Sized for the four qualifying final winners.
 							int[] winners = new int[4];
 							if (massQ.Count > 0) {
@@ -4513,7 +4513,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								// Reseeding the four qualifying final winners by ladder puts them
 								// in seed order regardless of which match each came from.
 								massQ = new ArrayList();
-								massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+								massQ = ui.db.BasicQueryReturnArrayList(qry);
 								if (massQ.Count > 0) {
 									for (int i = 0; i < massQ.Count; i++) {
 										ArrayList line = new ArrayList();
@@ -4545,7 +4545,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									insertWaitPoints[8] = "0";
 									insertWaitPoints[9] = "0";
 
-									if (insertWaitPoints[2] == na.ui.userTeamID.ToString() || insertWaitPoints[3] == na.ui.userTeamID.ToString()) {
+									if (insertWaitPoints[2] == ui.userTeamID.ToString() || insertWaitPoints[3] == ui.userTeamID.ToString()) {
 										insertWaitPoints[10] = "1";
 									} else {
 										insertWaitPoints[10] = "0";
@@ -4685,7 +4685,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									insertWaitPoints[142] = "20000";
 									insertWaitPoints[143] = "0";
 									insertWaitPoints[144] = (halflength).ToString();
-									na.ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
+									ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
 									yield return null;
 								}
 							}
@@ -4700,7 +4700,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND matchtype = 2 AND seasonnum = " +
 								sep.ToString() + " ORDER BY roundnum DESC LIMIT 2;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							int[] loserteams = new int[2];
 							if (massQ.Count > 0) {
 								int loserIter = 0;
@@ -4739,7 +4739,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								// The better-placed finalist goes to index 0 and hosts the grand
 								// final.
 								massQ = new ArrayList();
-								massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+								massQ = ui.db.BasicQueryReturnArrayList(qry);
 								if (massQ.Count > 0) {
 									for (int i = 0; i < massQ.Count; i++) {
 										ArrayList line = new ArrayList();
@@ -4765,7 +4765,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									insertWaitPoints[7] = "0";
 									insertWaitPoints[8] = "0";
 									insertWaitPoints[9] = "0";
-									if (insertWaitPoints[2] == na.ui.userTeamID.ToString() || insertWaitPoints[3] == na.ui.userTeamID.ToString()) {
+									if (insertWaitPoints[2] == ui.userTeamID.ToString() || insertWaitPoints[3] == ui.userTeamID.ToString()) {
 										insertWaitPoints[10] = "1";
 									} else {
 										insertWaitPoints[10] = "0";
@@ -4904,7 +4904,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									insertWaitPoints[142] = "20000";
 									insertWaitPoints[143] = "0";
 									insertWaitPoints[144] = (halflength).ToString();
-									na.ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
+									ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
 								}
 							}
 						}
@@ -4920,12 +4920,12 @@ public partial class uiMainLoop: MonoBehaviour {
 						sep.ToString() + " AND leagueID = " +
 						currentCompID.ToString() + ";";
 					ArrayList matchList = new ArrayList();
-					matchList = na.ui.db.BasicQueryReturnArrayList(qry);
+					matchList = ui.db.BasicQueryReturnArrayList(qry);
 					if (matchList.Count == 0) {
 						qry = "SELECT distinct roundnum FROM matchschedule WHERE matchtype != 0 AND leagueID = " +
 							currentCompID.ToString() + " AND seasonnum = " +
 							sep.ToString() + " ORDER BY roundnum;";
-						matchList = na.ui.db.BasicQueryReturnArrayList(qry);
+						matchList = ui.db.BasicQueryReturnArrayList(qry);
 						// Formats 1 to 9 each decide their stage from this count in the same way.
 						int numberOfPlayoffRounds = matchList.Count;
 						
@@ -4940,7 +4940,7 @@ public partial class uiMainLoop: MonoBehaviour {
 							int[] conferenceids = new int[2];
 							qry = "SELECT conferenceID  FROM conferencenames WHERE leagueID = " + currentCompID + ";";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								for (int i = 0; i < massQ.Count; i++) {
 									ArrayList line = new ArrayList();
@@ -4961,7 +4961,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								qry = "SELECT divisionID  FROM divisionnames WHERE leagueID = " + currentCompID + 
 									" AND conferenceID = " + conferenceids[c].ToString() + ";";
 								massQ = new ArrayList();
-								massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+								massQ = ui.db.BasicQueryReturnArrayList(qry);
 								if (massQ.Count > 0) {
 									for (int i = 0; i < massQ.Count; i++) {
 										ArrayList line = new ArrayList();
@@ -4988,7 +4988,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									conferenceids[c].ToString() + 
 									" ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid;";
 								massQ = new ArrayList();
-								massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+								massQ = ui.db.BasicQueryReturnArrayList(qry);
 								if (massQ.Count > 0) {
 									int winnerIter = 0;
 									// Walking the conference ladder from the top, the first team
@@ -5040,7 +5040,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									insertWaitPoints[7] = "0";
 									insertWaitPoints[8] = "0";
 									insertWaitPoints[9] = "0";
-									if (insertWaitPoints[2] == na.ui.userTeamID.ToString() || insertWaitPoints[3] == na.ui.userTeamID.ToString()) {
+									if (insertWaitPoints[2] == ui.userTeamID.ToString() || insertWaitPoints[3] == ui.userTeamID.ToString()) {
 										insertWaitPoints[10] = "1";
 									} else {
 										insertWaitPoints[10] = "0";
@@ -5179,7 +5179,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									insertWaitPoints[142] = "20000";
 									insertWaitPoints[143] = "0";
 									insertWaitPoints[144] = (halflength).ToString();
-									na.ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
+									ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
 								}
 								// One frame passes per conference after its two inserts.
 								yield return null;
@@ -5193,7 +5193,7 @@ public partial class uiMainLoop: MonoBehaviour {
 							int[] conferenceids = new int[2];
 							qry = "SELECT conferenceID  FROM conferencenames WHERE leagueID = " + currentCompID + ";";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							if (massQ.Count > 0) {
 								for (int i = 0; i < massQ.Count; i++) {
 									ArrayList line = new ArrayList();
@@ -5215,7 +5215,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									currentCompID.ToString() + " AND matchtype = 1 AND seasonnum = " +
 									sep.ToString() + " ORDER BY roundnum DESC LIMIT 4;";
 								massQ = new ArrayList();
-								massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+								massQ = ui.db.BasicQueryReturnArrayList(qry);
 								// Sized for the two qualifying final winners of one conference.
 								int[] winners = new int[2];
 								if (massQ.Count > 0) {
@@ -5252,7 +5252,7 @@ public partial class uiMainLoop: MonoBehaviour {
 											winnerID.ToString() + " AND conferenceID = " + 
 											conferenceids[c].ToString() + ";";
 										ArrayList confCheck = new ArrayList();
-										confCheck = na.ui.db.BasicQueryReturnArrayList(qry);
+										confCheck = ui.db.BasicQueryReturnArrayList(qry);
 										// A winner outside conference c is skipped without taking
 										// a slot.
 										if (confCheck.Count > 0) {
@@ -5268,7 +5268,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									// Ordering the two conference qualifiers by ladder makes the
 									// better-placed one the home team of the conference final.
 									massQ = new ArrayList();
-									massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+									massQ = ui.db.BasicQueryReturnArrayList(qry);
 									if (massQ.Count > 0) {
 										for (int i = 0; i < massQ.Count; i++) {
 											ArrayList line = new ArrayList();
@@ -5289,7 +5289,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									insertWaitPoints[7] = "0";
 									insertWaitPoints[8] = "0";
 									insertWaitPoints[9] = "0";
-									if (insertWaitPoints[2] == na.ui.userTeamID.ToString() || insertWaitPoints[3] == na.ui.userTeamID.ToString()) {
+									if (insertWaitPoints[2] == ui.userTeamID.ToString() || insertWaitPoints[3] == ui.userTeamID.ToString()) {
 										insertWaitPoints[10] = "1";
 									} else {
 										insertWaitPoints[10] = "0";
@@ -5428,7 +5428,7 @@ public partial class uiMainLoop: MonoBehaviour {
 									insertWaitPoints[142] = "20000";
 									insertWaitPoints[143] = "0";
 									insertWaitPoints[144] = (halflength).ToString();
-									na.ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
+									ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
 								}
 								// One frame passes per conference after its conference final.
 								yield return null;
@@ -5443,7 +5443,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								currentCompID.ToString() + " AND matchtype = 2 AND seasonnum = " +
 								sep.ToString() + " ORDER BY roundnum DESC LIMIT 2;";
 							massQ = new ArrayList();
-							massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+							massQ = ui.db.BasicQueryReturnArrayList(qry);
 							int[] loserteams = new int[2];
 							if (massQ.Count > 0) {
 								int loserIter = 0;
@@ -5483,7 +5483,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								// The better-placed conference winner goes to index 0 and hosts
 								// the grand final.
 								massQ = new ArrayList();
-								massQ = na.ui.db.BasicQueryReturnArrayList(qry);
+								massQ = ui.db.BasicQueryReturnArrayList(qry);
 								if (massQ.Count > 0) {
 									for (int i = 0; i < massQ.Count; i++) {
 										ArrayList line = new ArrayList();
@@ -5503,7 +5503,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								insertWaitPoints[7] = "0";
 								insertWaitPoints[8] = "0";
 								insertWaitPoints[9] = "0";
-								if (insertWaitPoints[2] == na.ui.userTeamID.ToString() || insertWaitPoints[3] == na.ui.userTeamID.ToString()) {
+								if (insertWaitPoints[2] == ui.userTeamID.ToString() || insertWaitPoints[3] == ui.userTeamID.ToString()) {
 									insertWaitPoints[10] = "1";
 								} else {
 									insertWaitPoints[10] = "0";
@@ -5642,7 +5642,7 @@ public partial class uiMainLoop: MonoBehaviour {
 								insertWaitPoints[142] = "20000";
 								insertWaitPoints[143] = "0";
 								insertWaitPoints[144] = (halflength).ToString();
-								na.ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
+								ui.db.InsertIntoSpecific(sql, insertTable, insertWaitPoints);
 							}
 						}
 					}
@@ -5653,7 +5653,7 @@ public partial class uiMainLoop: MonoBehaviour {
 		// The counter moves once per full pass over every competition, after the last insert, and
 		// only when incpopUpIterOnCompletion is set.
 		if (incpopUpIterOnCompletion) {
-			na.ui.popupIteration ++;
+			ui.popupIteration ++;
 		}
 		
 		// The coroutine always ends with a yield, so one more frame passes after the counter

@@ -11,7 +11,7 @@ public partial class uiMainLoop : MonoBehaviour
   /// market values, and saves them. Each phase runs only when its ui flag is set, and yields spread
   /// the work over frames.
   /// </summary>
-  IEnumerator doPlayerTrainingPhase( int idx, bool incpopUpIterOnCompletion )
+  IEnumerator doPlayerTrainingPhase( int userTeamID, float weeksElapsed, bool incpopUpIterOnCompletion )
   {
     string query = string.Empty;
     System.Collections.ArrayList dataList = new System.Collections.ArrayList();

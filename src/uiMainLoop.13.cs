@@ -5,7 +5,7 @@ using UnityEngine;
 /// The only member is a static method, so generating a kit needs neither an instance of this
 /// component nor any scene state.
 /// </summary>
-public class uiMainLoop : MonoBehaviour {
+public partial class uiMainLoop : MonoBehaviour {
 
   /// <summary>
   /// Builds one kit texture by painting layers over the base_all image in a fixed order: jersey,

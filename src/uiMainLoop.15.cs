@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.IO; //for the stream writer
-using UnityEngine.EventSystems;
 
 
 public partial class uiMainLoop : MonoBehaviour {

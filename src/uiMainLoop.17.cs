@@ -6,17 +6,11 @@ using System;
 /// Holds the wage, market value and rating formulas. Several of the public constants below also
 /// serve as multipliers inside them.
 /// </summary>
-public class uiMainLoop : MonoBehaviour
+public partial class uiMainLoop : MonoBehaviour
 {
-    public const float _MIN_HOUSE_OFFER_PRICE = 1.15f;
-    public const float _WAGERING_OPENS_MINS_BEFORE_GAMES_AVAIL_PLAYOFFS = 120f;
-    public const float _MIN_MARKET_VIEW_FACTOR = 0.9f;
-    public const float _MAX_MARKET_VIEW_FACTOR = 1.2f;
     /// <summary>
     /// Also the wage added per rating point and the divisor for the overall-rating bonuses.
     /// </summary>
-    public const float _ABS_WEIGHT_TRAIN_EFFECT_RANGE = 10f;
-    public const float _MIN_ROSTER_UPLOAD_TIME = 3.5f;
 
     /// <summary>
     /// Weekly wage is 1000 plus 10 per rating point, raised by stacked tier multipliers, then

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System;
-using common;
 
 public partial class uiMainLoop : MonoBehaviour
 {

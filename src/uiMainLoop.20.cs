@@ -8,7 +8,7 @@ using System.IO;
 /// <summary>
 /// MonoBehaviour that reads game data through ui.db and labels its output with getLocalisedString.
 /// </summary>
-public class uiMainLoop : MonoBehaviour{
+public partial class uiMainLoop : MonoBehaviour{
     /// <summary>
     /// Writes the user's team to pathToFile plus ".csv". The file has one localised header line,
     /// then one line per player sorted by surname, with 70 columns each. All rows are read and

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System;
-using SimpleFileBrowser;
 using Ionic.Zip;
 using Ionic.Zlib;
 using System.Security.Cryptography;

@@ -5,13 +5,11 @@ using System.IO;
 using Ionic.Zip;
 using UnityEngine.UI;
 using System.Security.Cryptography;
-using UnityEngine.Networking;
 using System.ComponentModel;
 using System.Net;
 
 public partial class uiMainLoop : MonoBehaviour {
 
-	public uidata ui;
 	
 
 	/// <summary>

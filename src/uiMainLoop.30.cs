@@ -4,13 +4,11 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using Ionic.Zlib;
 using Ionic.Zip;
-using System.Data.SqlClient;
 using UnityEngine.UI;
 using Debug = UnityEngine.Debug;
 
 public partial class uiMainLoop : MonoBehaviour {
 
-    public uidata ui;
 
     /// <summary>
     /// Builds engineinput/players.csv under ui.currGamePath. The file has one header row, then one

@@ -1,4 +1,3 @@
-using Boomlagoon.JSON;
 using System;
 using Ionic.Zip;
 using System.Collections;
@@ -9,23 +8,14 @@ using UnityEngine.UI;
 
 public partial class uiMainLoop : MonoBehaviour {
 	
-	public const int _AI_RECRUTMENT_AGE_THRESH = 22;
 	
-	public const float _ABS_WEIGHT_TRAIN_EFFECT_RANGE = 10;
 	
-	public const float _TICKET_PRICE = 25;	
 	
-	public const int _NEW_FRAN_DEFAULT_HALF_LENGTH = 15;
 	
-	public const int _MAX_ROSTER_DOWNLOAD_RESULTS_PER_PAGE = 10;
 	
-    public const int _MIN_TOT_FREE_AGENTS = 50;
 	
-    public const int _PLAYERS_IN_DRAFT = 75;
 	
-    public const float _INJURY_AND_COUNTRY_FLAG_WIDTH_HEIGHT = 20;
 
-	public uidata ui;
 	
 	IEnumerator COROUTINEgenerateNewFreeAgentViewings(bool incpopUpIterOnCompletion) {
 		

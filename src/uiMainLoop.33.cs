@@ -760,7 +760,7 @@ public partial class uiMainLoop : MonoBehaviour
                                     {
                                         skilltype = 8;
                                     }
-                                    starlevel = Convert.ToInt32(ovrToStarRating(strengthValue[0], ui.playerStars1StarOvrValue, ui.playerStars5StarOvrValue));
+                                    starlevel = Convert.ToInt32(ovrToStarRating(strengthValue[0], ui.playerStars1StarOvrValue, ui.playerStars5StarOvrValue, 0f));
                                     // Stars fold into blurb tiers: 0 gives 0, 1-2 give 1, 3-4 give
                                     // 2, 5 gives 3. Any other star value leaves skilllevel at 0.
                                     if (starlevel == 0) { skilllevel = 0; }
@@ -849,7 +849,7 @@ public partial class uiMainLoop : MonoBehaviour
                                     {
                                         skilltype = 8;
                                     }
-                                    starlevel = Convert.ToInt32(ovrToStarRating(strengthValue[1], ui.playerStars1StarOvrValue, ui.playerStars5StarOvrValue));
+                                    starlevel = Convert.ToInt32(ovrToStarRating(strengthValue[1], ui.playerStars1StarOvrValue, ui.playerStars5StarOvrValue, 0f));
                                     if (starlevel == 0) { skilllevel = 0; }
                                     if (starlevel == 1) { skilllevel = 1; }
                                     if (starlevel == 2) { skilllevel = 1; }

@@ -4,15 +4,6 @@ using UnityEngine.UI;
 public partial class uiMainLoop : MonoBehaviour
 {
     /// <summary>
-    /// Doubles every single quote so the value can sit inside a single-quoted SQL literal, e.g.
-    /// O'Neill becomes O''Neill. Null comes back as null.
-    /// </summary>
-    private static string escapeSqlText(string text)
-    {
-        return text == null ? null : text.Replace("'", "''");
-    }
-
-    /// <summary>
     /// Builds one row of text values, index for index with ui.allplayercolnames. That array must
     /// have at least 298 entries, since slots 0 to 297 are written; fewer throws
     /// IndexOutOfRangeException, and any extra entries are left null. Moving or inserting a column

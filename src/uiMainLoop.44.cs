@@ -7,7 +7,7 @@ using Ionic.Zip;
 using System.Threading;
 using System.Security.Cryptography;
 
-public class uiMainLoop : MonoBehaviour {
+public partial class uiMainLoop : MonoBehaviour {
 
 	//display free agents screen
 	private void FreeAgentsScreen()

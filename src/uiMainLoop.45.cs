@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using System.Xml.XPath;
 
 using System.Net.Sockets;
-using UnityEngine.Analytics;
 using Ionic.Zip;
 using UnityEngine.SceneManagement;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using System.Data.SqlClient;
 using Ionic.Zip;
 using System.IO;
 using System.Security.Cryptography;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System;
-using LitJson;
 using Ionic.Zip;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;

@@ -2,18 +2,15 @@ using System.Collections;
 using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.EventSystems;
 
 
 public partial class uiMainLoop : MonoBehaviour {
 
 	//************* CONSTANTS **************
-	public const int _MIN_TOT_FREE_AGENTS = 50;
 
 
 	///////////////////////////////////////////////////////////////////////////
 	// public variables visibile in the Inspector:
-	public uidata ui; //contains the variable database and ui screen definitions
 	///////////////////////////////////////////////////////////////////////////
 	
 	public void populateSquadHealthInjuryList()

@@ -3,27 +3,9 @@ using System.Collections;
 
 public partial class uiMainLoop : MonoBehaviour {
 	
-	public const float _HOUSE_FRACTIONAL_GAIN = 0.55f;
-	public const int _AI_RECRUTMENT_AGE_THRESH = 22;
-	public const float _MIN_MARKET_VIEW_FACTOR = 0.9f;
-	public const int _NEW_FRAN_DEFAULT_HALF_LENGTH = 15;
-	public const int _MAX_ROSTER_DOWNLOAD_RESULTS_PER_PAGE = 10;
-	public const float _INJURY_AND_COUNTRY_FLAG_WIDTH_HEIGHT = 20.0f;
 
-	private Texture2D workingAreaImage;
-	private Texture2D bgImageInGame;
-	private Texture2D bgTex1;
-	private Texture2D redTex;
-	private Texture2D genTex05;
-	private Texture2D genTex06;
-	private Texture2D genTex15;
-	private Texture2D genTex16;
-	private Texture2D genTex22;
 
-	private Texture2D [] iconsTex;
 
-	public uidata ui;
-	public float ui_design_width;
 
 	/// <summary>
 	/// Draws the inbox screen each GUI pass. On the first pass after a state change

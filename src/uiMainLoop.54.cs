@@ -3,9 +3,8 @@ using System.Collections;
 using System;
 using Ionic.Zip;
 
-public class uiMainLoop : MonoBehaviour {
+public partial class uiMainLoop : MonoBehaviour {
 
-	public uidata ui;
 
 	void updateEmailsOld(int pageNum) {
 		string sqlquery;

@@ -6,26 +6,13 @@ using UnityScript.Lang;
 
 public partial class uiMainLoop : MonoBehaviour
 	{
-    public const float _ABS_WEIGHT_TRAIN_EFFECT_RANGE = 10f;
 
-    public const float _TICKET_PRICE = 25f;
 
-    public const string _REDIRECT_FOR_PURCHASE_URL = "http://store.example/rugbymanager/purchase";
-    public const float _INJURY_AND_COUNTRY_FLAG_WIDTH_HEIGHT = 20;
 
-    private Texture2D bgImage;
-    private Texture2D gameLogo;
-    private Texture2D whiteTex;
-    private Texture2D blackTex;
-    private Texture2D blackFadeInOutTex;
 
-    private Texture2D genTex30;
 
-    private Texture2D[] countryflags;
 
-    public uidata ui;
 
-    public float ui_design_width;
 
     private void MainMenuScreenOld()
     {

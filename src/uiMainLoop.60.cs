@@ -3,19 +3,11 @@ using UnityEngine;
 
 public partial class uiMainLoop : MonoBehaviour
 {
-    public const Int32 _AI_RECRUTMENT_AGE_THRESH = 22;
-    public const Int32 _NEW_FRAN_DEFAULT_HALF_LENGTH = 15;
-    public const Int32 _MAX_ROSTER_DOWNLOAD_RESULTS_PER_PAGE = 10;
-    public const Int32 _MIN_TOT_FREE_AGENTS = 50;
-    public const Int32 _PLAYERS_IN_DRAFT = 75;
 
     /// <summary>
     /// One generated texture per side. uiJerseyTex1 belongs to teamint 0 and uiJerseyTex2 to every
     /// other teamint value.
     /// </summary>
-    Texture2D uiJerseyTex1;
-    Texture2D uiJerseyTex2;
-    public uidata ui;
 
     /// <summary>
     /// Rebuilds one side's shirt from the selected row of dataTable[jerseytableIndex]. teamint 0

@@ -8,7 +8,6 @@ using UnityEngine.UI;
 //Gamemanager. the overseer of it all.
 public partial class uiMainLoop : MonoBehaviour
 { 
-    public uidata ui;
 
 
     /// <summary>

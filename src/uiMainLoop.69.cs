@@ -8,8 +8,6 @@ public partial class uiMainLoop : MonoBehaviour {
 /// <summary>
 /// In this file it caps how many Panel objects are probed when counting panels per page.
 /// </summary>
-public const int _MIN_TOT_FREE_AGENTS = 50;
-public uidata ui;
 /// <summary>
 /// This sets up the popup only on the first draw after initialisePopUp is raised. It clears the
 /// flag and resets popupIteration, so later frames leave the text alone.

@@ -6,32 +6,11 @@ using UnityEngine.UI;
 using System.Collections;
 public partial class uiMainLoop : MonoBehaviour {
 	
-	public const float _HOUSE_FRACTIONAL_GAIN = 0.55f;
-	public const float _MIN_MARKET_VIEW_FACTOR = 0.90f;
-	public const float _ABS_WEIGHT_TRAIN_EFFECT_RANGE = 10.0f;
-	public const float _TICKET_PRICE = 25.0f; // $US in whole dollars, not in cents.
-	public const int _NEW_FRAN_DEFAULT_HALF_LENGTH = 15;
 	
-	public const float _INJURY_AND_COUNTRY_FLAG_WIDTH_HEIGHT = 20.0f;
 	// misc general textures
-	Texture2D gameLogo;
-	Texture2D progBarFillTex;
-	Texture2D whiteTex;
-	Texture2D blackTex;
-	Texture2D redTex;
-	Texture2D transparenBGTex;
-	Texture2D darkBlueTex;
-	Texture2D yellowTex;
-	Texture2D genTex10;
-	Texture2D genTex26;
-	Texture2D genTex28;
-	Texture2D genTex29;
-	public uidata ui;	// specifies functions to use SPECIFIC to a given ui screen (various render functions etc.)
 						// also holds variabvles SPECIFIC to a given ui screen.
 						// the main motive being to keep the uimainloop clean whilst maintaining a workable structure.
 	
-	public float ui_design_width;
-	public float ui_design_height;
 	// misc functions
 	public void DrawSimFixturesConfirmationPopup_OKClicked()
 	{

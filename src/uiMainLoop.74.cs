@@ -3,21 +3,9 @@ using System;
 
 public partial class uiMainLoop : MonoBehaviour
 {
-	public  const float                       _MIN_MARKET_VIEW_FACTOR						   = 0.9f;
-	public  const float                       _TICKET_PRICE							       = 25;
-	public  const float                       _INJURY_AND_COUNTRY_FLAG_WIDTH_HEIGHT          = 20f;
-	public  const float                       _ABS_WEIGHT_TRAIN_EFFECT_RANGE                 = 10f;
 	
-	private Texture2D                         gameLogoSmall;
 	
-	private Texture2D                         whiteTex;
-	private Texture2D                         blackTex;
-	private Texture2D                         redTex;
-	private Texture2D                         genTex10;
 	
-	public  uidata                            ui;
-	public  float                             ui_design_width;
-	public  float                             ui_design_height;
 		
 	//---------------------------------------------------------------------------------------------------------------
 	//GRMLive functions

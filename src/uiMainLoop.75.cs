@@ -5,8 +5,6 @@ using System.IO;
 using System.Threading;
 using System;
 using System.Xml.Serialization;
-using Mono.Data.SqliteClient;
-using UnityEngine.EventSystems;
 
 public partial class uiMainLoop : MonoBehaviour
 {

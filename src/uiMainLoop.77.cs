@@ -3,22 +3,17 @@ using UnityEngine.UI;
 using System.IO;
 using System.Xml.Serialization;
 using Ionic.Zip;
-using UnityEngine.Video;
  
 public partial class uiMainLoop : MonoBehaviour {
 	/// <summary>
 	/// This value is also the number of player rows read per side in
 	/// matchScoreSummaryStatsClickedUI.
 	/// </summary>
-	public const int _AI_RECRUTMENT_AGE_THRESH = 22; //IMPORTANT! this is used to determine who is and isnt a recruit
 	/// <summary>
 	/// Besides its name, this value serves as intdata index 10, and with 38 added as index 48, in
 	/// both summary methods.
 	/// </summary>
-	public const int _MAX_ROSTER_DOWNLOAD_RESULTS_PER_PAGE = 10;
 
-	Texture2D bgImage;
-	public uidata ui;
 	
 
 	//specific UI controls below this

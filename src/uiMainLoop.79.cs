@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Random=UnityEngine.Random;
 public partial class uiMainLoop : MonoBehaviour

@@ -12,13 +12,11 @@ using Ionic.Zip;
 /// displayplayers, edits the player at its selectedRow, and updates widgets under
 /// UI/Canvas2/CustomisationPopup.
 /// </summary>
-public class uiMainLoop : MonoBehaviour
+public partial class uiMainLoop : MonoBehaviour
 {
 	// Constants
-	public const float _INJURY_AND_COUNTRY_FLAG_WIDTH_HEIGHT = 20f;
 
     // Members
-	public uidata ui;
 
 	/// <summary>
 	/// All attribute slider handlers follow the same steps. They find the player table, read the

@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-public class uiMainLoop : MonoBehaviour
+public partial class uiMainLoop : MonoBehaviour
 {
 	/// <summary>
 	/// Draws one player card at (itemleft, itemtop) and returns its outer rect, 482.5 high and as
@@ -708,7 +708,7 @@ public class uiMainLoop : MonoBehaviour
 			rect3.width = 100f;
 			rect3.height = 30f;
 			rect3.y = position5.y + 5f;
-			GUI.Label(rect3, (this.getLocalisedString("Preferred position") + ":\n" + this.getLocalisedString(this.getHardCodedPrefPosString(player.prefposID))), "customStyle5");
+			GUI.Label(rect3, (this.getLocalisedString("Preferred position") + ":\n" + this.getLocalisedString(getHardCodedPrefPosString(player.prefposID))), "customStyle5");
 			rect3.x += rect3.width - 14f;
 			rect3.y += 35f;
 			rect3.width = 30f;

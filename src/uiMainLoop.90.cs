@@ -4,34 +4,15 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using System.IO;
-using Boomlagoon.JSON;
 using Ionic.Zip;
-using System.Data.SqlClient;
  
 public partial class uiMainLoop : MonoBehaviour {
 
-	public const string _RECOMMENDED_ROSTER_ID_1 = "14";
-	public const string _RECOMMENDED_ROSTER_ID_2 = "15";
 
-	public const float _MIN_MARKET_VIEW_FACTOR = 0.9f;
-	public const float _ABS_WEIGHT_TRAIN_EFFECT_RANGE = 10.0f;
-	public const float _TICKET_PRICE = 25.0f;
-	public const int _NEW_FRAN_DEFAULT_HALF_LENGTH = 15;
-	public const float _MIN_ROSTER_UPLOAD_TIME = 3.5f;
-	public const int _MAX_ROSTER_DOWNLOAD_RESULTS_PER_PAGE = 10;
-	public const int _MIN_TOT_FREE_AGENTS = 50;
 
-	public const float _INJURY_AND_COUNTRY_FLAG_WIDTH_HEIGHT = 20.0f;
 
-	Texture2D whiteTex;
-	Texture2D blackTex;
-	Texture2D redTex;
-	Texture2D genTex10;
 
-	public uidata ui;
 
-	public float ui_design_width = 720.0f;
-	public float ui_design_height = 1280.0f;
 	
 	//########################################
 	// START OF UI FUNCTIONS #################

@@ -4,7 +4,6 @@ using System.Text.RegularExpressions;
 
 public partial class uiMainLoop : MonoBehaviour 
 {
-	public uidata ui;
 
     /// <summary>
     /// Redraws the roster page of the sharing popup, first moving deltaPage pages if that stays in

@@ -4,7 +4,6 @@ using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using UnityEngine.EventSystems;
 using Ionic.Zip;
 using System.Text.RegularExpressions;
 using Ionic.Crc;

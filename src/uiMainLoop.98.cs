@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using System;
-using Data;
 
 public partial class uiMainLoop : MonoBehaviour {
 

@@ -2,10 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public partial class uiMainLoop : MonoBehaviour {
-	public const int _AI_RECRUTMENT_AGE_THRESH = 22; //THIS parameter controls the maximum target age for new players - it is used only for the AI (not the humans)
-	public const float _ABS_WEIGHT_TRAIN_EFFECT_RANGE = 10f; //THIS parameter controls the weight difference that will result in a different weight training modifier
-	public const int _NEW_FRAN_DEFAULT_HALF_LENGTH = 15; //THIS parameter controls the default half length for auto play (for a newly created franchise OR the user leaving the game)
-	public const int _MAX_ROSTER_DOWNLOAD_RESULTS_PER_PAGE = 10; //IMPORTANT number of roster downloads shown in page from online
 
 	/// <summary>
 	/// Returns 1 + weight_effect, always within 0.5..1.5. Settings with no branch below, or whose

@@ -1,8 +1,6 @@
 using Ionic.Zip;
-using System.Data.SqlClient;
 
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 public partial class uiMainLoop : MonoBehaviour {

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 
-public class uiMainLoop : MonoBehaviour 
+public partial class uiMainLoop : MonoBehaviour 
 {
     public const bool _NO_MANAGEMENT= true; // set to true for no management mode
 	public const string _RECOMMENDED_ROSTER_ID_1="14";
@@ -106,7 +106,7 @@ public class uiMainLoop : MonoBehaviour
 
 
 	
-	public uidata ui;
+	public uidata ui = new uidata();
 	
 	private float uiScaleX;
 	private float uiScaleY;
