@@ -1,0 +1,59 @@
+using UnityEngine;
+
+// One player as the screens and the season logic hold it.
+public struct playerData
+{
+	public Texture2D player_avatar;
+	public attributes attributes;
+	public attributes attributesInit;
+	public bool tampered;
+	public float defenseOVR;
+	public float emv;
+	public float injuryweeksremaining;
+	public float lineoutOVR;
+	public float ovr;
+	public float physicalpreviousgain;
+	public float playmakerOVR;
+	public float powerAttackOVR;
+	public float ruckOVR;
+	public float scrumOVR;
+	public float skillpreviousgain;
+	public float spaceAttackOVR;
+	public float superbootOVR;
+	public float transferminofferaccept;
+	public float uniqueTrainingFracPhysAtt;
+	public float uniqueTrainingFracSkills;
+	public float weeklypay;
+	public int ID;
+	public int contractrenewsetting;
+	public int contractweeksremaining;
+	public int focustrainingsetting;
+	public int injurytype;
+	public int leagueTeamID;
+	public int listedfortransfer;
+	public int physicalpreviousgainSetting;
+	public int physicaltrainingsetting;
+	public int prefposID;
+	public int reitrementAge;
+	public int seasonOfRetirement;
+	public int skillpreviousgainSetting;
+	public int skilltrainingsetting;
+	public int tempSquadPosInt;
+	public int trycelebration;
+	public int weighttrainingsetting;
+	public int[] tempintarray1;
+	public int[] tempintarray2;
+	public playerAppearance appearance;
+	public playerStats statsAllSeasons;
+	public playerStats statsCurrSeason;
+	public playerStats statsInternational;
+	public playerStats statsSingleGameHigh;
+	public string country;
+	public string firstname;
+	public string hf;
+	public string hi;
+	public string lastname;
+	public string leagueteamcity;
+	public string leagueteamname;
+	public string player_image_file;
+}

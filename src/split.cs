@@ -1,0 +1,5 @@
+// A row count.
+public struct split
+{
+	public int numrows;
+}
