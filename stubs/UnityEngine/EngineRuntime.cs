@@ -34,6 +34,15 @@ namespace UnityEngine
 			get { return objects.FindAll(go => !go.destroyed); }
 		}
 
+		// The object's component of that type, null if it has none (GetComponent would add one).
+		public static T FindComponent<T>(GameObject go) where T : Component
+		{
+			foreach (Component c in go.components)
+				if (c is T)
+					return (T)c;
+			return null;
+		}
+
 		public static void Reset()
 		{
 			foreach (GameObject go in objects)

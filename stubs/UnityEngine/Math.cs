@@ -34,6 +34,12 @@ namespace UnityEngine
 			get { return new Color(0f, 0f, 0f, 0f); }
 		}
 
+		// Channel by channel.
+		public static Color operator *(Color a, Color b)
+		{
+			return new Color(a.r * b.r, a.g * b.g, a.b * b.b, a.a * b.a);
+		}
+
 		// t is clamped to 0..1.
 		public static Color Lerp(Color a, Color b, float t)
 		{

@@ -167,46 +167,39 @@ namespace UnityEngine.SceneManagement
 
 namespace UnityScript.Lang
 {
-	// UnityScript's growable array of objects.
-	public class Array : IEnumerable
+	// UnityScript's growable array of objects (a list, as in UnityScript).
+	public class Array : CollectionBase
 	{
-		readonly List<object> items = new List<object>();
-
 		public Array()
 		{
 		}
 
 		public Array(params object[] values)
 		{
-			items.AddRange(values);
+			InnerList.AddRange(values);
 		}
 
 		public int length
 		{
-			get { return items.Count; }
+			get { return Count; }
 			set
 			{
-				if (value < items.Count)
-					items.RemoveRange(value, items.Count - value);
-				while (items.Count < value)
-					items.Add(null);
+				if (value < Count)
+					InnerList.RemoveRange(value, Count - value);
+				while (Count < value)
+					InnerList.Add(null);
 			}
 		}
 
 		public object this[int index]
 		{
-			get { return items[index]; }
+			get { return InnerList[index]; }
 			set
 			{
-				if (index >= items.Count)
+				if (index >= Count)
 					length = index + 1;
-				items[index] = value;
+				InnerList[index] = value;
 			}
-		}
-
-		public IEnumerator GetEnumerator()
-		{
-			return items.GetEnumerator();
 		}
 	}
 }
