@@ -294,14 +294,14 @@ public partial class uiMainLoop : MonoBehaviour {
 		kit[3] = GenerateJerseyString(Convert.ToInt32(k[30].ToString()), matchRowColour(k, 31), matchRowColour(k, 34), matchRowColour(k, 37));
 		kit[4] = GenerateJerseyString(Convert.ToInt32(k[40].ToString()), matchRowColour(k, 41), matchRowColour(k, 44), matchRowColour(k, 47));
 		kit[5] = GenerateJerseyNumberString(Convert.ToInt32(k[50].ToString()), matchRowColour(k, 51), matchRowColour(k, 54), matchRowColour(k, 57));
-		kit[6] = GenerateWaisttrimString(Convert.ToInt32(k[130].ToString()), matchRowColour(k, 131));
+		kit[6] = GenerateWaisttrimString(Convert.ToInt32(k[120].ToString()), matchRowColour(k, 121));
 		kit[7] = GenerateSponsor_frontString(Convert.ToInt32(k[60].ToString()), matchRowColour(k, 61), matchRowColour(k, 64), matchRowColour(k, 67));
 		kit[8] = GenerateSponsor_lower_backString(Convert.ToInt32(k[70].ToString()), matchRowColour(k, 71), matchRowColour(k, 74), matchRowColour(k, 77));
 		kit[9] = GenerateSponsor_upper_backString(Convert.ToInt32(k[80].ToString()), matchRowColour(k, 81), matchRowColour(k, 84), matchRowColour(k, 87));
 		kit[10] = GenerateSponsor_shortsString(Convert.ToInt32(k[90].ToString()), matchRowColour(k, 91), matchRowColour(k, 94), matchRowColour(k, 97));
 		kit[11] = GenerateOther_jerseyString(Convert.ToInt32(k[100].ToString()), matchRowColour(k, 101), matchRowColour(k, 104), matchRowColour(k, 107));
 		kit[12] = GenerateSleveSponsorString(Convert.ToInt32(k[110].ToString()), matchRowColour(k, 111), matchRowColour(k, 114), matchRowColour(k, 117));
-		kit[13] = GenerateJerseyLogoString(Convert.ToInt32(k[134].ToString()));
+		kit[13] = GenerateJerseyLogoString(Convert.ToInt32(k[124].ToString()));
 		return kit;
 	}
 
