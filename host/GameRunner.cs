@@ -19,6 +19,7 @@ public class GameRunner
 
 	public uiMainLoop Game;
 	public bool Quit;
+	int coroutineErrorsLogged;
 
 	public GameRunner(string dataDir)
 	{
@@ -88,6 +89,11 @@ public class GameRunner
 		EngineRuntime.time = EngineRuntime.time + Time.deltaTime;
 		Message("Update");
 		EngineRuntime.RunCoroutines();
+		// Unity logs an exception inside a coroutine and ends that coroutine only.
+		while (coroutineErrorsLogged < EngineRuntime.CoroutineErrors.Count)
+		{
+			Console.Error.WriteLine("exception in a coroutine: " + EngineRuntime.CoroutineErrors[coroutineErrorsLogged++]);
+		}
 		EngineRuntime.BeginGUIPass();
 		try
 		{
@@ -184,8 +190,8 @@ public class GameRunner
 			{
 				string[] parts = SplitPathAndValue(rest);
 				InputField input = GameObject.Find(parts[0]).GetComponent<InputField>();
+				// Setting the value fires onValueChanged, as a player's typing does; then the edit ends.
 				input.text = parts[1];
-				input.onValueChanged.Invoke(parts[1]);
 				input.onEndEdit.Invoke(parts[1]);
 				CheckQuit();
 				break;
@@ -195,7 +201,6 @@ public class GameRunner
 				string[] parts = SplitPathAndValue(rest);
 				Slider slider = GameObject.Find(parts[0]).GetComponent<Slider>();
 				slider.value = float.Parse(parts[1], CultureInfo.InvariantCulture);
-				slider.onValueChanged.Invoke(slider.value);
 				CheckQuit();
 				break;
 			}
@@ -204,7 +209,6 @@ public class GameRunner
 				string[] parts = SplitPathAndValue(rest);
 				Dropdown dropdown = GameObject.Find(parts[0]).GetComponent<Dropdown>();
 				dropdown.value = int.Parse(parts[1], CultureInfo.InvariantCulture);
-				dropdown.onValueChanged.Invoke(dropdown.value);
 				CheckQuit();
 				break;
 			}
@@ -220,7 +224,7 @@ public class GameRunner
 		return string.Empty;
 	}
 
-	// "PATH VALUE": the value is the last word for numbers, the text after the path otherwise.
+	// "PATH VALUE": the value is everything after the path.
 	// Paths of the scene hold no spaces.
 	static string[] SplitPathAndValue(string rest)
 	{
