@@ -1857,6 +1857,10 @@ public partial class uiMainLoop : MonoBehaviour {
 			
 				// Commits every update made since BeginTransaction.
 				ui.db.CommitTransaction();		    
+				// The team's ratings follow its selected line-up.
+				if(xch > -1 && ui.dataTable[xch].numrows > 0) {
+					updateThisTeamsTeamOVRs(ui.dataTable[xch].dataRow[ui.dataTable[xch].selectedRow].intdata[1], ui.dataTable[xch].dataRow[ui.dataTable[xch].selectedRow].intdata[2]);
+				}
 			    
 			    
 				// When a popup request caused the exit, the popup is opened after the save.
