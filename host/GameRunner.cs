@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -87,23 +86,29 @@ public class GameRunner
 		Time.frameCount = Time.frameCount + 1;
 		EngineRuntime.frame = Time.frameCount;
 		EngineRuntime.time = EngineRuntime.time + Time.deltaTime;
-		Message("Update");
-		EngineRuntime.RunCoroutines();
-		// Unity logs an exception inside a coroutine and ends that coroutine only.
-		while (coroutineErrorsLogged < EngineRuntime.CoroutineErrors.Count)
-		{
-			Console.Error.WriteLine("exception in a coroutine: " + EngineRuntime.CoroutineErrors[coroutineErrorsLogged++]);
-		}
-		EngineRuntime.BeginGUIPass();
 		try
 		{
-			Message("OnGUI");
+			Message("Update");
+			EngineRuntime.RunCoroutines();
+			// Unity logs an exception inside a coroutine and ends that coroutine only.
+			while (coroutineErrorsLogged < EngineRuntime.CoroutineErrors.Count)
+			{
+				Console.Error.WriteLine("exception in a coroutine: " + EngineRuntime.CoroutineErrors[coroutineErrorsLogged++]);
+			}
+			EngineRuntime.BeginGUIPass();
+			try
+			{
+				Message("OnGUI");
+			}
+			finally
+			{
+				EngineRuntime.EndGUIPass();
+			}
 		}
 		finally
 		{
-			EngineRuntime.EndGUIPass();
+			EngineRuntime.anyKey = false;
 		}
-		EngineRuntime.anyKey = false;
 		CheckQuit();
 	}
 
