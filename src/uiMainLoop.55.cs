@@ -342,13 +342,13 @@ public partial class uiMainLoop : MonoBehaviour
 		ui.contFranEnabled = false;
 
 		// Directory.GetDirectories throws if custdata/savegames/ does not exist, and the rest of
-		// start-up would then not run. Any subfolder at all enables the continue-franchise option.
+		// start-up would then not run. Any subfolder not marked deleted enables the continue-franchise option.
 		string path3 = ui.custDataPath + "savegames/";
 		string[] dirsGames;
 		dirsGames = Directory.GetDirectories(path3);
-		if(dirsGames.Length>0)
+		for(int i=0;i<dirsGames.Length;i++)
 		{
-			ui.contFranEnabled = true;
+			if(!File.Exists(dirsGames[i] + "/delete.txt")) ui.contFranEnabled = true;
 		}		
 		
 		//corruption check
