@@ -52,13 +52,13 @@ public partial class uiMainLoop : MonoBehaviour {
 
 	// Rebuilds "currentpageemails" with emailsPerPage rows from rows of (inboxmsgid, unread, subject,
 	// body, seasonnum, roundnum); unfilled rows keep id 0. The selected message stays selected while
-	// it is on the page; another page starts on its first row; a fresh inbox opens on the row of the
-	// recent message the home screen linked to.
+	// it is on the page; another page starts on its first row; with none selected yet, the page
+	// opens on the row of the recent message the home screen linked to.
 	void setEmailPage(int page, ArrayList rows) {
 		int pageTab = TableIndexFromTableName("currentpageemails");
 		int selectedID = -1;
 		int selectedIndex = ui.recentMessageID;
-		if (ui.dataTable[pageTab].numrows > 0) {
+		if (ui.dataTable[pageTab].numrows > 0 && ui.dataTable[pageTab].dataRow[ui.dataTable[pageTab].selectedRow].intdata[0] > 0) {
 			selectedIndex = ui.dataTable[pageTab].selectedRow;
 			selectedID = ui.dataTable[pageTab].dataRow[selectedIndex].intdata[0];
 			if (page != ui.emailCurrPage) {

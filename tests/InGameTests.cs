@@ -71,7 +71,11 @@ public class InGameTests
 		runner.Run("call fixturesDropDownChanged 4");
 		Assert.Equal("Round: 5", Text(Home + "/FixturesPanel/Scroll View/Viewport/Content/Panel1/RoundText"));
 
-		runner.Run("click " + Home + "/RecentMessagesPanel/Scroll View/Viewport/Content/Panel1/ViewButton");
+		runner.Game.ui.db.BasicQueryReturnArrayList("INSERT INTO inboxmessages (inboxmsgid, unread, subject, body, seasonnum, roundnum) VALUES (NULL, 1, 'Later news', 'Body', 1, 1);");
+		Open(runner, "inboxClicked");
+		Open(runner, "homeClicked");
+		Assert.Equal("Later news", Text(Home + "/RecentMessagesPanel/Scroll View/Viewport/Content/Panel1/SubjectText"));
+		runner.Run("click " + Home + "/RecentMessagesPanel/Scroll View/Viewport/Content/Panel2/ViewButton");
 		runner.Run("frames 2");
 		Assert.Equal(uiMainLoop.uiState.inbox, runner.Game.ui.currState);
 		Assert.Equal("Round 1 - Welcome to the club", Text(Selected + "/SubjectText"));
