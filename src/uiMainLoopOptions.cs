@@ -292,6 +292,8 @@ public partial class uiMainLoop: MonoBehaviour
               break;
             }
          setCurrFranchiseHalfLength(ui.dataTable[i].dataRow[ui.dataTable[i].selectedRow].intdata[0]);
+         // As in the new game settings, the unplayed matches from this round on take the new half length.
+         ui.db.BasicQueryReturnArrayList("UPDATE matchschedule SET halflength = @p0 WHERE roundnum >= @p1 AND seasonnum = @p2 AND played = 0;", getCurrFranchiseHalfLength(), ui.currRoundNum, ui.currSeasonNum);
           // A popup request keeps initialiseState false after the state change and opens popup 37
           // with its timer reset.
           if(ui.inGameCustPopUpRequested)

@@ -197,6 +197,7 @@ public class InGameTests
 		Assert.Equal(0.25f, AudioListener.volume);
 		Open(runner, "homeClicked");
 		Assert.Equal("4 7", Value("SELECT currdifficulty || ' ' || currhalflength FROM franchisedetials;"));
+		Assert.Equal("7 7", Value("SELECT MIN(halflength) || ' ' || MAX(halflength) FROM matchschedule;"));
 		Open(runner, "ingameOptionsClicked");
 		Assert.True(GameObject.Find(Options + "/DifficultyText/ToggleImage4/SelectedImage").activeSelf);
 		Assert.True(GameObject.Find(Options + "/HalfLengthText/ToggleImage1/SelectedImage").activeSelf);
