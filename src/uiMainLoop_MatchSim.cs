@@ -44,8 +44,8 @@ public partial class uiMainLoop : MonoBehaviour {
 			ui.popupIteration++;
 			GameObject.Find(dialoguename + "/MainPanel/MessageText").GetComponent<Text>().text = getLocalisedString("Simulating matches") + " " + (i + 1).ToString() + " / " + matchIDs.Length.ToString();
 
-			ArrayList matchRows = ui.db.BasicQueryReturnArrayList("SELECT hometeamID, awayteamID, played FROM matchschedule WHERE matchID = @p0;", matchIDs[i]);
-			if(matchRows.Count == 0 || Convert.ToInt32(((ArrayList)matchRows[0])[2].ToString()) == 1) {
+			ArrayList matchRows = ui.db.BasicQueryReturnArrayList("SELECT played FROM matchschedule WHERE matchID = @p0;", matchIDs[i]);
+			if(matchRows.Count == 0 || Convert.ToInt32(((ArrayList)matchRows[0])[0].ToString()) == 1) {
 				return;
 			}
 
