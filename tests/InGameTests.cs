@@ -68,6 +68,8 @@ public class InGameTests
 		Assert.Equal(score, Text(fixture + "/ScoreText"));
 		Assert.Equal("1", Value("SELECT resultsvisible FROM matchschedule WHERE roundnum = 1 AND hometeamID = 3;"));
 
+		runner.Run("call ownTeamTopPlayersDropDownChanged 1");
+		Assert.Equal(Value("SELECT MAX(curr_seas_TR) FROM players WHERE teamid = 3;"), Text(Home + "/YourTeamTopPlayersPanel/Scroll View/Viewport/Content/Panel1/StatValueText"));
 		runner.Run("call fixturesDropDownChanged 4");
 		Assert.Equal("Round: 5", Text(Home + "/FixturesPanel/Scroll View/Viewport/Content/Panel1/RoundText"));
 
