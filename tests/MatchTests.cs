@@ -49,6 +49,10 @@ public class MatchTests
 		SettleHome(runner);
 		Assert.Equal("1 1", Cell(db, "SELECT played || ' ' || dataimported FROM matchschedule WHERE roundnum = " + round + " AND (hometeamID = " + user + " OR awayteamID = " + user + ");"));
 		Assert.DoesNotContain("W-L-D 0-0-0", runner.Run("screen"));
+		runner.Run("call playMatchClicked");
+		runner.Run("frames 1");
+		Assert.Contains("NoMoreUserFixturesPopup/TitlePanel/TableNameText: No more fixtures\n", runner.Run("screen"));
+		runner.Run("call basicPopupDisable");
 
 		// the rest of the round from the fixtures list, confirmed in popup 19
 		runner.Run("click " + Fixtures + "6/2DSimButton");
