@@ -248,5 +248,14 @@ public class InGameTests
 		runner.Run("frames 10");
 		Assert.Equal(40, runner.Game.ui.popupID);
 		Assert.True(runner.Game.ui.popupDialogueEnabled);
+
+		runner.Game.ui.generalqueryscript = "file://" + reply;
+		runner.Run("gui Retry");
+		runner.Run("frames 10");
+		Assert.False(runner.Game.ui.popupDialogueEnabled);
+		// leaving refreshes the mail first
+		Open(runner, "homeClicked");
+		runner.Run("frames 10");
+		Assert.Equal(uiMainLoop.uiState.home, runner.Game.ui.currState);
 	}
 }
