@@ -3,19 +3,9 @@ using System.Collections;
 
 public partial class uiMainLoop : MonoBehaviour {
 	
-	// Used to iterate round the training and update tiredness and condition.
+	// Used to run the week's training: injuries count down by weeksElapsed, then tiredness and condition are updated.
 	IEnumerator COROUTINEupdateTraining(bool incpopUpIterOnCompletion, int userTeamID, float weeksElapsed) {
-		// One cycle per day, truncated: 1.5 weeks gives 10 cycles, and under a seventh of a week
-		// gives none.
-		int numTrainingCycles = (int) (7*weeksElapsed);
-		for(int i=0; i<numTrainingCycles; i++) {
-			StartCoroutine(doPlayerTrainingPhase(userTeamID, weeksElapsed, incpopUpIterOnCompletion));
-			// Pausing only on even cycles spreads the work across frames.
-			if(i%2==0) {
-				yield return new WaitForSeconds(0.2f);
-			}
-		}
-		yield return 0f;
+		yield return StartCoroutine(doPlayerTrainingPhase(userTeamID, weeksElapsed, incpopUpIterOnCompletion));
 	}
 	
 	void simpleContractUpdate() {
