@@ -37,7 +37,8 @@ public class RosterSharingTests : IDisposable
 	// Runs frames until the condition holds; the server answers in real time.
 	static void Until(GameRunner runner, Func<bool> done)
 	{
-		for (int i = 0; i < 2000 && !done(); i++)
+		DateTime deadline = DateTime.UtcNow.AddSeconds(30);
+		while (!done() && DateTime.UtcNow < deadline)
 		{
 			runner.Run("frames 1");
 			Thread.Sleep(2);
@@ -97,7 +98,10 @@ public class RosterSharingTests : IDisposable
 		runner.Run("click " + List + "/Panel1/ImportButton");
 		Until(runner, () => runner.Game.ui.downloadFileDataStatusString == "Success");
 		runner.Run("frames 1");
-		Assert.Contains("/ImportImage/DownloadFileMessageText: Roster was successfully imported as Roster01\n", runner.Run("screen"));
+		screen = runner.Run("screen");
+		Assert.Contains("/ImportImage/DownloadFileMessageText: Roster was successfully imported as Roster01\n", screen);
+		// and the share list offers it
+		Assert.Contains(Share + "/RosterListImage/Scroll View/Viewport/Content/Panel2/Text: Roster01\n", screen);
 		string initgames = Path.Combine(data, "custdata", "initgames");
 		Assert.Equal(File.ReadAllBytes(Path.Combine(initgames, "default (English Premiership)", "GameDB")), File.ReadAllBytes(Path.Combine(initgames, "Roster01", "GameDB")));
 
