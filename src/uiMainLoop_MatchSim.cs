@@ -78,9 +78,10 @@ public partial class uiMainLoop : MonoBehaviour {
 				return;
 			}
 
+			// a quick sim leaves nothing to watch
 			quickSimMatch(gameid, matchIDs[i], matchInfo[0]);
 			if(wasThisMatchSimmedSuccessfully(createUniqueMatchFileString(gameid, matchIDs[i], false), "engine")) {
-				ui.db.BasicQueryReturnArrayList("UPDATE matchschedule SET played = 1, crowdnumbers = @p0, groundcapacity = @p1 WHERE matchID = @p2;", matchInfo[1], matchInfo[2], matchIDs[i]);
+				ui.db.BasicQueryReturnArrayList("UPDATE matchschedule SET played = 1, fullsim = 0, crowdnumbers = @p0, groundcapacity = @p1 WHERE matchID = @p2;", matchInfo[1], matchInfo[2], matchIDs[i]);
 			}
 			return;
 		}
