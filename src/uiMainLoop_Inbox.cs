@@ -43,11 +43,14 @@ public partial class uiMainLoop : MonoBehaviour {
 		}
 	}
 
-	// The page within 1 .. number of pages of "allemailids" (an empty inbox has one page).
-	int clampEmailPage(int page) {
+	// Pages of the ids in "allemailids"; an empty inbox has one page.
+	int getEmailPageCount() {
 		int idsTab = TableIndexFromTableName("allemailids");
-		int pages = Math.Max(1, (ui.dataTable[idsTab].numrows + ui.emailsPerPage - 1) / ui.emailsPerPage);
-		return Math.Clamp(page, 1, pages);
+		return Math.Max(1, (ui.dataTable[idsTab].numrows + ui.emailsPerPage - 1) / ui.emailsPerPage);
+	}
+
+	int clampEmailPage(int page) {
+		return Math.Clamp(page, 1, getEmailPageCount());
 	}
 
 	// Rebuilds "currentpageemails" with emailsPerPage rows from rows of (inboxmsgid, unread, subject,
@@ -115,15 +118,14 @@ public partial class uiMainLoop : MonoBehaviour {
 		}
 	}
 
-	// Pager of the inbox: -1 / +1 load the page before / after, 0 only redraws the page number and the
-	// unread count.
+	// Pager of the inbox: -1 / +1 load the page before / after (which redraws the inbox), 0 only redraws
+	// the page number and the unread count.
 	public void pageChangeClicked(int pageChange) {
 		if (pageChange != 0) {
 			loadEmailPage(ui.emailCurrPage + pageChange);
+			return;
 		}
-		int idsTab = TableIndexFromTableName("allemailids");
-		int pages = Math.Max(1, (ui.dataTable[idsTab].numrows + ui.emailsPerPage - 1) / ui.emailsPerPage);
-		GameObject.Find("UI/Canvas1/InboxPanel/MessagesPanel/TitlePanel/PageNumText").GetComponent<Text>().text = getLocalisedString("Page") + " " + ui.emailCurrPage.ToString() + "/" + pages.ToString();
+		GameObject.Find("UI/Canvas1/InboxPanel/MessagesPanel/TitlePanel/PageNumText").GetComponent<Text>().text = getLocalisedString("Page") + " " + ui.emailCurrPage.ToString() + "/" + getEmailPageCount().ToString();
 		GameObject.Find("UI/Canvas1/InboxPanel/MessagesPanel/TitlePanel/UnreadText").GetComponent<Text>().text = ui.emailsTotUnread.ToString() + " " + getLocalisedString("unread messages");
 	}
 
