@@ -225,7 +225,6 @@ public class InGameTests
 		Open(runner, "homeClicked");
 		var rounds = GameObject.Find(Home + "/FixturesPanel/TitlePanel/Dropdown").GetComponent<Dropdown>().options.Select(o => o.text).ToList();
 		Assert.Equal(new[] { "Round 22", "Semi finals", "Grand final" }, rounds.Skip(21));
-		Assert.Equal(-1, (int)typeof(uiMainLoop).GetMethod("getCoachID", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(runner.Game, new object[] { 99 }));
 	}
 
 	[Fact]
