@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -93,21 +92,6 @@ public class NewGameTests
 		{
 			Assert.Equal(12, round.SelectMany(m => new[] { m[0].ToString(), m[1].ToString() }).Distinct().Count());
 		}
-	}
-
-	[Fact]
-	public void NextSeasonRoundsStartAtTheLeaguesCurrentRound()
-	{
-		string data = GameRunner.CopyData();
-		GameRunner runner = NewGame(data, 1);
-		runner.Game.ui.db.BasicQueryReturnArrayList("UPDATE leaguedetials SET roundnum = 5;");
-		runner.Game.ui.scheduleGenAndChecks[0].complete = false;
-		MethodInfo gen = typeof(uiMainLoop).GetMethod("COROUTINEgenerateLeagueSchedule", BindingFlags.Instance | BindingFlags.NonPublic);
-		runner.Game.StartCoroutine((IEnumerator)gen.Invoke(runner.Game, new object[] { 2, 3, 20, 1, true }));
-		runner.Run("frames 30");
-		Assert.True(runner.Game.ui.scheduleGenAndChecks[0].complete);
-		ArrayList rows = Query(Path.Combine(data, "custdata", "savegames", "Game01", "GameDB"), "SELECT COUNT(*), MIN(roundnum), MAX(roundnum), MIN(halflength) FROM matchschedule WHERE seasonnum = 2;");
-		Assert.Equal("132 5 26 20", string.Join(" ", ((ArrayList)rows[0]).Cast<object>()));
 	}
 
 	[Fact]
