@@ -60,7 +60,9 @@ public class InGameTests
 		Assert.Contains("PoolsPanel/TeamRow1/TeamNameText: " + leader + "\n", screen);
 		Assert.Contains("PoolsPanel/TeamRow1/PlayedText: 1\n", screen);
 		Assert.Contains("Panel3/HomeTeamImage/HomeTeamText: Exeter Vikings\n", screen);
-		Assert.Contains("RecentMessagesPanel/Scroll View/Viewport/Content/Panel1/SubjectText: Welcome to the club\n", screen);
+		// the welcome message is one of the preset ones
+		string welcome = Value("SELECT subject FROM inboxmessages ORDER BY inboxmsgid LIMIT 1;");
+		Assert.Contains("RecentMessagesPanel/Scroll View/Viewport/Content/Panel1/SubjectText: " + welcome + "\n", screen);
 
 		string fixture = Home + "/FixturesPanel/Scroll View/Viewport/Content/Panel3";
 		runner.Run("click " + fixture + "/ShowResultButton");
@@ -80,7 +82,7 @@ public class InGameTests
 		runner.Run("click " + Home + "/RecentMessagesPanel/Scroll View/Viewport/Content/Panel2/ViewButton");
 		runner.Run("frames 2");
 		Assert.Equal(uiMainLoop.uiState.inbox, runner.Game.ui.currState);
-		Assert.Equal("Round 1 - Welcome to the club", Text(Selected + "/SubjectText"));
+		Assert.Equal("Round 1 - " + welcome, Text(Selected + "/SubjectText"));
 	}
 
 	[Fact]
@@ -110,7 +112,7 @@ public class InGameTests
 		runner.Run("call pageChangeClicked 1");
 		Assert.Equal("Page 2/2", Text(Inbox + "/MessagesPanel/TitlePanel/PageNumText"));
 		Assert.Equal("Message 4", Text(Messages + "1/SubjectText"));
-		Assert.Equal("Welcome to the club", Text(Messages + "5/SubjectText"));
+		Assert.Equal(Value("SELECT subject FROM inboxmessages ORDER BY inboxmsgid LIMIT 1;"), Text(Messages + "5/SubjectText"));
 		Assert.False(GameObject.Find(Messages + "6/SubjectText").GetComponent<Text>().enabled);
 		runner.Run("call pageChangeClicked 1");
 		Assert.Equal("Page 2/2", Text(Inbox + "/MessagesPanel/TitlePanel/PageNumText"));
