@@ -60,6 +60,7 @@ public class InGameTests
 		Assert.Contains("PoolsPanel/TeamRow1/TeamNameText: " + leader + "\n", screen);
 		Assert.Contains("PoolsPanel/TeamRow1/PlayedText: 1\n", screen);
 		Assert.Contains("Panel3/HomeTeamImage/HomeTeamText: Exeter Vikings\n", screen);
+		Assert.Contains("LeftTeamOverlayImage/WinLossDrawText: W-L-D " + Value("SELECT rd_rbn_wins || '-' || rd_rbn_losses || '-' || rd_rbn_draws FROM teams WHERE teamid = 3;") + "\n", screen);
 		// the welcome message is one of the preset ones
 		string welcome = Value("SELECT subject FROM inboxmessages ORDER BY inboxmsgid LIMIT 1;");
 		Assert.Contains("RecentMessagesPanel/Scroll View/Viewport/Content/Panel1/SubjectText: " + welcome + "\n", screen);
