@@ -28,7 +28,7 @@ public class RolloverTests
 		for (int f = 0; f < max; f++)
 		{
 			runner.Run("frames 1");
-			if (f > 2 && (!runner.Game.ui.popupDialogueEnabled || runner.Game.ui.popupID == 15) && runner.Game.ui.currState == uiMainLoop.uiState.home)
+			if (f > 2 && (!runner.Game.ui.popupDialogueEnabled || runner.Game.ui.popupID == 15) && runner.Game.ui.currState == uiMainLoop.uiState.home && !runner.Game.ui.initialiseState)
 			{
 				return;
 			}
@@ -100,5 +100,63 @@ public class RolloverTests
 		Advance(runner);
 		Assert.Equal("24 3 8 11", Rows(db, "SELECT roundnum, matchtype, hometeamID, awayteamID FROM matchschedule WHERE matchtype = 3;"));
 		Assert.Equal("1 24", Rows(db, "SELECT seasonnum, roundnum FROM leaguedetials;"));
+	}
+
+	[Fact]
+	public void AWholeSeasonPlaysThroughItsFinalsIntoSeasonTwo()
+	{
+		GameRunner runner = NewGame(out string db);
+		string hurt = Injure(runner, db, 9.5f, 0);
+		int week = 1;
+		while (true)
+		{
+			PlayRound(runner);
+			if (runner.Game.ui.popupDialogueEnabled && runner.Game.ui.popupID == 15)
+			{
+				break;
+			}
+			Advance(runner);
+			week++;
+			Assert.Equal(week + " 1 " + week, Rows(db, "SELECT currentweek, seasonnum, roundnum FROM franchisedetials, leaguedetials;"));
+			Assert.Equal(Math.Max(0f, 10.5f - week).ToString(System.Globalization.CultureInfo.InvariantCulture), Rows(db, "SELECT injuryweeksremaining FROM players WHERE playerid = " + hurt + ";"));
+		}
+		Assert.Equal(24, week);
+		// the user's result reached the inbox every regular round
+		Assert.Equal("22", Rows(db, "SELECT COUNT(DISTINCT roundnum) FROM inboxmessages WHERE subject IN ('Good win', 'Tough loss', 'A draw');"));
+		Assert.Equal("23 2 | 23 2 | 24 3", Rows(db, "SELECT roundnum, matchtype FROM matchschedule WHERE matchtype != 0 ORDER BY matchID;"));
+		string champion = Rows(db, "SELECT CASE WHEN hometeam_score > awayteam_score OR (hometeam_score = awayteam_score AND winnerifdrawid != awayteamID) THEN hometeamID ELSE awayteamID END FROM matchschedule WHERE matchtype = 3;");
+
+		// the user closes the notice and advances: popup 18 ends the season, popup 21 starts the next
+		Advance(runner);
+		Assert.Equal(uiMainLoop.uiState.home, runner.Game.ui.currState);
+		Assert.False(runner.Game.ui.popupDialogueEnabled);
+		Assert.Equal("1 2 1", Rows(db, "SELECT currentweek, seasonnum, roundnum FROM franchisedetials, leaguedetials;"));
+		Assert.Equal("132 1 22 0", Rows(db, "SELECT COUNT(*), MIN(roundnum), MAX(roundnum), SUM(played) FROM matchschedule WHERE seasonnum = 2 AND matchtype = 0;"));
+		Assert.Equal("0 0 0", Rows(db, "SELECT SUM(rd_rbn_comppts), SUM(rd_rbn_wins), SUM(currseas_played) FROM teams;"));
+		Assert.Equal(champion + " 1", Rows(db, "SELECT teamid, alltime_titles FROM teams WHERE alltime_titles > 0;"));
+		Assert.Equal("4", Rows(db, "SELECT SUM(alltime_playoffseasons) FROM teams;"));
+		Assert.Equal("0", Rows(db, "SELECT SUM(curr_seas_P) FROM players;"));
+		Assert.Contains("New season", Rows(db, "SELECT subject FROM inboxmessages;"));
+	}
+
+	// At the season's end the grand final winner of a lower league swaps places with the bottom team
+	// of the league it promotes to, and each league gets its own fixtures.
+	[Fact]
+	public void TheLowerLeaguesChampionSwapsWithTheBottomTeamAboveIt()
+	{
+		GameRunner runner = NewGame(out string db);
+		runner.Game.ui.db.BasicQueryReturnArrayList("INSERT INTO leaguedetials SELECT 2, roundnum, 'Championship', seasonnum, league_logo_file, 1, 1, start_week, compstructure FROM leaguedetials;"
+			+ "UPDATE teams SET leagueID = 2 WHERE teamid >= 9;"
+			+ "UPDATE teams SET rd_rbn_comppts = CASE teamid WHEN 3 THEN 0 ELSE 10 * teamid END;"
+			+ "UPDATE matchschedule SET played = 1, dataimported = 1; UPDATE leaguedetials SET roundnum = 22;"
+			+ "UPDATE matchschedule SET matchtype = 3 WHERE hometeamID = 1 AND awayteamID = 2;"
+			+ "UPDATE matchschedule SET matchtype = 3, leagueID = 2, hometeam_score = 5, awayteam_score = 20 WHERE hometeamID = 9 AND awayteamID = 10;");
+		Advance(runner);
+
+		Assert.Equal("1 2 4 5 6 7 8 10 / 3 9 11 12", Rows(db, "SELECT group_concat(teamid, ' ') FROM (SELECT teamid FROM teams WHERE leagueID = 1 ORDER BY teamid)") + " / " + Rows(db, "SELECT group_concat(teamid, ' ') FROM (SELECT teamid FROM teams WHERE leagueID = 2 ORDER BY teamid)"));
+		Assert.Equal("2", Rows(db, "SELECT currleagueID FROM franchisedetials;"));
+		Assert.Contains("Relegation", Rows(db, "SELECT subject FROM inboxmessages;"));
+		Assert.Equal("1 56 | 2 12", Rows(db, "SELECT leagueID, COUNT(*) FROM matchschedule WHERE seasonnum = 2 GROUP BY leagueID;"));
+		Assert.Equal(uiMainLoop.uiState.home, runner.Game.ui.currState);
 	}
 }
