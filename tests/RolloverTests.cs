@@ -130,6 +130,7 @@ public class RolloverTests
 		Advance(runner);
 		Assert.Equal(uiMainLoop.uiState.home, runner.Game.ui.currState);
 		Assert.False(runner.Game.ui.popupDialogueEnabled);
+		Assert.Contains("NextFixturePanel/MatchTypeText: Pool Match\n", runner.Run("screen"));
 		Assert.Equal("1 2 1", Rows(db, "SELECT currentweek, seasonnum, roundnum FROM franchisedetials, leaguedetials;"));
 		Assert.Equal("132 1 22 0", Rows(db, "SELECT COUNT(*), MIN(roundnum), MAX(roundnum), SUM(played) FROM matchschedule WHERE seasonnum = 2 AND matchtype = 0;"));
 		Assert.Equal("0 0 0", Rows(db, "SELECT SUM(rd_rbn_comppts), SUM(rd_rbn_wins), SUM(currseas_played) FROM teams;"));
