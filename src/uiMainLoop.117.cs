@@ -73,8 +73,8 @@ public partial class uiMainLoop : MonoBehaviour
 		GameObject.Find (playersPanelGO + "/ProfilePanel/TacklingLabelText/Slider").GetComponent<Slider> ().value = player.attributes.tackling;
 		
 		GameObject.Find (playersPanelGO + "/ProfilePanel/ElusivenessLabelText").GetComponent<Text> ().text = getLocalisedString ("Elusiveness") + ":";
-		GameObject.Find (playersPanelGO + "/ProfilePanel/ElusivenessLabelText/Slider/Fill Area/Fill/ValueText").GetComponent<Text> ().text = player.attributes.tackling.ToString ("f0");
-		GameObject.Find (playersPanelGO + "/ProfilePanel/ElusivenessLabelText/Slider").GetComponent<Slider> ().value = player.attributes.tackling;
+		GameObject.Find (playersPanelGO + "/ProfilePanel/ElusivenessLabelText/Slider/Fill Area/Fill/ValueText").GetComponent<Text> ().text = player.attributes.elusiveness.ToString ("f0");
+		GameObject.Find (playersPanelGO + "/ProfilePanel/ElusivenessLabelText/Slider").GetComponent<Slider> ().value = player.attributes.elusiveness;
 
 		GameObject.Find (playersPanelGO + "/ProfilePanel/FendingLabelText").GetComponent<Text> ().text = getLocalisedString ("Fending") + ":";
 		GameObject.Find (playersPanelGO + "/ProfilePanel/FendingLabelText/Slider/Fill Area/Fill/ValueText").GetComponent<Text> ().text = player.attributes.fend.ToString ("f0");

@@ -451,8 +451,7 @@ public partial class uiMainLoop : MonoBehaviour {
 
 
                         if (i == 0) {
-                            // City and name are joined with no space between them here.
-                            GameObject.Find("UI/Canvas1/RightTeamOverlayImage/NextFixturePanel/HomeTeamImage/Text").GetComponent<UnityEngine.UI.Text>().text = temptable.dataRow[0].stringdata[0] + temptable.dataRow[0].stringdata[1];
+                            GameObject.Find("UI/Canvas1/RightTeamOverlayImage/NextFixturePanel/HomeTeamImage/Text").GetComponent<UnityEngine.UI.Text>().text = temptable.dataRow[0].stringdata[0] + " " + temptable.dataRow[0].stringdata[1];
                             int currtextidx = 0;
                             if (temptable.dataRow[0].textures[1] != null) {
                                 currtextidx = 1;
@@ -463,7 +462,7 @@ public partial class uiMainLoop : MonoBehaviour {
 
                         }
                         if (i == 1) {
-                            GameObject.Find("UI/Canvas1/RightTeamOverlayImage/NextFixturePanel/AwayTeamImage/Text").GetComponent<UnityEngine.UI.Text>().text = temptable.dataRow[0].stringdata[0] + temptable.dataRow[0].stringdata[1];
+                            GameObject.Find("UI/Canvas1/RightTeamOverlayImage/NextFixturePanel/AwayTeamImage/Text").GetComponent<UnityEngine.UI.Text>().text = temptable.dataRow[0].stringdata[0] + " " + temptable.dataRow[0].stringdata[1];
                             int currtextidx = 0;
                             if (temptable.dataRow[0].textures[1] != null) {
                                 currtextidx = 1;

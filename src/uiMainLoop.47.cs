@@ -189,7 +189,7 @@ public partial class uiMainLoop : MonoBehaviour {
 		if(selectedPoolStanding>3) poolRankString+= "th";
 
 		GameObject.Find("UI/Canvas1/LeftTeamOverlayImage/TeamNameText").GetComponent<Text>().text =
-			resultTable.dataRow[0].stringdata[0] + resultTable.dataRow[0].stringdata[1];
+			resultTable.dataRow[0].stringdata[0] + " " + resultTable.dataRow[0].stringdata[1];
 		GameObject.Find("UI/Canvas1/LeftTeamOverlayImage/WinLossDrawText").GetComponent<Text>().text = 
 			"W-L-D " + selectedWins.ToString() + "-" + selectedLosses.ToString() + "-" + selectedDraws.ToString();
 		GameObject.Find("UI/Canvas1/LeftTeamOverlayImage/PoolStandingText").GetComponent<Text>().text = 

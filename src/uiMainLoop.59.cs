@@ -237,7 +237,7 @@ public partial class uiMainLoop : MonoBehaviour
 
         //begin data population
         //home team panel
-        GameObject.Find("UI/Canvas1/PlayMatchPanel/HomeTeamPanel/TitlePanel/TableNameText").GetComponent<Text>().text = ui.dataTable[compteamtableid].dataRow[firstTeamIndex].stringdata[0] +ui.dataTable[compteamtableid].dataRow[firstTeamIndex].stringdata[1];
+        GameObject.Find("UI/Canvas1/PlayMatchPanel/HomeTeamPanel/TitlePanel/TableNameText").GetComponent<Text>().text = ui.dataTable[compteamtableid].dataRow[firstTeamIndex].stringdata[0] + " " +ui.dataTable[compteamtableid].dataRow[firstTeamIndex].stringdata[1];
         string stp = "UI/Canvas1/PlayMatchPanel/HomeTeamPanel/MainPanel";
         GameObject.Find(stp + "/StartingLineupPanel/PanelTitleText").GetComponent<Text>().text = getLocalisedString("Starting lineup");
         GameObject.Find(stp + "/BenchPanel/PanelTitleText").GetComponent<Text>().text = getLocalisedString("Bench");
@@ -320,7 +320,7 @@ public partial class uiMainLoop : MonoBehaviour
         GameObject.Find(stp + "/JerseyImage/awayJerseyButton").GetComponent<Button>().onClick.AddListener(() => { jerseyChangeClicked(jerseytableIndex2, teamint2, homeJerseyClicked2);});
 
         //away team panel
-        GameObject.Find("UI/Canvas1/PlayMatchPanel/AwayTeamPanel/TitlePanel/TableNameText").GetComponent<Text>().text = ui.dataTable[compteamtableid].dataRow[secondTeamIndex].stringdata[0] + ui.dataTable[compteamtableid].dataRow[secondTeamIndex].stringdata[1];
+        GameObject.Find("UI/Canvas1/PlayMatchPanel/AwayTeamPanel/TitlePanel/TableNameText").GetComponent<Text>().text = ui.dataTable[compteamtableid].dataRow[secondTeamIndex].stringdata[0] + " " + ui.dataTable[compteamtableid].dataRow[secondTeamIndex].stringdata[1];
         string atp = "UI/Canvas1/PlayMatchPanel/AwayTeamPanel/MainPanel";
         GameObject.Find(atp + "/StartingLineupPanel/PanelTitleText").GetComponent<Text>().text = getLocalisedString("Starting lineup");
         GameObject.Find(atp + "/BenchPanel/PanelTitleText").GetComponent<Text>().text = getLocalisedString("Bench");
@@ -398,7 +398,7 @@ public partial class uiMainLoop : MonoBehaviour
         GameObject.Find("UI/Canvas1/PlayMatchPanel/SimMatchPanel/MainPanel/2DSimButton").GetComponent<Button>().onClick.AddListener(() => { matchSimPressedCompPage(play2); });
 
         // Three lines: the home name, "v", then the away name.
-        GameObject.Find("UI/Canvas1/PlayMatchPanel/SimMatchPanel/MainPanel/MatchDetialsText").GetComponent<Text>().text = ui.dataTable[compteamtableid].dataRow[firstTeamIndex].stringdata[0] + ui.dataTable[compteamtableid].dataRow[firstTeamIndex].stringdata[1] + "\nv\n" + ui.dataTable[compteamtableid].dataRow[secondTeamIndex].stringdata[0] + ui.dataTable[compteamtableid].dataRow[secondTeamIndex].stringdata[1];
+        GameObject.Find("UI/Canvas1/PlayMatchPanel/SimMatchPanel/MainPanel/MatchDetialsText").GetComponent<Text>().text = ui.dataTable[compteamtableid].dataRow[firstTeamIndex].stringdata[0] + " " + ui.dataTable[compteamtableid].dataRow[firstTeamIndex].stringdata[1] + "\nv\n" + ui.dataTable[compteamtableid].dataRow[secondTeamIndex].stringdata[0] + " " + ui.dataTable[compteamtableid].dataRow[secondTeamIndex].stringdata[1];
         //jersey check:
         forceJerseyUpdateMatchCompPage(jerseyFirstTeamdatatableid, 0);
         forceJerseyUpdateMatchCompPage(jerseySecondTeamdatatableid, 1);

@@ -74,8 +74,8 @@ public partial class uiMainLoop: MonoBehaviour {
         GameObject.Find(basePath+"/ProfilePanel/TacklingLabelText/Slider/Fill Area/Fill/ValueText").GetComponent<Text>().text = player.attributes.tackling.ToString("F0");
         GameObject.Find(basePath+"/ProfilePanel/TacklingLabelText/Slider").GetComponent<Slider>().value = player.attributes.tackling;
         GameObject.Find(basePath+"/ProfilePanel/ElusivenessLabelText").GetComponent<Text>().text = getLocalisedString("Elusiveness") + ':';
-        GameObject.Find(basePath+"/ProfilePanel/ElusivenessLabelText/Slider/Fill Area/Fill/ValueText").GetComponent<Text>().text = player.attributes.tackling.ToString("F0");
-        GameObject.Find(basePath+"/ProfilePanel/ElusivenessLabelText/Slider").GetComponent<Slider>().value = player.attributes.tackling;
+        GameObject.Find(basePath+"/ProfilePanel/ElusivenessLabelText/Slider/Fill Area/Fill/ValueText").GetComponent<Text>().text = player.attributes.elusiveness.ToString("F0");
+        GameObject.Find(basePath+"/ProfilePanel/ElusivenessLabelText/Slider").GetComponent<Slider>().value = player.attributes.elusiveness;
         GameObject.Find(basePath+"/ProfilePanel/FendingLabelText").GetComponent<Text>().text = getLocalisedString("Fending") + ':';
         GameObject.Find(basePath+"/ProfilePanel/FendingLabelText/Slider/Fill Area/Fill/ValueText").GetComponent<Text>().text = player.attributes.fend.ToString("F0");
         GameObject.Find(basePath+"/ProfilePanel/FendingLabelText/Slider").GetComponent<Slider>().value = player.attributes.fend;

@@ -466,7 +466,7 @@ public partial class uiMainLoop : MonoBehaviour
 					{
 						// home team
 						GameObject.Find("UI/Canvas1/RightTeamOverlayImage/NextFixturePanel/HomeTeamImage/Text").GetComponent<Text>().text
-							=(ui.popupDataTable[tableCounter].dataRow[0].stringdata[0]+ui.popupDataTable[tableCounter].dataRow[0].stringdata[1]);
+							=(ui.popupDataTable[tableCounter].dataRow[0].stringdata[0]+" "+ui.popupDataTable[tableCounter].dataRow[0].stringdata[1]);
 						int imageIndex=0;
 						
 						if(ui.popupDataTable[tableCounter].dataRow[0].textures[1]!=null)
@@ -482,7 +482,7 @@ public partial class uiMainLoop : MonoBehaviour
 					{
 						// away team
 						GameObject.Find("UI/Canvas1/RightTeamOverlayImage/NextFixturePanel/AwayTeamImage/Text").GetComponent<Text>().text
-							=(ui.popupDataTable[tableCounter].dataRow[0].stringdata[0]+ui.popupDataTable[tableCounter].dataRow[0].stringdata[1]);
+							=(ui.popupDataTable[tableCounter].dataRow[0].stringdata[0]+" "+ui.popupDataTable[tableCounter].dataRow[0].stringdata[1]);
 						
 						int imageIndex=0;
 						

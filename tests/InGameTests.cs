@@ -160,6 +160,7 @@ public class InGameTests
 		runner.Run("frames 1");
 		Assert.Equal(53, runner.Game.ui.popupID);
 		Assert.Equal(name, Text(Card));
+		Assert.Equal(Value("SELECT printf('%.0f', elusiveness) FROM players WHERE teamid = 2 ORDER BY curr_seas_PTS DESC, surname LIMIT 1;"), Text("UI/Canvas2/PlayerCardPlayersPanel/ProfilePanel/ElusivenessLabelText/Slider/Fill Area/Fill/ValueText"));
 	}
 
 	[Fact]
@@ -175,6 +176,7 @@ public class InGameTests
 		Assert.Equal(name, Text(list + "/PlayerNameText"));
 		runner.Run("click " + list + "/ProfileButton");
 		Assert.Equal("Player Stats - " + name, Text("UI/Canvas1/PlayerStatsPanel/PlayerCardPlayersPanel/TitlePanel/TableNameText"));
+		Assert.Equal(Value("SELECT printf('%.0f', elusiveness) FROM players WHERE teamid = 1 ORDER BY surname LIMIT 1;"), Text("UI/Canvas1/PlayerStatsPanel/PlayerCardPlayersPanel/ProfilePanel/ElusivenessLabelText/Slider/Fill Area/Fill/ValueText"));
 	}
 
 	[Fact]

@@ -45,6 +45,7 @@ public class MatchTests
 		runner.Run("call playMatchClicked");
 		runner.Run("frames 2");
 		Assert.Equal(uiMainLoop.uiState.matchcomp, runner.Game.ui.currState);
+		Assert.StartsWith(Cell(db, "SELECT teamcity || ' ' || teamname FROM teams JOIN matchschedule ON teamid = hometeamID WHERE roundnum = " + round + " AND " + user + " IN (hometeamID, awayteamID);") + "\nv\n", GameObject.Find(MatchScreen + "MatchDetialsText").GetComponent<UnityEngine.UI.Text>().text);
 		runner.Run("click " + MatchScreen + "2DSimButton");
 		SettleHome(runner);
 		Assert.Equal("1 1", Cell(db, "SELECT played || ' ' || dataimported FROM matchschedule WHERE roundnum = " + round + " AND (hometeamID = " + user + " OR awayteamID = " + user + ");"));
