@@ -344,10 +344,9 @@ public partial class uiMainLoop : MonoBehaviour
         if (thePlayer.appearance.skinColor == 3){ htet[0] = 'c'; }
         if (thePlayer.appearance.skinColor == 4){ htet[0] = 'd'; }
 
-        // The order is swapped: hairColor 1 gives 'b' and 2 gives 'a'. A value outside 1 to 4
-        // keeps the template 'a', which matches hairColor 2.
-        if (thePlayer.appearance.hairColor == 1){ htet[1] = 'b'; }
-        if (thePlayer.appearance.hairColor == 2){ htet[1] = 'a'; }
+        // A hairColor outside 1 to 4 leaves the template 'a', so it reads the same as hairColor 1.
+        if (thePlayer.appearance.hairColor == 1){ htet[1] = 'a'; }
+        if (thePlayer.appearance.hairColor == 2){ htet[1] = 'b'; }
         if (thePlayer.appearance.hairColor == 3){ htet[1] = 'c'; }
         if (thePlayer.appearance.hairColor == 4){ htet[1] = 'd'; }
 
@@ -375,7 +374,7 @@ public partial class uiMainLoop : MonoBehaviour
         else { htet[3] = 'b'; }
 
         // For example, skinColor 3, hairColor 1, hasHair 1, hair 4, beard 0, headgear 2 and no
-        // tape gives "cbea" in slots 0 to 3 and "baa" in slots 19 to 21.
+        // tape gives "caea" in slots 0 to 3 and "baa" in slots 19 to 21.
         if (thePlayer.appearance.headgear == 0){ htet[19] = 'a'; }
         else { htet[19] = 'b'; }
 

@@ -350,6 +350,8 @@ public partial class uiMainLoop : MonoBehaviour
 				ui.toBeSimmedSquadNumAT[innercount] = 1;
 				ui.toBeSimmedStratNumHT[innercount] = 1;
 				ui.toBeSimmedStratNumAT[innercount] = 1;
+				ui.toBeSimmedStratNumCatchupHT[innercount] = 1;
+				ui.toBeSimmedStratNumCatchupAT[innercount] = 1;
 				string query3 = "SELECT selected_squad_num FROM teams WHERE teamid = " + ui.dataTable[fixturesTableIndex].dataRow[i].intdata[1];															 
 				ArrayList queryArray3 = new ArrayList();   
 				queryArray3 = ui.db.BasicQueryReturnArrayList(query3);
@@ -409,8 +411,6 @@ public partial class uiMainLoop : MonoBehaviour
 					ui.toBeSimmedStratNumCatchupAT[innercount] = System.Convert.ToInt32(a3[0].ToString());
 				} //query3
 				
-				ui.toBeSimmedStratNumCatchupHT[innercount] = 1;
-				ui.toBeSimmedStratNumCatchupAT[innercount] = 1;
 				ui.toBeSimmedJerseyNumHT[innercount] = 1; // home team home used in all sims
 				ui.toBeSimmedJerseyNumAT[innercount] = 2; // away team - always away
 				

@@ -1651,8 +1651,7 @@ public partial class uiMainLoop : MonoBehaviour
 					{
 						franquery = "UPDATE matchschedule SET played = 1 WHERE matchID = "+Convert.ToString(matchID) + ";";
 						
-						myrow = new ArrayList();
-						myrow = ui.db.BasicQueryReturnArrayList(franquery);
+						ui.db.BasicQueryReturnArrayList(franquery);
 
 						// This flag is raised whenever a match record is repaired or a viewing
 						// flag is cleared. It alone decides below whether start-up goes straight

@@ -8,7 +8,7 @@ using System;
 public partial class uiMainLoop : MonoBehaviour 
 {
     /// <summary>
-    /// For each team, looks at its newest match and, if the team lost, may pick a new random
+    /// For each team, looks at its newest played match and, if the team lost, may pick a new random
     /// strategy. Yields once per team so the work spreads across frames.
     /// </summary>
     private IEnumerator COROUTINEupdateStrategies(bool incpopUpIterOnCompletion, int userTeamID)
@@ -31,9 +31,9 @@ public partial class uiMainLoop : MonoBehaviour
                     excludeUserTeam = false;
                 }
 
-                // Takes only the team's newest match, ordered by season and then round. A team
-                // with no match row is skipped.
-                string query = "SELECT hometeamID, awayteamID, hometeam_score, awayteam_score FROM matchschedule WHERE hometeamID = "+teamid.ToString()+" OR awayteamID = "+teamid.ToString()+" ORDER BY seasonnum DESC, roundnum DESC LIMIT 1;";
+                // Takes only the team's newest played match, ordered by season and then round. A
+                // team with no played match is skipped.
+                string query = "SELECT hometeamID, awayteamID, hometeam_score, awayteam_score FROM matchschedule WHERE played = 1 AND (hometeamID = "+teamid.ToString()+" OR awayteamID = "+teamid.ToString()+") ORDER BY seasonnum DESC, roundnum DESC LIMIT 1;";
                 ArrayList result = new ArrayList();
                 result = ui.db.BasicQueryReturnArrayList(query);
                 if (result.Count > 0)

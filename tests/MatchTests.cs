@@ -98,10 +98,14 @@ public class MatchTests
 		string gameid = Cell(db, "SELECT gameid FROM franchisedetials;");
 		string[] teams = Cell(db, "SELECT hometeamID || ' ' || awayteamID FROM matchschedule WHERE matchID = " + matchID + ";").Split(' ');
 		WriteOutput(data, db, gameid, matchID, new[] { int.Parse(teams[0]), int.Parse(teams[1]) }, new[] { 17, 12 }, new[] { 2, 2 });
+		// a second match of the round left with complete output (a crash) is repaired too
+		string[] other = Cell(db, "SELECT matchID || ' ' || hometeamID || ' ' || awayteamID FROM matchschedule WHERE roundnum = 1 AND matchID <> " + matchID + " ORDER BY matchID DESC LIMIT 1;").Split(' ');
+		WriteOutput(data, db, gameid, int.Parse(other[0]), new[] { int.Parse(other[1]), int.Parse(other[2]) }, new[] { 10, 3 }, new[] { 1, 0 });
 		runner = new GameRunner(data);
 		runner.Start();
 		SettleHome(runner);
 		Assert.Equal("1 1 0", Cell(db, "SELECT played || ' ' || dataimported || ' ' || viewing FROM matchschedule WHERE matchID = " + matchID + ";"));
+		Assert.Equal("1 1", Cell(db, "SELECT played || ' ' || dataimported FROM matchschedule WHERE matchID = " + other[0] + ";"));
 		Assert.Equal(uiMainLoop.uiState.home, runner.Game.ui.currState);
 
 		// the played 3D match can be watched again
