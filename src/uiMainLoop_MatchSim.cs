@@ -190,7 +190,8 @@ public partial class uiMainLoop : MonoBehaviour {
 
 	/// <summary>
 	/// The 22 players of a team's selected squad in line-up order (15 starters, 7 reserves). An
-	/// empty slot keeps a blank player with id 0, so every line-up index stays in its place.
+	/// empty slot takes the team's fit player outside the 22 whom calcPlayerPosFitness rates best
+	/// for it, with the weights selectTeam gives that slot; the saved squad stays as it is.
 	/// </summary>
 	private playerTable getMatchSquadPlayers(int teamid, int squadnum, out int captainID) {
 		string squadColumns = "captainID, prop1ID, hookerID, prop3ID, lock4ID, lock5ID, loose6ID, loose7ID, loose8ID, halfbackID, flayhalfID, wing11ID, insidecenterID, outsidecenterID, wing14ID, fullbackID, res1ID, res2ID, res3ID, res4ID, res5ID, res6ID, res7ID";
@@ -200,12 +201,16 @@ public partial class uiMainLoop : MonoBehaviour {
 		}
 		ArrayList squad = (ArrayList)squadRows[0];
 		captainID = Convert.ToInt32(squad[0].ToString());
+		// the team's fit players outside the 22 follow them, as the candidates for an empty slot
+		foreach(ArrayList spare in ui.db.BasicQueryReturnArrayList("SELECT playerid FROM players WHERE teamid = @p0 AND injurytype <= 0;", teamid)) {
+			if(squad.IndexOf(spare[0], 1) < 0) {squad.Add(spare[0]);}
+		}
 
 		playerTable squadPlayers = new playerTable();
 		squadPlayers.name = "matchsquad";
 		squadPlayers.numPlayers = 22;
-		squadPlayers.players = new playerData[squadPlayers.numPlayers];
-		for(int i = 0; i < squadPlayers.numPlayers; i++) {
+		squadPlayers.players = new playerData[squad.Count - 1];
+		for(int i = 0; i < squad.Count - 1; i++) {
 			squadPlayers.players[i].firstname = string.Empty;
 			squadPlayers.players[i].lastname = string.Empty;
 			squadPlayers.players[i].player_image_file = string.Empty;
@@ -259,6 +264,21 @@ public partial class uiMainLoop : MonoBehaviour {
 			squadPlayers.players[i].appearance.legtape = Convert.ToInt32(p[42].ToString());
 			squadPlayers.players[i].player_image_file = p[43].ToString();
 		}
+		// an empty slot takes the candidate with the best fitness for it, each slot weighted as selectTeam weights it
+		attributes[] slotWeights = {ui.propSelWeights, ui.hookerSelWeights, ui.propSelWeights, ui.lockSelWeights, ui.lockSelWeights, ui.flankerSelWeights, ui.flankerSelWeights, ui.flankerSelWeights,
+			ui.halfbackSelWeights, ui.flyhalfSelWeights, ui.wingSelWeights, ui.insideCenterSelWeights, ui.outsideCenterSelWeights, ui.wingSelWeights, ui.fullbackSelWeights,
+			ui.propSelWeights, ui.hookerSelWeights, ui.lockSelWeights, ui.flankerSelWeights, ui.flyhalfSelWeights, ui.insideCenterSelWeights, ui.fullbackSelWeights};
+		for(int i = 0; i < squadPlayers.numPlayers; i++) {
+			int best = -1;
+			for(int j = squadPlayers.numPlayers; j < squadPlayers.players.Length && squadPlayers.players[i].ID == 0; j++) {
+				if(squadPlayers.players[j].ID != 0 && (best < 0 || calcPlayerPosFitness(slotWeights[i], squadPlayers.players[j].attributes) > calcPlayerPosFitness(slotWeights[i], squadPlayers.players[best].attributes))) {best = j;}
+			}
+			if(best >= 0) {
+				squadPlayers.players[i] = squadPlayers.players[best];
+				squadPlayers.players[best].ID = 0;
+			}
+		}
+		Array.Resize(ref squadPlayers.players, squadPlayers.numPlayers);
 		return squadPlayers;
 	}
 

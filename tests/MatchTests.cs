@@ -111,6 +111,35 @@ public class MatchTests
 		Assert.Equal("1", Cell(db, "SELECT viewing FROM matchschedule WHERE matchID = " + matchID + ";"));
 	}
 
+	[Fact]
+	public void AGapInTheLineupIsFilledForTheSimAndBothPlayerPagesOpen()
+	{
+		string data = GameRunner.CopyData();
+		GameRunner runner = NewGameTests.NewGame(data, 11);
+		string db = GameDB(data);
+		// the tighthead picked for the loosehead slot leaves his own slot empty
+		string squad = "UI/Canvas1/SquadSelectionPanel/";
+		runner.Run("call squadClicked");
+		runner.Run("frames 2");
+		runner.Run("click " + squad + "PitchPanel/Panel1/Button");
+		runner.Run("click " + squad + "PlayerSelectImage/MainImage/Scroll View/Viewport/Content/Panel1/Button");
+		runner.Run("call playMatchClicked");
+		runner.Run("frames 2");
+		Assert.Equal(15, runner.Game.ui.popupID);
+		runner.Run("call basicPopupDisable");
+		runner.Run("click " + MatchScreen + "2DSimButton");
+		runner.Run("call DrawSimFixturesConfirmationPopup_OKClicked");
+		SettleHome(runner);
+		string user = "teamid = " + runner.Game.ui.userTeamID;
+		Assert.Equal("0", Cell(db, "SELECT prop3ID FROM squadselection JOIN teams USING (teamid) WHERE squadnum = selected_squad_num AND " + user + ";"));
+		string matchID = Cell(db, "SELECT matchID FROM matchschedule WHERE roundnum = 1 AND (hometeamID = " + runner.Game.ui.userTeamID + " OR awayteamID = " + runner.Game.ui.userTeamID + ");");
+		Assert.Equal("22 22 0", Cell(db, "SELECT SUM(" + user + ") || ' ' || SUM(NOT " + user + ") || ' ' || SUM(playerid = 0) FROM matchplayerperformances WHERE matchid = " + matchID + ";"));
+		runner.Run("call matchStatsButtonClicked " + matchID);
+		runner.Run("frames 2");
+		runner.Run("call matchHomePlayerStatsClickedUI");
+		runner.Run("call matchAwayPlayerStatsClickedUI");
+	}
+
 	// One played match per line of scores and tries (home, away): the ladder gets 4 for a win, 2 for a draw, and
 	// the bonus points of the competition structure.
 	[Theory]
