@@ -78,7 +78,7 @@ public class RolloverTests
 		Assert.Equal("2 1.5", Rows(db, "SELECT injurytype, injuryweeksremaining FROM players WHERE playerid = " + hurt + ";"));
 		Assert.Equal("0 0", Rows(db, "SELECT injurytype, injuryweeksremaining FROM players WHERE playerid = " + healing + ";"));
 		// the round's result, the next opponent and the recovery reach the inbox; no finals mid-season
-		string mails = Rows(db, "SELECT roundnum, subject FROM inboxmessages WHERE subject != 'Welcome to the club' ORDER BY inboxmsgid;");
+		string mails = Rows(db, "SELECT roundnum, subject FROM inboxmessages WHERE subject != 'Welcome' ORDER BY inboxmsgid;");
 		Assert.True(System.Text.RegularExpressions.Regex.IsMatch(mails, "^1 Injury recovery \\| 1 (Good win|Tough loss|A draw) \\| 1 Next match$"), mails);
 		Assert.Equal("0", Rows(db, "SELECT COUNT(*) FROM matchschedule WHERE matchtype != 0;"));
 	}
