@@ -201,9 +201,11 @@ public partial class uiMainLoop : MonoBehaviour {
 		}
 		ArrayList squad = (ArrayList)squadRows[0];
 		captainID = Convert.ToInt32(squad[0].ToString());
-		// the team's fit players outside the 22 follow them, as the candidates for an empty slot
-		foreach(ArrayList spare in ui.db.BasicQueryReturnArrayList("SELECT playerid FROM players WHERE teamid = @p0 AND injurytype <= 0;", teamid)) {
-			if(squad.IndexOf(spare[0], 1) < 0) {squad.Add(spare[0]);}
+		// where a slot of the 22 is empty, the team's fit players outside them follow, as its candidates
+		if(squad.IndexOf(0L, 1) >= 0) {
+			foreach(ArrayList spare in ui.db.BasicQueryReturnArrayList("SELECT playerid FROM players WHERE teamid = @p0 AND injurytype <= 0;", teamid)) {
+				if(squad.IndexOf(spare[0], 1) < 0) {squad.Add(spare[0]);}
+			}
 		}
 
 		playerTable squadPlayers = new playerTable();
