@@ -576,7 +576,7 @@ public partial class uiMainLoop : MonoBehaviour {
 							strBuilder.Append (thePlayersTable.players[j].contractweeksremaining);
 							strBuilder.Append (", ");
 							strBuilder.Append ("weeklypay = ");
-							strBuilder.Append (thePlayersTable.players[j].weeklypay);
+							strBuilder.Append (thePlayersTable.players[j].weeklypay.ToString (System.Globalization.CultureInfo.InvariantCulture));
 							strBuilder.Append (" ");
 							strBuilder.Append ("WHERE playerid = ");
 							strBuilder.Append (thePlayersTable.players[j].ID);
