@@ -275,7 +275,7 @@ public partial class uiMainLoop : MonoBehaviour
                                             offerValue = 2000f;
                                         }
                                     }
-                                    query = "UPDATE transferviewings SET viewingteamoffercontract = 1, viewingteamoffervalue = " + offerValue.ToString() + " WHERE viewingteamid = " + teamids[a].ToString() + " AND playerid = " + playersToRecruit.players[i].ID.ToString() + ";";
+                                    query = "UPDATE transferviewings SET viewingteamoffercontract = 1, viewingteamoffervalue = " + offerValue.ToString(System.Globalization.CultureInfo.InvariantCulture) + " WHERE viewingteamid = " + teamids[a].ToString() + " AND playerid = " + playersToRecruit.players[i].ID.ToString() + ";";
 
                                 }
 
@@ -299,7 +299,7 @@ public partial class uiMainLoop : MonoBehaviour
                                             offerValue = 2000f;
                                         }
                                     }
-                                    query = "UPDATE freeagentviewings SET viewingteamoffercontract = 1, viewingteamoffervalue = " + offerValue.ToString() + " WHERE viewingteamid = " + teamids[a].ToString() + " AND playerid = " + playersToRecruit.players[i].ID.ToString() + ";";
+                                    query = "UPDATE freeagentviewings SET viewingteamoffercontract = 1, viewingteamoffervalue = " + offerValue.ToString(System.Globalization.CultureInfo.InvariantCulture) + " WHERE viewingteamid = " + teamids[a].ToString() + " AND playerid = " + playersToRecruit.players[i].ID.ToString() + ";";
 
                                 }
                                 // Draft prospects are priced with the draft market factor and
@@ -322,7 +322,7 @@ public partial class uiMainLoop : MonoBehaviour
                                             offerValue = 2000f;
                                         }
                                     }
-                                    query = "UPDATE draftplayerviewings SET viewingteamoffercontract = 1, viewingteamoffervalue = " + offerValue.ToString() + " WHERE viewingteamid = " + teamids[a].ToString() + " AND playerid = " + playersToRecruit.players[i].ID.ToString() + ";";
+                                    query = "UPDATE draftplayerviewings SET viewingteamoffercontract = 1, viewingteamoffervalue = " + offerValue.ToString(System.Globalization.CultureInfo.InvariantCulture) + " WHERE viewingteamid = " + teamids[a].ToString() + " AND playerid = " + playersToRecruit.players[i].ID.ToString() + ";";
 
                                 }
                                 result = new System.Collections.ArrayList();
