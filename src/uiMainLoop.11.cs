@@ -899,7 +899,10 @@ public partial class uiMainLoop : MonoBehaviour {
 	private string GenerateSleveString(Color sleveRGBPrim, Color sleveRGBSec, Color sleveRGBTert, int sleveStyle)
 	{
 		string returnSleeveString = string.Empty;
-		returnSleeveString = sleveRGBPrim.r.ToString("F4") + "/" + sleveRGBPrim.g.ToString("F4") + "/" + sleveRGBPrim.b.ToString("F4") + "/" + sleveRGBPrim.a.ToString("F4");
+		returnSleeveString = sleveRGBPrim.r.ToString("F4") + "/" + sleveRGBPrim.g.ToString("F4") + "/" + sleveRGBPrim.b.ToString("F4") + "/" + sleveRGBPrim.a.ToString("F4") + "/" +
+		sleveRGBSec.r.ToString("F4") + "/" + sleveRGBSec.g.ToString("F4") + "/" + sleveRGBSec.b.ToString("F4") + "/" + sleveRGBSec.a.ToString("F4") + "/" +
+		sleveRGBTert.r.ToString("F4") + "/" + sleveRGBTert.g.ToString("F4") + "/" + sleveRGBTert.b.ToString("F4") + "/" + sleveRGBTert.a.ToString("F4") + "/" +
+		sleveStyle;
 		return returnSleeveString;
 	}
 	
