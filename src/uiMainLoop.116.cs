@@ -1271,7 +1271,8 @@ public partial class uiMainLoop : MonoBehaviour
                 // slots, the later slot wins, so a player in slots 4 and 18 ends with 18.
                 for (int k = 1; k <= 22; k++)
                 {
-                    if (ui.dataTable[playersTableInd].dataRow[selectedSeasonRow].intdata[k] ==
+                    if (ui.dataTable[playersTableInd].dataRow[selectedSeasonRow].intdata != null &&
+                        ui.dataTable[playersTableInd].dataRow[selectedSeasonRow].intdata[k] ==
                         ui.playerTable[pTablePos].players[p].ID)
                     {
                         ui.playerTable[pTablePos].players[p].tempSquadPosInt = k;
