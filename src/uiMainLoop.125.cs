@@ -25,7 +25,9 @@ public partial class uiMainLoop : MonoBehaviour {
 			
 			ui.recentMessageID = 0;
 			
-			ui.currLeagueID = ui.userLeagueID;
+			if (!ui.isLiveGame) {
+				ui.currLeagueID = ui.userLeagueID;
+			}
 			// Round and season are read for the league set just above, so these lines must stay
 			// after it.
 			ui.currRoundNum = getCurrentRoundOfLeague(ui.currLeagueID);
