@@ -87,7 +87,7 @@ public partial class uiMainLoop : MonoBehaviour
               sb.Append("UPDATE players ");
               sb.Append("SET ");
               sb.Append("injuryweeksremaining = ");
-              sb.Append(weekRecoveryRemainingArray[i]);
+              sb.Append(weekRecoveryRemainingArray[i].ToString(System.Globalization.CultureInfo.InvariantCulture));
               sb.Append(" ");
               sb.Append("WHERE playerid = ");
               sb.Append(playerIDArray[i]);
@@ -644,7 +644,7 @@ public partial class uiMainLoop : MonoBehaviour
               sb.Append("UPDATE teams ");
               sb.Append("SET ");
               sb.Append("focustrainbalancethresh = ");
-              sb.Append(dataRow[i].floatdata[0]);
+              sb.Append(dataRow[i].floatdata[0].ToString(System.Globalization.CultureInfo.InvariantCulture));
               sb.Append(", ");
               sb.Append("maxfocustrainers = ");
               sb.Append(dataRow[i].intdata[3]);
@@ -661,7 +661,7 @@ public partial class uiMainLoop : MonoBehaviour
                 sb.Append("UPDATE players ");
                 sb.Append("SET ");
                 sb.Append("weight = ");
-                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.weight);
+                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 sb.Append(", ");  
                 // The setting codes follow the attribute order of the SELECT after weight: speed
                 // 1, acceleration 2, awareness 3, and so on up to offloads 24, bodyfat 25 and
@@ -671,181 +671,181 @@ public partial class uiMainLoop : MonoBehaviour
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].physicaltrainingsetting == 1 )
                 {
                   sb.Append("speed = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.speed);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.speed.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }
                  
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].physicaltrainingsetting == 2 )
                 {
                   sb.Append("acceleration = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.acceleration);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.acceleration.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }
                                 
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].skilltrainingsetting == 3 )
                 {
                   sb.Append("awareness = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.awareness);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.awareness.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }
                  
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].skilltrainingsetting == 4 )
                 {
                   sb.Append("discipline = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.discipline);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.discipline.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }
                  
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].physicaltrainingsetting == 5 )
                 {
                   sb.Append("fitness = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.fitness);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.fitness.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }                 
                                 
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].skilltrainingsetting == 6 )
                 {
                   sb.Append("tackling = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.tackling);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.tackling.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }
                  
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].physicaltrainingsetting == 7 )
                 {
                   sb.Append("agility = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.agility);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.agility.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }
                  
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].skilltrainingsetting == 8 )
                 {
                   sb.Append("elusiveness = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.elusiveness);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.elusiveness.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }
                                 
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].skilltrainingsetting == 9 )
                 {
                   sb.Append("fend = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.fend);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.fend.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }
                  
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].skilltrainingsetting == 10 )
                 {
                   sb.Append("breaktackle = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.breaktackle);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.breaktackle.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }
                  
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].physicaltrainingsetting == 11 )
                 {
                   sb.Append("strength = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.strength);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.strength.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }                 
                                 
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].skilltrainingsetting == 12 )
                 {
                   sb.Append("handling = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.handling);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.handling.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }
                  
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].skilltrainingsetting == 13 )
                 {
                   sb.Append("highball = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.highball);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.highball.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }
                  
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].skilltrainingsetting == 14 )
                 {
                   sb.Append("lineoutjumping = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.lineoutjumping);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.lineoutjumping.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }
                  
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].skilltrainingsetting == 15 )
                 {
                   sb.Append("lineoutthrow = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.lineoutthrow);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.lineoutthrow.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }
                                 
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].skilltrainingsetting == 16 )
                 {
                   sb.Append("rucking = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.rucking);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.rucking.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }
                  
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].skilltrainingsetting == 17 )
                 {
                   sb.Append("scrummaging = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.scrummaging);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.scrummaging.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }
                  
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].skilltrainingsetting == 18 )
                 {
                   sb.Append("form = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.form);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.form.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }
                  
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].skilltrainingsetting == 19 )
                 {
                   sb.Append("passing = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.passing);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.passing.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }
                                 
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].skilltrainingsetting == 20 )
                 {
                   sb.Append("kicking = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.kicking);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.kicking.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }
                  
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].skilltrainingsetting == 21 )
                 {
                   sb.Append("goalkicking = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.goalkicking);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.goalkicking.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }
                  
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].skilltrainingsetting == 22 )
                 {
                   sb.Append("finesse = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.finesse);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.finesse.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }
                                                 
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].physicaltrainingsetting == 23 )
                 {
                   sb.Append("injury = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.injury);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.injury.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }
                  
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].skilltrainingsetting == 24 )
                 {
                   sb.Append("offloads = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.offloads);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.offloads.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }
                  
                 // Bodyfat, code 25 in that order, is saved every time, just like weight, whatever
                 // the settings are.
                 sb.Append("bodyfat = ");
-                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.bodyfat);
+                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.bodyfat.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 sb.Append(", ");
                 
                 if ( ui.popupPlayerTable[popupPlayerTableIndex].players[j].skilltrainingsetting == 26 )
                 {
                   sb.Append("leadership = ");
-                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.leadership);
+                  sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].attributes.leadership.ToString(System.Globalization.CultureInfo.InvariantCulture));
                   sb.Append(", ");
                 }
                                                 
@@ -853,10 +853,10 @@ public partial class uiMainLoop : MonoBehaviour
                 // attributes were added above. The item just before WHERE must be one that is
                 // always written, and it ends with a space instead of a comma.
                 sb.Append("ovr = ");
-                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].ovr);
+                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].ovr.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 sb.Append(", ");
                 sb.Append("emv = ");
-                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].emv);
+                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].emv.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 sb.Append(", ");
 
                 sb.Append("physicaltrainingsetting = ");
@@ -873,41 +873,41 @@ public partial class uiMainLoop : MonoBehaviour
                 sb.Append(", ");
 
                 sb.Append("spaceAttackOVR = ");
-                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].spaceAttackOVR);
+                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].spaceAttackOVR.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 sb.Append(", ");
                 sb.Append("powerAttackOVR = ");
-                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].powerAttackOVR);
+                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].powerAttackOVR.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 sb.Append(", ");
                 sb.Append("defenseOVR = ");
-                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].defenseOVR);
+                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].defenseOVR.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 sb.Append(", ");
                 sb.Append("playmakerOVR = ");
-                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].playmakerOVR);
+                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].playmakerOVR.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 sb.Append(", ");
                 sb.Append("superbootOVR = ");
-                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].superbootOVR);
+                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].superbootOVR.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 sb.Append(", ");
                 sb.Append("ruckOVR = ");
-                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].ruckOVR);
+                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].ruckOVR.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 sb.Append(", ");
                 sb.Append("scrumOVR = ");
-                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].scrumOVR);
+                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].scrumOVR.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 sb.Append(", ");
                 sb.Append("lineoutOVR = ");
-                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].lineoutOVR);  
+                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].lineoutOVR.ToString(System.Globalization.CultureInfo.InvariantCulture));  
                 sb.Append(", ");
                                 
                 // These four fields are not read by the SELECT, and the players array is freshly
                 // allocated for each team. Any of them that the training calls leave untouched is
                 // therefore written as zero.
                 sb.Append("physicalpreviousgain = ");
-                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].physicalpreviousgain);
+                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].physicalpreviousgain.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 sb.Append(", ");
                 sb.Append("physicalpreviousgainSetting = ");
                 sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].physicalpreviousgainSetting);
                 sb.Append(", ");
                 sb.Append("skillpreviousgain = ");
-                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].skillpreviousgain);
+                sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].skillpreviousgain.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 sb.Append(", ");
                 sb.Append("skillpreviousgainSetting = ");
                 sb.Append(ui.popupPlayerTable[popupPlayerTableIndex].players[j].skillpreviousgainSetting);
