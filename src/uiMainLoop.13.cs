@@ -46,6 +46,8 @@ public partial class uiMainLoop : MonoBehaviour {
 
 
     Color[] tmpTex = tex.GetPixels();
+    Destroy(tex);
+    Destroy(tmp_tex);
     
     // From here on, every layer paints into texPix, the pixel array read from this base. The
     // result reaches a texture only through SetPixels on the new output, so the loaded base asset

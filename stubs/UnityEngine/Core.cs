@@ -27,6 +27,12 @@ namespace UnityEngine
 			return ReferenceEquals(o, null) || o.IsGone();
 		}
 
+		public static void Destroy(Object obj)
+		{
+			if (!ReferenceEquals(obj, null))
+				obj.destroyed = true;
+		}
+
 		public static bool operator ==(Object a, Object b)
 		{
 			bool aNull = IsNull(a), bNull = IsNull(b);
