@@ -49,6 +49,10 @@ public partial class uiMainLoop : MonoBehaviour {
 
 			}
 
+			//any other team this coach had takes over the new team's previous coach
+			query = "UPDATE teams SET coachid = (SELECT coachid FROM teams WHERE teamid = @p1) WHERE coachid = @p0 AND teamid <> @p1;";
+			coachinfo = ui.db.BasicQueryReturnArrayList (query, updatecoachid, updateteamid);
+
 			//re-assign team to this coach
 			query = "UPDATE teams SET coachid = " + updatecoachid.ToString() + " WHERE teamid = " + updateteamid.ToString() + ";";	
 			// The team lookup below picks the first team whose coachid matches. It returns this
