@@ -942,8 +942,8 @@ public partial class uiMainLoop : MonoBehaviour
         }
 
         // Height and weight carry no weight here, so unlike in calcPlayerOVR the clamp is reached
-        // only through attribute values above 99.
-        ovr = scale_factor_ * numerator / denominator;
+        // only through the speed bonus or attribute values above 99.
+        ovr = ovr * scale_factor_ * numerator / denominator;
 
         if (ovr > scale_factor_)
         {
