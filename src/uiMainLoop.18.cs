@@ -115,11 +115,11 @@ public partial class uiMainLoop : MonoBehaviour
 
 
 
-			a = ScaleMax * po1 / po2;
+			a *= ScaleMax * po1 / po2;
 
 			// The clamp is needed because the rescaled height or weight goes above 99 past 210 cm
-			// or 120 kg, and any attribute above 99 does the same. Power attack weights sum to
-			// 10.05, and speed plus acceleration carry 4.5 of that.
+			// or 120 kg, and the bonuses or any attribute above 99 do the same. Power attack
+			// weights sum to 10.05, and speed plus acceleration carry 4.5 of that.
 			if(a > ScaleMax){a = ScaleMax;}
 
 			return a;
@@ -445,7 +445,7 @@ public partial class uiMainLoop : MonoBehaviour
 
 		// Superboot weights sum to 3.8, and kicking and goal kicking carry 3.5 of that. Awareness
 		// and finesse move the result only slightly.
-		a = ScaleMax * po1 / po2;
+		a *= ScaleMax * po1 / po2;
 		
 		if(a > ScaleMax){a = ScaleMax;}
 		
