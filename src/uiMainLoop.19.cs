@@ -788,6 +788,7 @@ public partial class uiMainLoop : MonoBehaviour
 						okayfornu = true;
 					}
 					if (okayfornu) {
+						facility = char.ToUpperInvariant (facility [0]) + facility.Substring (1);
 						// Both branches below replace this starting value.
 						int hours = uiMainLoop._MAX_ROSTER_DOWNLOAD_RESULTS_PER_PAGE;
 						if (upgrade) {
