@@ -28,10 +28,10 @@ public partial class uiMainLoop : MonoBehaviour{
         string[] dataLines = new string[1];
         int arrayIndex = 0;
         string sep = ",";
-        // string.Equals is ordinal and case-sensitive. Only exactly "french" switches to ';',
-        // while "French", "FRENCH" or a null language keep ','. The static call does not throw on
-        // null.
-        if (string.Equals(ui.lastSetLanguage, "french"))
+        // string.Equals is ordinal and case-sensitive. Exactly "french", or a current culture whose
+        // decimal mark is ',', switches to ';'. Otherwise "French", "FRENCH" or a null language
+        // keep ','. The static call does not throw on null.
+        if (string.Equals(ui.lastSetLanguage, "french") || System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator == sep)
         {
             sep = ";";
         }
@@ -631,13 +631,11 @@ public partial class uiMainLoop : MonoBehaviour{
                 // code also produces an empty cell.
                 if (pTable.players[i].skillpreviousgainSetting == 26) { skilltraining = "leadership"; }
 
-                // Each player line must match the header column for column. The separator and the
-                // decimal mark come from different sources. sep depends on ui.lastSetLanguage,
-                // while every F0 and F1 value uses the current thread culture's decimal mark.
-                // Columns stay aligned only while the two differ, e.g. ';' with "12,5" or ',' with
-                // "12.5". Names and country are written unquoted, so a value containing sep shifts
-                // every later cell of that line. Height is rounded to a whole number (182.6 gives
-                // "183"); weights and attributes keep one decimal.
+                // Each player line must match the header column for column. Every F0 and F1 value
+                // uses the current thread culture's decimal mark, and sep is ';' whenever that mark
+                // is ',', so no number contains sep. Names and country are written unquoted, so a
+                // value containing sep shifts every later cell of that line. Height is rounded to a
+                // whole number (182.6 gives "183"); weights and attributes keep one decimal.
                 dataLines[arrayIndex] = pTable.players[i].firstname + sep +
                         pTable.players[i].lastname + sep +
                         pTable.players[i].attributes.height.ToString("F0") + sep +
