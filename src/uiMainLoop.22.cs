@@ -6,6 +6,7 @@ using System;
 using Ionic.Zip;
 using Ionic.Zlib;
 using System.Security.Cryptography;
+using System.Globalization;
 
 public partial class uiMainLoop : MonoBehaviour
 {
@@ -249,9 +250,9 @@ public partial class uiMainLoop : MonoBehaviour
 						ui.submittedWagersTable.wagers[i].wageredOnPlayerid = Convert.ToInt32(thisrow[6].ToString());
 						ui.submittedWagersTable.wagers[i].wageredOnTeamid = Convert.ToInt32(thisrow[7].ToString());
 						ui.submittedWagersTable.wagers[i].wageredOnAdditionalInt = Convert.ToInt32(thisrow[8].ToString());
-						ui.submittedWagersTable.wagers[i].wagerOnAdditionalFloat = float.Parse(thisrow[9].ToString());
-						ui.submittedWagersTable.wagers[i].wageredDollars = float.Parse(thisrow[10].ToString());
-						ui.submittedWagersTable.wagers[i].wageredPriceOffered = float.Parse(thisrow[11].ToString());
+						ui.submittedWagersTable.wagers[i].wagerOnAdditionalFloat = float.Parse(thisrow[9].ToString(), CultureInfo.InvariantCulture);
+						ui.submittedWagersTable.wagers[i].wageredDollars = float.Parse(thisrow[10].ToString(), CultureInfo.InvariantCulture);
+						ui.submittedWagersTable.wagers[i].wageredPriceOffered = float.Parse(thisrow[11].ToString(), CultureInfo.InvariantCulture);
 						ui.submittedWagersTable.wagers[i].wagerStatus = Convert.ToInt32(thisrow[12].ToString());
 						ui.submittedWagersTable.wagers[i].wagerDisplayString = thisrow[13].ToString();
 					}
@@ -293,7 +294,7 @@ public partial class uiMainLoop : MonoBehaviour
 						else selectString = selectString + selectColumns[i] + ",";
 					}
 					
-					query = "UPDATE submittedwagers SET wagerStatus = 0 WHERE wagerStatus = -1 AND coachid = " + ui.userCoachID.ToString() + ";";
+					query = "UPDATE submittedwagers SET wagerStatus = 0 WHERE wagerStatus = -1 AND coachid = " + ui.userCoachID.ToString() + " AND seasonnum = " + ui.currSeasonNum.ToString() + ";";
 					postForm.AddField("query", query);
 					postForm.AddField( "saltedhashedquery", Md5Sum(query+_LIVE_GAME_SALT) );
 					postForm.AddField("selectcolumns", selectString );
@@ -400,7 +401,7 @@ public partial class uiMainLoop : MonoBehaviour
 							else selectString = selectString + selectColumns[i] + ",";
 						}
 						
-						query = "UPDATE coaches SET wageringbalance = wageringbalance - " + toPay.ToString() + " WHERE coachid = " + ui.userCoachID.ToString() + ";";
+						query = "UPDATE coaches SET wageringbalance = wageringbalance - " + toPay.ToString(CultureInfo.InvariantCulture) + " WHERE coachid = " + ui.userCoachID.ToString() + ";";
 						postForm.AddField("query", query);
 						postForm.AddField( "saltedhashedquery", Md5Sum(query+_LIVE_GAME_SALT) );
 						postForm.AddField("selectcolumns", selectString );
