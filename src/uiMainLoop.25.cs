@@ -73,7 +73,7 @@ public partial class uiMainLoop : MonoBehaviour
 
 		bool tamper = false;
 		string temphash = string.Empty;
-		temphash = calcTeamHash( Convert.ToInt32(teamid) );
+		temphash = teamid != string.Empty ? calcTeamHash( Convert.ToInt32(teamid) ) : string.Empty;
 		if( temphash != hi && temphash != hf ){
 			tamper = true;
 		}
