@@ -397,20 +397,24 @@ public partial class uiMainLoop : MonoBehaviour {
             //get homeranking, awayranking
 
             if (curround > 1) {
-                // Rank is the 1-based position in this ordering: competition points, then wins,
-                // then points difference, then bonus points, with teamid as the final tie-break so
-                // equal records always rank the same.
+                // Rank is the 1-based position among the home team's league in this ordering:
+                // competition points, then wins, then points difference, then bonus points, with
+                // teamid as the final tie-break so equal records always rank the same.
                 sql = "SELECT teamid, rd_rbn_wins, rd_rbn_losses, rd_rbn_draws FROM teams ORDER BY rd_rbn_comppts DESC, rd_rbn_wins DESC, rd_rbn_ptsfor - rd_rbn_ptsagainst DESC, rd_rbn_bonuspts DESC, teamid;";
                 basicreturn = new ArrayList();
                 basicreturn = ui.db.BasicQueryReturnArrayList(sql);
                 if (basicreturn.Count > 0) {
+                    int leaguePosition = 0;
                     for (int c = 0; c < basicreturn.Count; c++) {
                         ArrayList row = new ArrayList();
                         row = (ArrayList)basicreturn[c];
+                        if (getTeamLeagueID(Convert.ToInt32(row[0].ToString())) != divID)
+                            continue;
+                        leaguePosition++;
                         if (Convert.ToInt32(row[0].ToString()) == hometeamid) {
                             // The home bonus shrinks with table position, from 15000 to 20000 for
                             // first down to 500 to 1000 below ninth.
-                            homeranking = c + 1;
+                            homeranking = leaguePosition;
                             if (homeranking == 1)
                                 crowdnums += UnityEngine.Random.Range(15000, 20001);
                             if (homeranking == 2)
@@ -459,7 +463,7 @@ public partial class uiMainLoop : MonoBehaviour {
                         }
                         // Only a top-four visiting club adds to the crowd.
                         if (Convert.ToInt32(row[0].ToString()) == awayteamid) {
-                            awayranking = c + 1;
+                            awayranking = leaguePosition;
                             if (awayranking == 1)
                                 crowdnums += UnityEngine.Random.Range(1000, 3001);
                             if (awayranking == 2)
