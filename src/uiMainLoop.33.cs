@@ -354,7 +354,7 @@ public partial class uiMainLoop : MonoBehaviour
                                     // Every test passes its blended rating to getYLinearFunc with
                                     // the same argument layout; only the number pairs differ
                                     // between tests.
-                                    datarow[5] = getYLinearFunc(tempX, 50.0f, 5.09f, 99.0f, 4.21f, 4.15f, 6.05f, 2.0f).ToString();
+                                    datarow[5] = getYLinearFunc(tempX, 50.0f, 5.09f, 99.0f, 4.21f, 4.15f, 6.05f, 2.0f).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
                                     // Test results get their unlocked flag from probability 0.0.
                                     // The strength slots use the scouting level instead.
@@ -372,7 +372,7 @@ public partial class uiMainLoop : MonoBehaviour
                                     weights[1] = 1.0f;
                                     tempX = getWeightedAverage(numvals, values, weights);
 
-                                    datarow[7] = getYLinearFunc(tempX, 50.0f, 16.0f, 99.0f, 51.0f, 2.0f, 55.0f, 2.0f).ToString();
+                                    datarow[7] = getYLinearFunc(tempX, 50.0f, 16.0f, 99.0f, 51.0f, 2.0f, 55.0f, 2.0f).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
                                     tempviewingProb = 0.0f;
 
@@ -445,7 +445,7 @@ public partial class uiMainLoop : MonoBehaviour
                                         tempX = 0.95f * tempX;
                                     }
 
-                                    datarow[9] = getYLinearFunc(tempX, 50.0f, 73.7f, 99.0f, 116.8f, 49.5f, 120.0f, 2.0f).ToString();
+                                    datarow[9] = getYLinearFunc(tempX, 50.0f, 73.7f, 99.0f, 116.8f, 49.5f, 120.0f, 2.0f).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
 
                                     tempviewingProb = 0.0f;
@@ -514,7 +514,7 @@ public partial class uiMainLoop : MonoBehaviour
                                         tempX = 0.95f * tempX;
                                     }
 
-                                    datarow[11] = getYLinearFunc(tempX, 50.0f, 266.7f, 99.0f, 353.1f, 188.0f, 360.0f, 2.0f).ToString();
+                                    datarow[11] = getYLinearFunc(tempX, 50.0f, 266.7f, 99.0f, 353.1f, 188.0f, 360.0f, 2.0f).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
 
                                     tempviewingProb = 0.0f;
@@ -534,7 +534,7 @@ public partial class uiMainLoop : MonoBehaviour
                                     weights[2] = 1.0f;
                                     tempX = getWeightedAverage(numvals, values, weights);
 
-                                    datarow[13] = getYLinearFunc(tempX, 50.0f, 7.68f, 99.0f, 6.23f, 6.15f, 9.12f, 2.0f).ToString();
+                                    datarow[13] = getYLinearFunc(tempX, 50.0f, 7.68f, 99.0f, 6.23f, 6.15f, 9.12f, 2.0f).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
 
                                     tempviewingProb = 0.0f;
@@ -554,7 +554,7 @@ public partial class uiMainLoop : MonoBehaviour
                                     weights[2] = 1.0f;
                                     tempX = getWeightedAverage(numvals, values, weights);
 
-                                    datarow[15] = getYLinearFunc(tempX, 50.0f, 4.62f, 99.0f, 3.73f, 3.65f, 5.56f, 2.0f).ToString();
+                                    datarow[15] = getYLinearFunc(tempX, 50.0f, 4.62f, 99.0f, 3.73f, 3.65f, 5.56f, 2.0f).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
                                     tempviewingProb = 0.0f;
 
@@ -573,7 +573,7 @@ public partial class uiMainLoop : MonoBehaviour
                                     weights[2] = 1.0f;
                                     tempX = getWeightedAverage(numvals, values, weights);
 
-                                    datarow[17] = getYLinearFunc(tempX, 50.0f, 12.75f, 99.0f, 10.9f, 10.8f, 13.5f, 2.0f).ToString();
+                                    datarow[17] = getYLinearFunc(tempX, 50.0f, 12.75f, 99.0f, 10.9f, 10.8f, 13.5f, 2.0f).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
                                     tempviewingProb = 0.0f;
                                     datarow[18] = getZeroOrOne(tempviewingProb).ToString();
@@ -613,7 +613,7 @@ public partial class uiMainLoop : MonoBehaviour
                                     {
                                         tempX = 0.8f * tempX;
                                     }
-                                    datarow[19] = getYLinearFunc(tempX, 50.0f, 625.0f, 99.0f, 550.0f, 545.0f, 700.0f, 2.0f).ToString();
+                                    datarow[19] = getYLinearFunc(tempX, 50.0f, 625.0f, 99.0f, 550.0f, 545.0f, 700.0f, 2.0f).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
                                     tempviewingProb = 0.0f;
                                     datarow[20] = getZeroOrOne(tempviewingProb).ToString();
@@ -694,7 +694,7 @@ public partial class uiMainLoop : MonoBehaviour
                                     // with scouting level, from 0.1 at level 1 to 0.5 at level 5,
                                     // and is 0 for any other level.
                                     datarow[35] = "'" + strengthName[0] + "'";
-                                    datarow[36] = strengthValue[0].ToString();
+                                    datarow[36] = strengthValue[0].ToString(System.Globalization.CultureInfo.InvariantCulture);
                                     tempviewingProb = 0.0f;
 
                                     if (viewingTeams.dataRow[i].intdata[2] == 1)
@@ -786,7 +786,7 @@ public partial class uiMainLoop : MonoBehaviour
                                     // from ending the SQL string early.
                                     datarow[38] = "'" + skillblurb.Replace("'", "''") + "'";
                                     datarow[39] = "'" + strengthName[1] + "'";
-                                    datarow[40] = strengthValue[1].ToString();
+                                    datarow[40] = strengthValue[1].ToString(System.Globalization.CultureInfo.InvariantCulture);
                                     tempviewingProb = 0.0f;
 
                                     if (viewingTeams.dataRow[i].intdata[2] == 1)
