@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections;
+using System.Globalization;
 using System.Security.Cryptography;
 using System.IO.Compression;
 using UnityEngine.UI;
@@ -183,7 +184,7 @@ public partial class uiMainLoop : MonoBehaviour {
 			values [59] = "0";
 			
 			// The float overload of Random.Range includes both ends, so this is 100 to 1000.
-			values [60] = Random.Range(100.0f, 1000.0f).ToString();
+			values [60] = Random.Range(100.0f, 1000.0f).ToString(CultureInfo.InvariantCulture);
 			
 			// The int overload excludes the upper bound, so maxfocustrainers is 0 to 5.
 			values [61] = Random.Range(0, 6).ToString();
@@ -191,15 +192,15 @@ public partial class uiMainLoop : MonoBehaviour {
 			values [62] = "0";
 			
 			// This is index 63, defualtfinancialtarget. financialtarget at 62 stays 0.
-			values [63] = Random.Range(1.0f, 1000000.0f).ToString();
+			values [63] = Random.Range(1.0f, 1000000.0f).ToString(CultureInfo.InvariantCulture);
 			
 			// Indices 64 to 66 are the transfer, free agent and draft market factors, each 0.1 to
 			// 3.0.
-			values [64] = Random.Range(0.1f, 3.0f).ToString();
+			values [64] = Random.Range(0.1f, 3.0f).ToString(CultureInfo.InvariantCulture);
 			
-			values [65] = Random.Range(0.1f, 3.0f).ToString();
+			values [65] = Random.Range(0.1f, 3.0f).ToString(CultureInfo.InvariantCulture);
 			
-			values [66] = Random.Range(0.1f, 3.0f).ToString();
+			values [66] = Random.Range(0.1f, 3.0f).ToString(CultureInfo.InvariantCulture);
 			
 			// Indices 67 to 71 are the selected squad and strategy numbers.
 			values [67] = "1";
@@ -746,7 +747,7 @@ public partial class uiMainLoop : MonoBehaviour {
 
 				updatedOVRs[4] = calcTeamOVR(sortedTeamPlayerTable, 5);
 
-				string setstr = "team_ovr = " + updatedOVRs[0].ToString() + ", forwards_ovr = " + updatedOVRs[1].ToString() + ", backs_ovr = " + updatedOVRs[2].ToString() + ", scrum_ovr = " + updatedOVRs[3].ToString() + ", lineout_ovr = " + updatedOVRs[4].ToString();
+				string setstr = "team_ovr = " + updatedOVRs[0].ToString(CultureInfo.InvariantCulture) + ", forwards_ovr = " + updatedOVRs[1].ToString(CultureInfo.InvariantCulture) + ", backs_ovr = " + updatedOVRs[2].ToString(CultureInfo.InvariantCulture) + ", scrum_ovr = " + updatedOVRs[3].ToString(CultureInfo.InvariantCulture) + ", lineout_ovr = " + updatedOVRs[4].ToString(CultureInfo.InvariantCulture);
 				
 				indexstr = "UPDATE trainingteams SET " + setstr + " WHERE teamid = " + teamIDstring [currteamIndex] + ";";
 
