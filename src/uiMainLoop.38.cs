@@ -458,6 +458,8 @@ public partial class uiMainLoop : MonoBehaviour {
 		if (teamid != -1) {
 			retInt = teamid;
 		}
+		myDB.CloseDB();
+		myDB = null;
 		
 	}
 		
@@ -512,6 +514,8 @@ public partial class uiMainLoop : MonoBehaviour {
 					retInt = Convert.ToInt32(rowAL[0].ToString());
 				}
 			}
+			myDB.CloseDB();
+			myDB = null;
 		
 		}
 		
@@ -566,6 +570,8 @@ public partial class uiMainLoop : MonoBehaviour {
 					retString = rowAL[0].ToString();
 				}
 			}
+			myDB.CloseDB();
+			myDB = null;
 		
 		}
 		
@@ -679,6 +685,8 @@ public partial class uiMainLoop : MonoBehaviour {
 				}
 				
 			}
+			myDB.CloseDB();
+			myDB = null;
 		
 		}
 		
@@ -830,6 +838,8 @@ Texture2D getUserTeamFlagFromSpecifiedDB(string DBpathAndName) {
 					tertCol.b = Convert.ToSingle(rowAL[9].ToString());
 				}
 			}
+			myDB.CloseDB();
+			myDB = null;
 		
 		}
 		
@@ -875,6 +885,8 @@ string[] getNameCreatorAndDescripFromSpecifiedDB(string DBpathAndName) {
 				retStringArr[2] = rowAL[2].ToString();
 				
 			}
+			myDB.CloseDB();
+			myDB = null;
 		
 		}
 		
@@ -936,6 +948,8 @@ string getUserTeamCityAndNameFromSpecifiedDB (string DBpathAndName) {
 					}
 				}
 			}
+			myDB.CloseDB();
+			myDB = null;
 			
 		}
 		
