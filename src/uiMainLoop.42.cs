@@ -774,14 +774,15 @@ public partial class uiMainLoop : MonoBehaviour
 						tempRect6.x = tempRect5.x + 250;
 						tempRect6.y = tempRect5.y + 30;
 						
+						int tempint6 = (ui.dataTable[tableID0b].dataRow[i].intdata[2] > 0) ? 1 : -1;
 						string tempstring6 = getLocalisedString ("Revenue: $0.00 per week");
 						if (ui.dataTable[tableID0b].dataRow[i].stringdata[0] == "Stadium")
 						{
-							tempstring6 =  getLocalisedString ("Revenue: up to") + " " + floatToCurrencyString (stadiumGetRevenue (getGroundCapacity (0, ui.dataTable[tableID0b].dataRow[i].intdata[0] + 1)), 0) + " " + getLocalisedString ("per home game");
+							tempstring6 =  getLocalisedString ("Revenue: up to") + " " + floatToCurrencyString (stadiumGetRevenue (getGroundCapacity (0, ui.dataTable[tableID0b].dataRow[i].intdata[0] + tempint6)), 0) + " " + getLocalisedString ("per home game");
 						}
 						if (ui.dataTable[tableID0b].dataRow[i].stringdata[0] == "Members")
 						{
-							tempstring6 = getLocalisedString ("Revenue") + ": " + floatToCurrencyString (membersGetRevenue (ui.dataTable[tableID0b].dataRow[i].intdata[0] + 1, 1, 1), 0) + " " + getLocalisedString ("per week");
+							tempstring6 = getLocalisedString ("Revenue") + ": " + floatToCurrencyString (membersGetRevenue (ui.dataTable[tableID0b].dataRow[i].intdata[0] + tempint6, 1, 1), 0) + " " + getLocalisedString ("per week");
 						}
 						
 						string tempstring7 = string.Empty;
@@ -811,7 +812,7 @@ public partial class uiMainLoop : MonoBehaviour
 						GUI.Label (tempRect6, tempstring7, "customStyle17");
 						
 						tempRect6.y = tempRect6.y + tempRect6.height + 5;
-						tempstring7 = getLocalisedString ("Upkeep") + ": " + floatToCurrencyString (facilityGetUpkeepCost (ui.dataTable[tableID0b].dataRow[i].intdata[0] + 1, ui.dataTable[tableID0b].dataRow[i].stringdata[0], 1), 0) + " " + getLocalisedString ("per week");
+						tempstring7 = getLocalisedString ("Upkeep") + ": " + floatToCurrencyString (facilityGetUpkeepCost (ui.dataTable[tableID0b].dataRow[i].intdata[0] + tempint6, ui.dataTable[tableID0b].dataRow[i].stringdata[0], 1), 0) + " " + getLocalisedString ("per week");
 						GUI.Label (tempRect6, tempstring7, "customStyle17");
 					}
 					else // At max/min level.
