@@ -440,7 +440,7 @@ public partial class uiMainLoop : MonoBehaviour
                     // Only reached on the first row of the eleventh distinct week. That shortens
                     // the transaction list drawn below and also the rows fed to the summaries.
                     // With ten weeks or fewer, numrows keeps its padded value of at least 30.
-                    ui.dataTable[currDataTableIndex].numrows = i - 1; //ie. block out rows beyond the last 10 weeks
+                    ui.dataTable[currDataTableIndex].numrows = i; //ie. block out rows beyond the last 10 weeks
                     break;
                 }
             }
