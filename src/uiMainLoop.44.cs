@@ -28,7 +28,10 @@ public partial class uiMainLoop : MonoBehaviour {
 			
 			ui.recentMessageID = 0;
 			
-			ui.currLeagueID = ui.userLeagueID;
+			if(ui.isLiveGame == false)
+			{
+				ui.currLeagueID = ui.userLeagueID;
+			}
 			ui.currRoundNum = getCurrentRoundOfLeague(ui.currLeagueID);
 			ui.currSeasonNum = getCurrentSeasonOfLeague(ui.currLeagueID);
 			
@@ -1527,7 +1530,7 @@ public partial class uiMainLoop : MonoBehaviour {
 							// The row is matched on player, listing team and viewing team
 							// together. The in-memory row keeps all three ids for exactly this
 							// purpose.
-							sqlQuery3 = "UPDATE freeagentviewings SET viewingteamoffercontract = " + ui.dataTable[tabl_ind].dataRow[i].intdata[3].ToString() + ", viewingteamoffervalue = " + ui.dataTable[tabl_ind].dataRow[i].floatdata[0].ToString() + " WHERE playerid = " + ui.dataTable[tabl_ind].dataRow[i].intdata[0].ToString( ) + " AND listingteamid = " + ui.dataTable[tabl_ind].dataRow[i].intdata[1].ToString( ) + " AND viewingteamid = " + ui.dataTable[tabl_ind].dataRow[i].intdata[2].ToString( ) + ";";
+							sqlQuery3 = "UPDATE freeagentviewings SET viewingteamoffercontract = " + ui.dataTable[tabl_ind].dataRow[i].intdata[3].ToString() + ", viewingteamoffervalue = " + ui.dataTable[tabl_ind].dataRow[i].floatdata[0].ToString(System.Globalization.CultureInfo.InvariantCulture) + " WHERE playerid = " + ui.dataTable[tabl_ind].dataRow[i].intdata[0].ToString( ) + " AND listingteamid = " + ui.dataTable[tabl_ind].dataRow[i].intdata[1].ToString( ) + " AND viewingteamid = " + ui.dataTable[tabl_ind].dataRow[i].intdata[2].ToString( ) + ";";
 							ArrayList results1 = new ArrayList();
 							results1 = ui.db.BasicQueryReturnArrayList(sqlQuery3);
 							
