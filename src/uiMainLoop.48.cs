@@ -262,8 +262,8 @@ private void HomeScreen()
 		
 		///// store standings for each conf/div combos into own dataTable element
 		int conferenceDataTableInd = -1;
-		// This stays 1 when no divisions table was filled.
-		int conferenceDataTableNumRows = 1;
+		// This stays 0 when no divisions table was filled.
+		int conferenceDataTableNumRows = 0;
 		for(int i = 0; i < ui.dataTable.Length; i++)
 		{
 			if(ui.dataTable[i].name == "divisions")
