@@ -1515,7 +1515,7 @@ public partial class uiMainLoop : MonoBehaviour
 							// A viewing is addressed by the three ids together. playerid alone is
 							// not used as the key, because the table is keyed per listing team and
 							// viewing team.
-							sqlFinanceCommand = "UPDATE transferviewings SET viewingteamoffercontract = " + ui.dataTable[indexTransferViewings3].dataRow[i].intdata[3].ToString() + ", viewingteamoffervalue = " + ui.dataTable[indexTransferViewings3].dataRow[i].floatdata[0].ToString() + " WHERE playerid = " + ui.dataTable[indexTransferViewings3].dataRow[i].intdata[0].ToString() + " AND listingteamid = " + ui.dataTable[indexTransferViewings3].dataRow[i].intdata[1].ToString() + " AND viewingteamid = " + ui.dataTable[indexTransferViewings3].dataRow[i].intdata[2].ToString() + ";";
+							sqlFinanceCommand = "UPDATE transferviewings SET viewingteamoffercontract = " + ui.dataTable[indexTransferViewings3].dataRow[i].intdata[3].ToString() + ", viewingteamoffervalue = " + ui.dataTable[indexTransferViewings3].dataRow[i].floatdata[0].ToString(System.Globalization.CultureInfo.InvariantCulture) + " WHERE playerid = " + ui.dataTable[indexTransferViewings3].dataRow[i].intdata[0].ToString() + " AND listingteamid = " + ui.dataTable[indexTransferViewings3].dataRow[i].intdata[1].ToString() + " AND viewingteamid = " + ui.dataTable[indexTransferViewings3].dataRow[i].intdata[2].ToString() + ";";
 							queryResult = new System.Collections.ArrayList();
 							queryResult = ui.db.BasicQueryReturnArrayList(sqlFinanceCommand);
 							// In a live game the hf column is rewritten only for rows that passed
