@@ -268,7 +268,7 @@ public partial class uiMainLoop : MonoBehaviour {
 						}
 					}
 
-					ui.popupDataTable[tempPopupTableIndex].dataRow[i].stringdata[13] = tempAl[37].ToString();//teamlogofile
+					ui.popupDataTable[tempPopupTableIndex].dataRow[i].stringdata[13] = tempAl.Count > 37 ? tempAl[37].ToString() : string.Empty;//teamlogofile
 					// A logo is used only when it exists under Resources/teamlogos; otherwise
 					// textures[1] stays null.
 					if(Resources.Load("teamlogos/"+ui.popupDataTable[tempPopupTableIndex].dataRow[i].stringdata[13]) != null){
@@ -558,13 +558,13 @@ public partial class uiMainLoop : MonoBehaviour {
 					"sponsor_lower_backStyle, sponsor_lower_backPrimR, sponsor_lower_backPrimG, sponsor_lower_backPrimB,  "+
 					"sponsor_upper_backStyle, sponsor_upper_backPrimR, sponsor_upper_backPrimG, sponsor_upper_backPrimB,  "+
 					"sponsor_shortsStyle, sponsor_shortsPrimR, sponsor_shortsPrimG, sponsor_shortsPrimB, "+
-					"hi, hf, otherStyle, otherPrimR, otherPrimG, otherPrimB, otherSecR, otherSecG, otherSecB, otherTertR, otherTertG, otherTertB,  "+
+					"otherStyle, otherPrimR, otherPrimG, otherPrimB, otherSecR, otherSecG, otherSecB, otherTertR, otherTertG, otherTertB,  "+
 					"sleveSponsorStyle, sleveSponsorPrimR, sleveSponsorPrimG, sleveSponsorPrimB, sleveSponsorSecR, sleveSponsorSecG, sleveSponsorSecB, sleveSponsorTertR, sleveSponsorTertG, sleveSponsorTertB,  "+
 					"logoStyle,  "+
 					"sponsor_frontSecR, sponsor_frontSecG, sponsor_frontSecB, sponsor_frontTertR, sponsor_frontTertG, sponsor_frontTertB,  "+
 					"sponsor_lower_backSecR, sponsor_lower_backSecG, sponsor_lower_backSecB, sponsor_lower_backTertR, sponsor_lower_backTertG, sponsor_lower_backTertB,  "+
 					"sponsor_upper_backSecR, sponsor_upper_backSecG, sponsor_upper_backSecB, sponsor_upper_backTertR, sponsor_upper_backTertG, sponsor_upper_backTertB,  "+
-					"sponsor_shortsSecR, sponsor_shortsSecG, sponsor_shortsSecB, sponsor_shortsTertR, sponsor_shortsTertG, sponsor_shortsTertB "+
+					"sponsor_shortsSecR, sponsor_shortsSecG, sponsor_shortsSecB, sponsor_shortsTertR, sponsor_shortsTertG, sponsor_shortsTertB, hi, hf "+
 					"FROM jerseys WHERE "+tempString2+";";
 			}
 
@@ -724,8 +724,8 @@ public partial class uiMainLoop : MonoBehaviour {
 					ui.popupDataTable[tempPopupTableIndex].dataRow[i].floatdata[110] = System.Convert.ToSingle(tempAl[127].ToString());	//sponsor_shortsTertB
 
 					if(ui.isLiveGame){
-						ui.popupDataTable[tempPopupTableIndex].dataRow[i].stringdata[0] = tempAl[83].ToString();//hi
-						ui.popupDataTable[tempPopupTableIndex].dataRow[i].stringdata[1] = tempAl[84].ToString();//hf
+						ui.popupDataTable[tempPopupTableIndex].dataRow[i].stringdata[0] = tempAl[128].ToString();//hi
+						ui.popupDataTable[tempPopupTableIndex].dataRow[i].stringdata[1] = tempAl[129].ToString();//hf
 						string finalHash = calcJerseyHash(ui.popupDataTable[tempPopupTableIndex].dataRow[i].intdata[0]);
 						if (finalHash != ui.popupDataTable[tempPopupTableIndex].dataRow[i].stringdata[0] && finalHash != ui.popupDataTable[tempPopupTableIndex].dataRow[i].stringdata[1]) {
 							// Jersey rows use intdata[14] for the same hash-mismatch result. They
