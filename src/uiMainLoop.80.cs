@@ -235,6 +235,8 @@ public partial class uiMainLoop : MonoBehaviour {
 							ui.popupPlayerTable[p].players[j].attributes.leadership = Convert.ToSingle(row[30].ToString());
 							ui.popupPlayerTable[p].players[j].prefposID = Convert.ToInt32(row[31].ToString());
 						}
+					}else {
+						ui.popupPlayerTable[0].numPlayers = 0;
 					}
 					
 					if(ui.popupPlayerTable[p].numPlayers > 0) {
