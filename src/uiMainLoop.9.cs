@@ -681,9 +681,9 @@ public partial class uiMainLoop : MonoBehaviour
 			{
 				GUI.Label(rect3, this.getLocalisedString("Previous weeks general training") + ": \n" + text3 + " " + text4, "customStyle5");
 			}
-			rect3.x = position3.x;
-			rect3.width = position3.width;
-			rect3.y = position3.y + position3.height + 5f;
+			rect3.x = position9.x;
+			rect3.width = position9.width;
+			rect3.y = position9.y + position9.height + 5f;
 			rect3.height = position.y + position.height - rect3.y;
 			position5 = rect3;
 			GUI.DrawTexture(position5, this.genTex08);
