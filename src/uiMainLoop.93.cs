@@ -1487,9 +1487,9 @@ public partial class uiMainLoop : MonoBehaviour
 		// Every rate is floored at one game in played. With played 10 and wins 0 the probability
 		// is 0.1 rather than 0, so every market still gets a finite price. With wins 6 it stays at
 		// 0.6.
-		float probTemp = System.Convert.ToSingle (ui.teamWageringTable.teams [0].wins) / System.Convert.ToSingle (ui.teamWageringTable.teams [0].played);// odds of a win by team 0 in a H2H
-		if (probTemp < 1f / System.Convert.ToSingle (ui.teamWageringTable.teams [0].played)) {
-			probTemp = 1f / System.Convert.ToSingle (ui.teamWageringTable.teams [0].played);
+		float probTemp = System.Convert.ToSingle (ui.teamWageringTable.teams [0].wins) / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [0].played));// odds of a win by team 0 in a H2H
+		if (probTemp < 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [0].played))) {
+			probTemp = 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [0].played));
 		}
 		// Clicking adds a team 0 win wager at the price displayed beside the button.
 		if (GUI.Button (boxRect, ui.teamWageringTable.teams [0].teamcity + " " + ui.teamWageringTable.teams [0].teamname, "customStyle72")) {
@@ -1557,9 +1557,9 @@ public partial class uiMainLoop : MonoBehaviour
 		boxRect.y = boxRect.y + boxRect.height + 5;
 		
 		// Team 1's win rate is floored in the same way, at one game in played.
-		probTemp = System.Convert.ToSingle (ui.teamWageringTable.teams [1].wins) / System.Convert.ToSingle (ui.teamWageringTable.teams [1].played);
-		if (probTemp < 1f / System.Convert.ToSingle (ui.teamWageringTable.teams [1].played)) {
-			probTemp = 1f / System.Convert.ToSingle (ui.teamWageringTable.teams [1].played);
+		probTemp = System.Convert.ToSingle (ui.teamWageringTable.teams [1].wins) / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [1].played));
+		if (probTemp < 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [1].played))) {
+			probTemp = 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [1].played));
 		}
 		if (GUI.Button (boxRect, ui.teamWageringTable.teams [1].teamcity + " " + ui.teamWageringTable.teams [1].teamname, "customStyle72")) {
 			
@@ -1672,9 +1672,9 @@ public partial class uiMainLoop : MonoBehaviour
 		boxRect.x = boxRect2.x + 5;
 		
 		// This rate uses winsBy12OrLess over played, with the same one-game floor.
-		probTemp = System.Convert.ToSingle (ui.teamWageringTable.teams [0].winsBy12OrLess) / System.Convert.ToSingle (ui.teamWageringTable.teams [0].played);
-		if (probTemp < 1f / System.Convert.ToSingle (ui.teamWageringTable.teams [0].played)) {
-			probTemp = 1f / System.Convert.ToSingle (ui.teamWageringTable.teams [0].played);
+		probTemp = System.Convert.ToSingle (ui.teamWageringTable.teams [0].winsBy12OrLess) / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [0].played));
+		if (probTemp < 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [0].played))) {
+			probTemp = 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [0].played));
 		}
 		if (GUI.Button (boxRect, ui.teamWageringTable.teams [0].teamcity + " " + ui.teamWageringTable.teams [0].teamname + " " + getLocalisedString ("1 to 12"), "customStyle72")) {
 			
@@ -1725,9 +1725,9 @@ public partial class uiMainLoop : MonoBehaviour
 		boxRect.y = boxRect.y + boxRect.height + 5;
 		
 		// This rate uses winsBy13OrMore over played.
-		probTemp = System.Convert.ToSingle (ui.teamWageringTable.teams [0].winsBy13OrMore) / System.Convert.ToSingle (ui.teamWageringTable.teams [0].played);
-		if (probTemp < 1f / System.Convert.ToSingle (ui.teamWageringTable.teams [0].played)) {
-			probTemp = 1f / System.Convert.ToSingle (ui.teamWageringTable.teams [0].played);
+		probTemp = System.Convert.ToSingle (ui.teamWageringTable.teams [0].winsBy13OrMore) / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [0].played));
+		if (probTemp < 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [0].played))) {
+			probTemp = 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [0].played));
 		}
 		if (GUI.Button (boxRect, ui.teamWageringTable.teams [0].teamcity + " " + ui.teamWageringTable.teams [0].teamname + " 13+", "customStyle72")) {
 			
@@ -1779,9 +1779,9 @@ public partial class uiMainLoop : MonoBehaviour
 		boxRect.y = boxRect2.y + 40;
 		boxRect.x = boxRect.x + boxRect.width + 5;
 		
-		probTemp = System.Convert.ToSingle (ui.teamWageringTable.teams [1].winsBy12OrLess) / System.Convert.ToSingle (ui.teamWageringTable.teams [1].played);
-		if (probTemp < 1f / System.Convert.ToSingle (ui.teamWageringTable.teams [1].played)) {
-			probTemp = 1f / System.Convert.ToSingle (ui.teamWageringTable.teams [1].played);
+		probTemp = System.Convert.ToSingle (ui.teamWageringTable.teams [1].winsBy12OrLess) / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [1].played));
+		if (probTemp < 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [1].played))) {
+			probTemp = 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [1].played));
 		}
 		if (GUI.Button (boxRect, ui.teamWageringTable.teams [1].teamcity + " " + ui.teamWageringTable.teams [1].teamname + " " + getLocalisedString ("1 to 12"), "customStyle72")) {
 			
@@ -1831,9 +1831,9 @@ public partial class uiMainLoop : MonoBehaviour
 		
 		boxRect.y = boxRect.y + boxRect.height + 5;
 		
-		probTemp = System.Convert.ToSingle (ui.teamWageringTable.teams [1].winsBy13OrMore) / System.Convert.ToSingle (ui.teamWageringTable.teams [1].played);
-		if (probTemp < 1f / System.Convert.ToSingle (ui.teamWageringTable.teams [1].played)) {
-			probTemp = 1f / System.Convert.ToSingle (ui.teamWageringTable.teams [1].played);
+		probTemp = System.Convert.ToSingle (ui.teamWageringTable.teams [1].winsBy13OrMore) / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [1].played));
+		if (probTemp < 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [1].played))) {
+			probTemp = 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [1].played));
 		}
 		if (GUI.Button (boxRect, ui.teamWageringTable.teams [1].teamcity + " " + ui.teamWageringTable.teams [1].teamname + " 13+", "customStyle72")) {
 			
@@ -1887,9 +1887,9 @@ public partial class uiMainLoop : MonoBehaviour
 		boxRect.x = boxRect.x - 0.5f * boxRect.width;
 		
 		// The draw rate comes from team 0's record only.
-		probTemp = System.Convert.ToSingle (ui.teamWageringTable.teams [0].draws) / System.Convert.ToSingle (ui.teamWageringTable.teams [0].played);
-		if (probTemp < 1f / System.Convert.ToSingle (ui.teamWageringTable.teams [0].played)) {
-			probTemp = 1f / System.Convert.ToSingle (ui.teamWageringTable.teams [0].played);
+		probTemp = System.Convert.ToSingle (ui.teamWageringTable.teams [0].draws) / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [0].played));
+		if (probTemp < 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [0].played))) {
+			probTemp = 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [0].played));
 		}
 		if (GUI.Button (boxRect, getLocalisedString ("Draw"), "customStyle72")) {
 			
@@ -1993,9 +1993,9 @@ public partial class uiMainLoop : MonoBehaviour
 		boxRect.x = boxRect2.x + 5;
 		
 		// This rate uses scoredAnyPointsFirstMatches over played.
-		probTemp = System.Convert.ToSingle (ui.teamWageringTable.teams [0].scoredAnyPointsFirstMatches) / System.Convert.ToSingle (ui.teamWageringTable.teams [0].played);
-		if (probTemp < 1f / System.Convert.ToSingle (ui.teamWageringTable.teams [0].played)) {
-			probTemp = 1f / System.Convert.ToSingle (ui.teamWageringTable.teams [0].played);
+		probTemp = System.Convert.ToSingle (ui.teamWageringTable.teams [0].scoredAnyPointsFirstMatches) / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [0].played));
+		if (probTemp < 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [0].played))) {
+			probTemp = 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [0].played));
 		}
 		if (GUI.Button (boxRect, ui.teamWageringTable.teams [0].teamcity + " " + ui.teamWageringTable.teams [0].teamname, "customStyle72")) {
 			
@@ -2045,9 +2045,9 @@ public partial class uiMainLoop : MonoBehaviour
 		
 		boxRect.y = boxRect.y + boxRect.height + 5;
 		
-		probTemp = System.Convert.ToSingle (ui.teamWageringTable.teams [1].scoredAnyPointsFirstMatches) / System.Convert.ToSingle (ui.teamWageringTable.teams [1].played);
-		if (probTemp < 1f / System.Convert.ToSingle (ui.teamWageringTable.teams [1].played)) {
-			probTemp = 1f / System.Convert.ToSingle (ui.teamWageringTable.teams [1].played);
+		probTemp = System.Convert.ToSingle (ui.teamWageringTable.teams [1].scoredAnyPointsFirstMatches) / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [1].played));
+		if (probTemp < 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [1].played))) {
+			probTemp = 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.teamWageringTable.teams [1].played));
 		}
 		if (GUI.Button (boxRect, ui.teamWageringTable.teams [1].teamcity + " " + ui.teamWageringTable.teams [1].teamname, "customStyle72")) {
 			
@@ -2193,27 +2193,27 @@ public partial class uiMainLoop : MonoBehaviour
 				
 				// Summary prices use the same rate and floor as the buttons under the selected
 				// player's card.
-				probNew = System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].firstTryMatches) / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played);
-				if (probNew < 1f / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played)) {
-					probNew = 1f / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played);
+				probNew = System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].firstTryMatches) / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played));
+				if (probNew < 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played))) {
+					probNew = 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played));
 				}
 				GUI.Label (descRect, getLocalisedString ("First Try") + ": " + floatToCurrencyString (getPriceFromProbability (probNew, _HOUSE_FRACTIONAL_GAIN, _MIN_HOUSE_OFFER_PRICE), 2), "customStyle73");
 				
 				descRect.x = descRect.x + descRect.width + 5;
 				descRect.width = 85f;
 				
-				probNew = System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].lastTryMatches) / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played);
-				if (probNew < 1f / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played)) {
-					probNew = 1f / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played);
+				probNew = System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].lastTryMatches) / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played));
+				if (probNew < 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played))) {
+					probNew = 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played));
 				}
 				GUI.Label (descRect, getLocalisedString ("Last Try") + ": " + floatToCurrencyString (getPriceFromProbability (probNew, _HOUSE_FRACTIONAL_GAIN, _MIN_HOUSE_OFFER_PRICE), 2), "customStyle73");
 				
 				descRect.x = descRect.x + descRect.width + 5;
 				descRect.width = 102.5f;
 				
-				probNew = System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].scoredATryMatches) / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played);
-				if (probNew < 1f / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played)) {
-					probNew = 1f / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played);
+				probNew = System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].scoredATryMatches) / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played));
+				if (probNew < 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played))) {
+					probNew = 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played));
 				}
 				GUI.Label (descRect, getLocalisedString ("Anytime Try") + ": " + floatToCurrencyString (getPriceFromProbability (probNew, _HOUSE_FRACTIONAL_GAIN, _MIN_HOUSE_OFFER_PRICE), 2), "customStyle73");
 				
@@ -2221,27 +2221,27 @@ public partial class uiMainLoop : MonoBehaviour
 				descRect.width = 137.5f;
 				
 				// This rate uses firstTryOwnTeamMatches over played.
-				probNew = System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].firstTryOwnTeamMatches) / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played);
-				if (probNew < 1f / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played)) {
-					probNew = 1f / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played);
+				probNew = System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].firstTryOwnTeamMatches) / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played));
+				if (probNew < 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played))) {
+					probNew = 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played));
 				}
 				GUI.Label (descRect, getLocalisedString ("First Try Own Team") + ": " + floatToCurrencyString (getPriceFromProbability (probNew, _HOUSE_FRACTIONAL_GAIN, _MIN_HOUSE_OFFER_PRICE), 2), "customStyle73");
 				
 				descRect.x = descRect.x + descRect.width + 5;
 				descRect.width = 85f;
 				
-				probNew = System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].twoOrMoreTryMatches) / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played);
-				if (probNew < 1f / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played)) {
-					probNew = 1f / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played);
+				probNew = System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].twoOrMoreTryMatches) / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played));
+				if (probNew < 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played))) {
+					probNew = 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played));
 				}
 				GUI.Label (descRect, getLocalisedString ("2+ Tries") + ": " + floatToCurrencyString (getPriceFromProbability (probNew, _HOUSE_FRACTIONAL_GAIN, _MIN_HOUSE_OFFER_PRICE), 2), "customStyle73");
 				
 				descRect.x = descRect.x + descRect.width + 5;
 				descRect.width = 85f;
 				
-				probNew = System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].threeOrMoreTryMatches) / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played);
-				if (probNew < 1f / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played)) {
-					probNew = 1f / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played);
+				probNew = System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].threeOrMoreTryMatches) / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played));
+				if (probNew < 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played))) {
+					probNew = 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played));
 				}
 				GUI.Label (descRect, getLocalisedString ("3+ Tries") + ": " + floatToCurrencyString (getPriceFromProbability (probNew, _HOUSE_FRACTIONAL_GAIN, _MIN_HOUSE_OFFER_PRICE), 2), "customStyle73");
 			}
@@ -2284,9 +2284,9 @@ public partial class uiMainLoop : MonoBehaviour
 				
 				
 				// start of first try
-				probNew = System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].firstTryMatches) / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played);
-				if (probNew < 1f / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played)) {
-					probNew = 1f / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played);
+				probNew = System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].firstTryMatches) / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played));
+				if (probNew < 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played))) {
+					probNew = 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played));
 				}
 				if (GUI.Button (descRect, getLocalisedString ("First Try") + ": " + floatToCurrencyString (getPriceFromProbability (probNew, _HOUSE_FRACTIONAL_GAIN, _MIN_HOUSE_OFFER_PRICE), 2), "customStyle72")) {
 			
@@ -2337,9 +2337,9 @@ public partial class uiMainLoop : MonoBehaviour
 				descRect.y = descRect.y + descRect.height + 5;
 				descRect.width = 180;
 				
-				probNew = System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].lastTryMatches) / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played);
-				if (probNew < 1f / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played)) {
-					probNew = 1f / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played);
+				probNew = System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].lastTryMatches) / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played));
+				if (probNew < 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played))) {
+					probNew = 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played));
 				}
 				if (GUI.Button (descRect, getLocalisedString ("Last Try") + ": " + floatToCurrencyString (getPriceFromProbability (probNew, _HOUSE_FRACTIONAL_GAIN, _MIN_HOUSE_OFFER_PRICE), 2), "customStyle72")) {
 			
@@ -2387,9 +2387,9 @@ public partial class uiMainLoop : MonoBehaviour
 				descRect.y = descRect.y + descRect.height + 5;
 				descRect.width = 180;
 				
-				probNew = System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].scoredATryMatches) / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played);
-				if (probNew < 1f / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played)) {
-					probNew = 1f / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played);
+				probNew = System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].scoredATryMatches) / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played));
+				if (probNew < 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played))) {
+					probNew = 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played));
 				}
 				if (GUI.Button (descRect, getLocalisedString ("Anytime Try") + ": " + floatToCurrencyString (getPriceFromProbability (probNew, _HOUSE_FRACTIONAL_GAIN, _MIN_HOUSE_OFFER_PRICE), 2), "customStyle72")) {
 			
@@ -2437,9 +2437,9 @@ public partial class uiMainLoop : MonoBehaviour
 				descRect.y = descRect.y + descRect.height + 5;
 				descRect.width = 180;
 				
-				probNew = System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].firstTryOwnTeamMatches) / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played);
-				if (probNew < 1f / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played)) {
-					probNew = 1f / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played);
+				probNew = System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].firstTryOwnTeamMatches) / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played));
+				if (probNew < 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played))) {
+					probNew = 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played));
 				}
 				if (GUI.Button (descRect, getLocalisedString ("First Try Own Team") + ": " + floatToCurrencyString (getPriceFromProbability (probNew, _HOUSE_FRACTIONAL_GAIN, _MIN_HOUSE_OFFER_PRICE), 2), "customStyle72")) {
 			
@@ -2487,9 +2487,9 @@ public partial class uiMainLoop : MonoBehaviour
 				descRect.y = descRect.y + descRect.height + 5;
 				descRect.width = 180;
 				
-				probNew = System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].twoOrMoreTryMatches) / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played);
-				if (probNew < 1f / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played)) {
-					probNew = 1f / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played);
+				probNew = System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].twoOrMoreTryMatches) / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played));
+				if (probNew < 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played))) {
+					probNew = 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played));
 				}
 				if (GUI.Button (descRect, getLocalisedString ("2+ Tries") + ": " + floatToCurrencyString (getPriceFromProbability (probNew, _HOUSE_FRACTIONAL_GAIN, _MIN_HOUSE_OFFER_PRICE), 2), "customStyle72")) {
 			
@@ -2537,9 +2537,9 @@ public partial class uiMainLoop : MonoBehaviour
 				descRect.y = descRect.y + descRect.height + 5;
 				descRect.width = 180;
 				
-				probNew = System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].threeOrMoreTryMatches) / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played);
-				if (probNew < 1f / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played)) {
-					probNew = 1f / System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played);
+				probNew = System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].threeOrMoreTryMatches) / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played));
+				if (probNew < 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played))) {
+					probNew = 1f / Mathf.Max (1f, System.Convert.ToSingle (ui.playerWageringTable.playersWageringData [i].played));
 				}
 				if (GUI.Button (descRect, getLocalisedString ("3+ Tries") + ": " + floatToCurrencyString (getPriceFromProbability (probNew, _HOUSE_FRACTIONAL_GAIN, _MIN_HOUSE_OFFER_PRICE), 2), "customStyle72")) {
 			
