@@ -298,7 +298,7 @@ public partial class uiMainLoop : MonoBehaviour
 					    {
 						    markeScaleFactor = _MIN_MARKET_VIEW_FACTOR;
 					    }
-					    if (playersoldsaledata.dataRow[b].intdata[4]>=0)
+					    if (playersoldsaledata.dataRow[b].intdata[4]!=0 && playersoldsaledata.dataRow[b].intdata[4]!=-1)
 					    {
 						    allteamstable.dataRow[a].floatdata[0] = markeScaleFactor;
 					    }
