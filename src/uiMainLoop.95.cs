@@ -293,7 +293,7 @@ public partial class uiMainLoop : MonoBehaviour
 
                                 // The financial target is set to the unaffordable upgrade cost, so
                                 // it keeps tracking the next upgrade until it can be bought.
-                                query = "UPDATE teams SET financialtarget = " + upgradecost.ToString() + ", transfermarketfactor = transfermarketfactor * " + reductionfactor.ToString() + ", freeagentmarketfactor = freeagentmarketfactor * " + reductionfactor.ToString() + ", draftmarketfactor = draftmarketfactor * " + reductionfactor.ToString() + " WHERE teamid = " + theTeamsTable.dataRow[a].intdata[0].ToString();
+                                query = "UPDATE teams SET financialtarget = " + upgradecost.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", transfermarketfactor = transfermarketfactor * " + reductionfactor.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", freeagentmarketfactor = freeagentmarketfactor * " + reductionfactor.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", draftmarketfactor = draftmarketfactor * " + reductionfactor.ToString(System.Globalization.CultureInfo.InvariantCulture) + " WHERE teamid = " + theTeamsTable.dataRow[a].intdata[0].ToString();
                                 result = new ArrayList();
                                 result = ui.db.BasicQueryReturnArrayList(query);
                             }
@@ -495,7 +495,7 @@ public partial class uiMainLoop : MonoBehaviour
                                 float
                                     reductionfactor = Random.Range(0.1f, uiMainLoop._MIN_MARKET_VIEW_FACTOR);
 
-                                query = "UPDATE teams SET financialtarget = " + upgradecost.ToString() + ", transfermarketfactor = transfermarketfactor * " + reductionfactor.ToString() + ", freeagentmarketfactor = freeagentmarketfactor * " + reductionfactor.ToString() + ", draftmarketfactor = draftmarketfactor * " + reductionfactor.ToString() + " WHERE teamid = " + theTeamsTable.dataRow[a].intdata[0].ToString();
+                                query = "UPDATE teams SET financialtarget = " + upgradecost.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", transfermarketfactor = transfermarketfactor * " + reductionfactor.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", freeagentmarketfactor = freeagentmarketfactor * " + reductionfactor.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", draftmarketfactor = draftmarketfactor * " + reductionfactor.ToString(System.Globalization.CultureInfo.InvariantCulture) + " WHERE teamid = " + theTeamsTable.dataRow[a].intdata[0].ToString();
                                 result = new ArrayList();
                                 result = ui.db.BasicQueryReturnArrayList(query);
                             }
