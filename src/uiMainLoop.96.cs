@@ -190,11 +190,13 @@ public partial class uiMainLoop : UnityEngine.MonoBehaviour
 						upkeepstring = "Academy";
 						upkeep = facilityGetUpkeepCost(theTeamsTable.dataRow[ii].intdata[6], upkeepstring, 1);
 						upkeepstring = "Facility upkeep - Academy";
+						insertFinancialTransaction(theTeamsTable.dataRow[ii].intdata[0], currSeasonNum, currRoundNum, upkeepstring, "Facility Upkeep", -upkeep);
 
 						//medical
 						upkeepstring = "Medical";
 						upkeep = facilityGetUpkeepCost(theTeamsTable.dataRow[ii].intdata[7], upkeepstring, 1);
 						upkeepstring = "Facility upkeep - Medical";
+						insertFinancialTransaction(theTeamsTable.dataRow[ii].intdata[0], currSeasonNum, currRoundNum, upkeepstring, "Facility Upkeep", -upkeep);
 
 						//marketing
 						upkeepstring = "Marketing";
@@ -390,8 +392,9 @@ public partial class uiMainLoop : UnityEngine.MonoBehaviour
 				value[3] = calcTeamOVR(squad, 4);
 				value[4] = calcTeamOVR(squad, 5);
 				
-				string valuestring = "team_ovr = " + value[0].ToString() +", forwards_ovr = " + value[1].ToString() +", backs_ovr = "
-					+ value[2].ToString() +", scrum_ovr = " +value[3].ToString() +", lineout_ovr = " +value[4].ToString();
+				System.IFormatProvider inv = System.Globalization.CultureInfo.InvariantCulture;
+				string valuestring = "team_ovr = " + value[0].ToString(inv) +", forwards_ovr = " + value[1].ToString(inv) +", backs_ovr = "
+					+ value[2].ToString(inv) +", scrum_ovr = " +value[3].ToString(inv) +", lineout_ovr = " +value[4].ToString(inv);
 				
 				query = "UPDATE teams SET " + valuestring + " WHERE teamid = " +teamID.ToString() +";";
 				System.Collections.ArrayList result2a = new System.Collections.ArrayList();
