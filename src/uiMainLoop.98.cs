@@ -152,12 +152,12 @@ public partial class uiMainLoop : MonoBehaviour {
 				if (availplayers.players[idx].weighttrainingsetting == 1)
 				{
 					// weight loss per week
-					availplayers.players[idx].attributes.weight = trainWeight(availplayers.players[idx].attributes.weight, -weightTrainAmountPerWeek, 1.0f, availplayers.players[idx].attributesInit.weight-_ABS_WEIGHT_TRAIN_EFFECT_RANGE, availplayers.players[idx].attributesInit.weight+_ABS_WEIGHT_TRAIN_EFFECT_RANGE) ;
+					availplayers.players[idx].attributes.weight = trainWeight(availplayers.players[idx].attributes.weight, -weightTrainAmountPerWeek, weeksElapsed, availplayers.players[idx].attributesInit.weight-_ABS_WEIGHT_TRAIN_EFFECT_RANGE, availplayers.players[idx].attributesInit.weight+_ABS_WEIGHT_TRAIN_EFFECT_RANGE) ;
 				}
 				if (availplayers.players[idx].weighttrainingsetting == 2)
 				{
 					// weight gain per week
-					availplayers.players[idx].attributes.weight = trainWeight(availplayers.players[idx].attributes.weight, weightTrainAmountPerWeek, 1.0f, availplayers.players[idx].attributesInit.weight-_ABS_WEIGHT_TRAIN_EFFECT_RANGE, availplayers.players[idx].attributesInit.weight+_ABS_WEIGHT_TRAIN_EFFECT_RANGE) ;
+					availplayers.players[idx].attributes.weight = trainWeight(availplayers.players[idx].attributes.weight, weightTrainAmountPerWeek, weeksElapsed, availplayers.players[idx].attributesInit.weight-_ABS_WEIGHT_TRAIN_EFFECT_RANGE, availplayers.players[idx].attributesInit.weight+_ABS_WEIGHT_TRAIN_EFFECT_RANGE) ;
 				}
 			}
 
