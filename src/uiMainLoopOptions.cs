@@ -396,7 +396,7 @@ public partial class uiMainLoop: MonoBehaviour
   {
     if (string.IsNullOrEmpty(a) || string.IsNullOrEmpty(b))
     {
-      return 0;
+      return (a ?? string.Empty).Length + (b ?? string.Empty).Length;
     }
 
     int lengthA = a.Length;
