@@ -83,6 +83,18 @@ public class RolloverTests
 		Assert.Equal("0", Rows(db, "SELECT COUNT(*) FROM matchschedule WHERE matchtype != 0;"));
 	}
 
+	// With the upkeep step on, every team pays each facility's upkeep for the round, academy and medical included.
+	[Fact]
+	public void AdvancingARoundChargesUpkeepForEveryFacility()
+	{
+		GameRunner runner = NewGame(out string db);
+		runner.Game.ui.updateFacilityRevenueAndUpkeep = true;
+		runner.Game.ui.db.BasicQueryReturnArrayList("UPDATE matchschedule SET played = 1, dataimported = 1 WHERE roundnum = 1;");
+		Advance(runner);
+		Assert.Equal("12 12", Rows(db, "SELECT SUM(detials1 = 'Facility upkeep - Academy'), SUM(detials1 = 'Facility upkeep - Medical') FROM financialtransactions;"));
+		Assert.Equal("-6000 | -10000", Rows(db, "SELECT amount FROM financialtransactions WHERE teamid = 3 AND detials1 IN ('Facility upkeep - Academy', 'Facility upkeep - Medical') ORDER BY detials1;"));
+	}
+
 	// compstructure 3: once the last regular round is played, 1st hosts 4th and 2nd hosts 3rd; the next
 	// advance pairs the semi winners in a grand final hosted by the better placed; a draw goes to the host.
 	[Fact]
