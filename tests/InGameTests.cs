@@ -1,6 +1,10 @@
+using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Hosting;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -261,5 +265,47 @@ public class InGameTests
 		Open(runner, "homeClicked");
 		runner.Run("frames 10");
 		Assert.Equal(uiMainLoop.uiState.home, runner.Game.ui.currState);
+	}
+
+	// The league server charges this season's unpaid wagers and marks just those as paid.
+	[Fact]
+	public void SubmittedWagersOfThisSeasonAreChargedAndMarkedPaid()
+	{
+		GameRunner runner = NewGame();
+		int coach = runner.Game.ui.userCoachID;
+		int season = runner.Game.ui.currSeasonNum;
+		dbAccess league = new dbAccess();
+		league.OpenDB(Path.Combine(data, "league.db"));
+		league.BasicQueryReturnArrayList("CREATE TABLE coaches (coachid INTEGER, wageringbalance REAL);"
+			+ "CREATE TABLE submittedwagers (coachid, gameid, matchid, seasonnum, roundnum, wagerType, wageredOnPlayerid, wageredOnTeamid, wageredOnAdditionalInt, wagerOnAdditionalFloat, wageredDollars, wageredPriceOffered, wagerStatus, wagerDisplayString);"
+			+ "INSERT INTO coaches VALUES (@p0, 100);"
+			+ "INSERT INTO submittedwagers VALUES (@p0, 1, 1, @p1, 1, 'win', 0, 1, 0, 0, 10, 2, -1, 'This season'), (@p0, 1, 1, @p1 - 1, 1, 'win', 0, 1, 0, 0, 20, 2, -1, 'Last season');", coach, season);
+		WebApplication server = WebApplication.Create(new[] { "--urls", "http://127.0.0.1:0", "--Logging:LogLevel:Default=Warning" });
+		server.MapPost("/{**path}", (HttpRequest r) =>
+		{
+			ArrayList rows = league.BasicQueryReturnArrayList(r.Form["query"].ToString());
+			return string.Concat(rows.Cast<ArrayList>().SelectMany(row => row.Cast<object>()).Select(v => v + ";;;")) + "##totresults##;;;" + rows.Count;
+		});
+		server.Start();
+		Environment.SetEnvironmentVariable("WWW_REDIRECT", server.Urls.First());
+		try
+		{
+			runner.Game.ui.db.BasicQueryReturnArrayList("UPDATE franchisedetials SET generalqueryscript = 'http://league/query.php';");
+			runner.Game.StartCoroutine("COROUTINEgetSubmittedWagers");
+			for (int f = 0; f < 3000 && runner.Game.ui.submittedWagersStatusString == "processing"; f++)
+			{
+				runner.Run("frames 1");
+				System.Threading.Thread.Sleep(2);
+			}
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("WWW_REDIRECT", null);
+			server.DisposeAsync().AsTask().Wait();
+		}
+		Assert.Equal("ok", runner.Game.ui.submittedWagersStatusString);
+		// last season's wager was not charged, so it stays unpaid
+		Assert.Equal("90 0 -1", string.Join(" ", ((ArrayList)league.BasicQueryReturnArrayList("SELECT wageringbalance, (SELECT wagerStatus FROM submittedwagers WHERE seasonnum = @p0), (SELECT wagerStatus FROM submittedwagers WHERE seasonnum = @p0 - 1) FROM coaches;", season)[0]).Cast<object>()));
+		league.CloseDB();
 	}
 }
