@@ -243,6 +243,7 @@ public class InGameTests
 		string reply = Path.Combine(data, "reply.txt");
 		File.WriteAllText(reply, "\n7;;;1;;;Good win;;;Well played;;;1;;;1;;;##totresults##;;;1");
 		runner.Game.ui.isLiveGame = true;
+		runner.Game.ui.GRMuserLeagueID = runner.Game.ui.userLeagueID;
 		runner.Game.ui.updateGRMTimeSettingsTimer = 100000f;
 		runner.Game.ui.generalqueryscript = "file://" + reply;
 		Open(runner, "inboxClicked");
@@ -307,5 +308,18 @@ public class InGameTests
 		// last season's wager was not charged, so it stays unpaid
 		Assert.Equal("90 0 -1", string.Join(" ", ((ArrayList)league.BasicQueryReturnArrayList("SELECT wageringbalance, (SELECT wagerStatus FROM submittedwagers WHERE seasonnum = @p0), (SELECT wagerStatus FROM submittedwagers WHERE seasonnum = @p0 - 1) FROM coaches;", season)[0]).Cast<object>()));
 		league.CloseDB();
+	}
+
+	[Fact]
+	public void LiveInboxKeepsTheLiveLeague()
+	{
+		GameRunner runner = NewGame();
+		// a live login sets only the live league
+		runner.Game.ui.isLiveGame = true;
+		runner.Game.ui.GRMuserLeagueID = runner.Game.ui.userLeagueID;
+		runner.Game.ui.userLeagueID = 0;
+		runner.Game.ui.updateGRMTimeSettingsTimer = 100000f;
+		Open(runner, "inboxClicked");
+		Assert.Equal(runner.Game.ui.GRMuserLeagueID, runner.Game.ui.currLeagueID);
 	}
 }
