@@ -79,6 +79,16 @@ public class NewGameTests
 	}
 
 	[Fact]
+	public void ATeamWithoutPlayersGetsNoLineUpOfTheTeamBeforeIt()
+	{
+		string data = GameRunner.CopyData();
+		Query(Path.Combine(data, "custdata", "initgames", Roster, "GameDB"), "DELETE FROM players WHERE teamid = 12;");
+		NewGame(data, 3);
+		string db = Path.Combine(data, "custdata", "savegames", "Game01", "GameDB");
+		Assert.Equal("0", Cell(Query(db, "SELECT COUNT(*) FROM squadselection JOIN players ON playerid = prop1ID WHERE squadselection.teamid = 12;"), 0, 0));
+	}
+
+	[Fact]
 	public void FixturesAreAHomeAndAwayRoundRobin()
 	{
 		string data = GameRunner.CopyData();
