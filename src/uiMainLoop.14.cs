@@ -75,6 +75,7 @@ public partial class uiMainLoop : MonoBehaviour {
 		data_current_league = (System.Collections.ArrayList)coachinfo[0];		
 		ui.currLeagueID = System.Convert.ToInt32(data_current_league[0].ToString());
 		ui.GRMuserLeagueID = ui.currLeagueID;
+		ui.userLeagueID = ui.currLeagueID;
 		// Single-entry fallback so the list holds the user's league even when leaguedetials
 		// returns no rows.
 		ui.GRMallLeagueIDs = new int[1];
