@@ -62,6 +62,7 @@ public partial class uiMainLoop : MonoBehaviour {
 					userTeamLogoImageFileName = innerResults [0].ToString ();
 				}
 			}
+			dba.CloseDB();
 		}
 		
 		return userTeamLogoImageFileName;
