@@ -12,6 +12,7 @@ public partial class uiMainLoop : MonoBehaviour
     private string[] wireInPlayerDBDataRow(playerData theplayer, int teamid)
     {
         string[] adExpr = new string[ui.allplayercolnames.Length];
+        System.IFormatProvider inv = System.Globalization.CultureInfo.InvariantCulture;
         // The bare SQL keyword with no quotes, unlike the text columns.
         adExpr[0] = "NULL";
         adExpr[1] = teamid.ToString();
@@ -21,37 +22,37 @@ public partial class uiMainLoop : MonoBehaviour
         adExpr[3] = "'" + escapeSqlText(theplayer.lastname) + "'";
         adExpr[4] = theplayer.trycelebration.ToString();
         adExpr[5] = theplayer.attributes.age.ToString();
-        adExpr[6] = theplayer.attributes.height.ToString();
-        adExpr[7] = theplayer.attributes.weight.ToString();
-        adExpr[8] = theplayer.attributes.speed.ToString();
-        adExpr[9] = theplayer.attributes.acceleration.ToString();
-        adExpr[10] = theplayer.attributes.awareness.ToString();
-        adExpr[11] = theplayer.attributes.discipline.ToString();
-        adExpr[12] = theplayer.attributes.fitness.ToString();
-        adExpr[13] = theplayer.attributes.tackling.ToString();
-        adExpr[14] = theplayer.attributes.agility.ToString();
-        adExpr[15] = theplayer.attributes.elusiveness.ToString();
+        adExpr[6] = theplayer.attributes.height.ToString(inv);
+        adExpr[7] = theplayer.attributes.weight.ToString(inv);
+        adExpr[8] = theplayer.attributes.speed.ToString(inv);
+        adExpr[9] = theplayer.attributes.acceleration.ToString(inv);
+        adExpr[10] = theplayer.attributes.awareness.ToString(inv);
+        adExpr[11] = theplayer.attributes.discipline.ToString(inv);
+        adExpr[12] = theplayer.attributes.fitness.ToString(inv);
+        adExpr[13] = theplayer.attributes.tackling.ToString(inv);
+        adExpr[14] = theplayer.attributes.agility.ToString(inv);
+        adExpr[15] = theplayer.attributes.elusiveness.ToString(inv);
         // Slots 34 to 62 reuse the strings already built for slots 5 to 33, so the initial columns
         // always equal the current values at the time this row is built. This block must stay
         // after the one that fills 5 to 33; moved earlier, it would copy nulls.
-        adExpr[16] = theplayer.attributes.fend.ToString();
-        adExpr[17] = theplayer.attributes.breaktackle.ToString();
-        adExpr[18] = theplayer.attributes.strength.ToString();
-        adExpr[19] = theplayer.attributes.handling.ToString();
-        adExpr[20] = theplayer.attributes.highball.ToString();
-        adExpr[21] = theplayer.attributes.lineoutjumping.ToString();
-        adExpr[22] = theplayer.attributes.lineoutthrow.ToString();
-        adExpr[23] = theplayer.attributes.rucking.ToString();
-        adExpr[24] = theplayer.attributes.scrummaging.ToString();
-        adExpr[25] = theplayer.attributes.form.ToString();
-        adExpr[26] = theplayer.attributes.passing.ToString();
-        adExpr[27] = theplayer.attributes.kicking.ToString();
-        adExpr[28] = theplayer.attributes.goalkicking.ToString();
-        adExpr[29] = theplayer.attributes.finesse.ToString();
-        adExpr[30] = theplayer.attributes.injury.ToString();
-        adExpr[31] = theplayer.attributes.offloads.ToString();
-        adExpr[32] = theplayer.attributes.bodyfat.ToString();
-        adExpr[33] = theplayer.attributes.leadership.ToString();
+        adExpr[16] = theplayer.attributes.fend.ToString(inv);
+        adExpr[17] = theplayer.attributes.breaktackle.ToString(inv);
+        adExpr[18] = theplayer.attributes.strength.ToString(inv);
+        adExpr[19] = theplayer.attributes.handling.ToString(inv);
+        adExpr[20] = theplayer.attributes.highball.ToString(inv);
+        adExpr[21] = theplayer.attributes.lineoutjumping.ToString(inv);
+        adExpr[22] = theplayer.attributes.lineoutthrow.ToString(inv);
+        adExpr[23] = theplayer.attributes.rucking.ToString(inv);
+        adExpr[24] = theplayer.attributes.scrummaging.ToString(inv);
+        adExpr[25] = theplayer.attributes.form.ToString(inv);
+        adExpr[26] = theplayer.attributes.passing.ToString(inv);
+        adExpr[27] = theplayer.attributes.kicking.ToString(inv);
+        adExpr[28] = theplayer.attributes.goalkicking.ToString(inv);
+        adExpr[29] = theplayer.attributes.finesse.ToString(inv);
+        adExpr[30] = theplayer.attributes.injury.ToString(inv);
+        adExpr[31] = theplayer.attributes.offloads.ToString(inv);
+        adExpr[32] = theplayer.attributes.bodyfat.ToString(inv);
+        adExpr[33] = theplayer.attributes.leadership.ToString(inv);
         adExpr[34] = adExpr[5]; //age initial
         adExpr[35] = adExpr[6]; //ht initial
         adExpr[36] = adExpr[7]; //wt initial
@@ -81,8 +82,8 @@ public partial class uiMainLoop : MonoBehaviour
         adExpr[60] = adExpr[31]; //offload initial
         adExpr[61] = adExpr[32]; //bodyfat initial
         adExpr[62] = adExpr[33]; //leadership initial
-        adExpr[63] = theplayer.ovr.ToString();
-        adExpr[64] = theplayer.emv.ToString();
+        adExpr[63] = theplayer.ovr.ToString(inv);
+        adExpr[64] = theplayer.emv.ToString(inv);
         adExpr[65] = "'" + escapeSqlText(theplayer.country) + "'";
         adExpr[66] = theplayer.reitrementAge.ToString();
         adExpr[67] = theplayer.prefposID.ToString();
@@ -92,16 +93,16 @@ public partial class uiMainLoop : MonoBehaviour
         adExpr[71] = theplayer.skilltrainingsetting.ToString();
         adExpr[72] = theplayer.focustrainingsetting.ToString();
         adExpr[73] = theplayer.weighttrainingsetting.ToString();
-        adExpr[74] = theplayer.weeklypay.ToString();
+        adExpr[74] = theplayer.weeklypay.ToString(inv);
         adExpr[75] = theplayer.listedfortransfer.ToString();
-        adExpr[76] = theplayer.spaceAttackOVR.ToString();
-        adExpr[77] = theplayer.powerAttackOVR.ToString();
-        adExpr[78] = theplayer.defenseOVR.ToString();
-        adExpr[79] = theplayer.playmakerOVR.ToString();
-        adExpr[80] = theplayer.superbootOVR.ToString();
-        adExpr[81] = theplayer.ruckOVR.ToString();
-        adExpr[82] = theplayer.scrumOVR.ToString();
-        adExpr[83] = theplayer.lineoutOVR.ToString();
+        adExpr[76] = theplayer.spaceAttackOVR.ToString(inv);
+        adExpr[77] = theplayer.powerAttackOVR.ToString(inv);
+        adExpr[78] = theplayer.defenseOVR.ToString(inv);
+        adExpr[79] = theplayer.playmakerOVR.ToString(inv);
+        adExpr[80] = theplayer.superbootOVR.ToString(inv);
+        adExpr[81] = theplayer.ruckOVR.ToString(inv);
+        adExpr[82] = theplayer.scrumOVR.ToString(inv);
+        adExpr[83] = theplayer.lineoutOVR.ToString(inv);
         // The four statistic blocks (102 to 145, 146 to 189, 190 to 233, 234 to 277) each hold the
         // same 44 fields in the same order, so a field sits at the same offset from its block
         // start, e.g. T is at 107, 151, 195 and 239. A new statistic has to go into all four
@@ -110,14 +111,14 @@ public partial class uiMainLoop : MonoBehaviour
         adExpr[85] = theplayer.appearance.baseNum.ToString();
         adExpr[86] = theplayer.appearance.face.ToString();
         adExpr[87] = theplayer.appearance.lips.ToString();
-        adExpr[88] = theplayer.appearance.lipsPosVert.ToString();
+        adExpr[88] = theplayer.appearance.lipsPosVert.ToString(inv);
         adExpr[89] = theplayer.appearance.ears.ToString();
         adExpr[90] = theplayer.appearance.eyeColor.ToString();
         adExpr[91] = theplayer.appearance.eyes.ToString();
-        adExpr[92] = theplayer.appearance.eyesPosVert.ToString();
+        adExpr[92] = theplayer.appearance.eyesPosVert.ToString(inv);
         adExpr[93] = theplayer.appearance.eyebrows.ToString();
         adExpr[94] = theplayer.appearance.nose.ToString();
-        adExpr[95] = theplayer.appearance.nosePosVert.ToString();
+        adExpr[95] = theplayer.appearance.nosePosVert.ToString(inv);
         adExpr[96] = theplayer.appearance.hasHair.ToString();
         adExpr[97] = theplayer.appearance.hairColor.ToString();
         adExpr[98] = theplayer.appearance.hair.ToString();
@@ -165,9 +166,9 @@ public partial class uiMainLoop : MonoBehaviour
         adExpr[140] = theplayer.statsCurrSeason.NS.ToString();
         adExpr[141] = theplayer.statsCurrSeason.SPA.ToString();
         adExpr[142] = theplayer.statsCurrSeason.SPD.ToString();
-        adExpr[143] = theplayer.statsCurrSeason.PR.ToString();
+        adExpr[143] = theplayer.statsCurrSeason.PR.ToString(inv);
         adExpr[144] = theplayer.statsCurrSeason.DGA.ToString();
-        adExpr[145] = theplayer.statsCurrSeason.PRraw.ToString();
+        adExpr[145] = theplayer.statsCurrSeason.PRraw.ToString(inv);
         adExpr[146] = theplayer.statsAllSeasons.P.ToString();
         adExpr[147] = theplayer.statsAllSeasons.MIN.ToString();
         adExpr[148] = theplayer.statsAllSeasons.CR.ToString();
@@ -209,9 +210,9 @@ public partial class uiMainLoop : MonoBehaviour
         adExpr[184] = theplayer.statsAllSeasons.NS.ToString();
         adExpr[185] = theplayer.statsAllSeasons.SPA.ToString();
         adExpr[186] = theplayer.statsAllSeasons.SPD.ToString();
-        adExpr[187] = theplayer.statsAllSeasons.PR.ToString();
+        adExpr[187] = theplayer.statsAllSeasons.PR.ToString(inv);
         adExpr[188] = theplayer.statsAllSeasons.DGA.ToString();
-        adExpr[189] = theplayer.statsAllSeasons.PRraw.ToString();
+        adExpr[189] = theplayer.statsAllSeasons.PRraw.ToString(inv);
         adExpr[190] = theplayer.statsInternational.P.ToString();
         adExpr[191] = theplayer.statsInternational.MIN.ToString();
         adExpr[192] = theplayer.statsInternational.CR.ToString();
@@ -253,9 +254,9 @@ public partial class uiMainLoop : MonoBehaviour
         adExpr[228] = theplayer.statsInternational.NS.ToString();
         adExpr[229] = theplayer.statsInternational.SPA.ToString();
         adExpr[230] = theplayer.statsInternational.SPD.ToString();
-        adExpr[231] = theplayer.statsInternational.PR.ToString();
+        adExpr[231] = theplayer.statsInternational.PR.ToString(inv);
         adExpr[232] = theplayer.statsInternational.DGA.ToString();
-        adExpr[233] = theplayer.statsInternational.PRraw.ToString();
+        adExpr[233] = theplayer.statsInternational.PRraw.ToString(inv);
         adExpr[234] = theplayer.statsSingleGameHigh.P.ToString();
         adExpr[235] = theplayer.statsSingleGameHigh.MIN.ToString();
         adExpr[236] = theplayer.statsSingleGameHigh.CR.ToString();
@@ -299,31 +300,31 @@ public partial class uiMainLoop : MonoBehaviour
         adExpr[272] = theplayer.statsSingleGameHigh.NS.ToString();
         adExpr[273] = theplayer.statsSingleGameHigh.SPA.ToString();
         adExpr[274] = theplayer.statsSingleGameHigh.SPD.ToString();
-        adExpr[275] = theplayer.statsSingleGameHigh.PR.ToString();
+        adExpr[275] = theplayer.statsSingleGameHigh.PR.ToString(inv);
         adExpr[276] = theplayer.statsSingleGameHigh.DGA.ToString();
-        adExpr[277] = theplayer.statsSingleGameHigh.PRraw.ToString();
+        adExpr[277] = theplayer.statsSingleGameHigh.PRraw.ToString(inv);
         // The last two columns, 296 and 297, hold the injury kind and the weeks left. Anything
         // added after them has to extend ui.allplayercolnames as well.
-        adExpr[278] = theplayer.uniqueTrainingFracPhysAtt.ToString();
-        adExpr[279] = theplayer.uniqueTrainingFracSkills.ToString();
+        adExpr[278] = theplayer.uniqueTrainingFracPhysAtt.ToString(inv);
+        adExpr[279] = theplayer.uniqueTrainingFracSkills.ToString(inv);
         adExpr[280] = theplayer.seasonOfRetirement.ToString();
         adExpr[281] = theplayer.appearance.headgear.ToString();
-        adExpr[282] = theplayer.appearance.headgearPrimR.ToString();
-        adExpr[283] = theplayer.appearance.headgearPrimG.ToString();
-        adExpr[284] = theplayer.appearance.headgearPrimB.ToString();
-        adExpr[285] = theplayer.appearance.headgearPrimR.ToString();
-        adExpr[286] = theplayer.appearance.headgearPrimG.ToString();
-        adExpr[287] = theplayer.appearance.headgearPrimB.ToString();
+        adExpr[282] = theplayer.appearance.headgearPrimR.ToString(inv);
+        adExpr[283] = theplayer.appearance.headgearPrimG.ToString(inv);
+        adExpr[284] = theplayer.appearance.headgearPrimB.ToString(inv);
+        adExpr[285] = theplayer.appearance.headgearPrimR.ToString(inv);
+        adExpr[286] = theplayer.appearance.headgearPrimG.ToString(inv);
+        adExpr[287] = theplayer.appearance.headgearPrimB.ToString(inv);
         adExpr[288] = theplayer.appearance.wristtape.ToString();
         adExpr[289] = theplayer.appearance.legtape.ToString();
-        adExpr[290] = theplayer.transferminofferaccept.ToString();
-        adExpr[291] = theplayer.physicalpreviousgain.ToString();
+        adExpr[290] = theplayer.transferminofferaccept.ToString(inv);
+        adExpr[291] = theplayer.physicalpreviousgain.ToString(inv);
         adExpr[292] = theplayer.physicalpreviousgainSetting.ToString();
-        adExpr[293] = theplayer.skillpreviousgain.ToString();
+        adExpr[293] = theplayer.skillpreviousgain.ToString(inv);
         adExpr[294] = theplayer.skillpreviousgainSetting.ToString();
         adExpr[295] = "'" + escapeSqlText(theplayer.player_image_file) + "'";
         adExpr[296] = theplayer.injurytype.ToString();
-        adExpr[297] = theplayer.injuryweeksremaining.ToString();
+        adExpr[297] = theplayer.injuryweeksremaining.ToString(inv);
         return adExpr;
     }
 
