@@ -176,7 +176,7 @@ public partial class uiMainLoop : MonoBehaviour {
                     // Rows in draftplayerviewings are keyed by the same three ids that are handed
                     // to the popup: player, listing team and viewing team. This writes the current
                     // offer contract and offer value back to that row.
-                    string dbcom = "UPDATE draftplayerviewings SET viewingteamoffercontract = " + viewingData.intdata[3].ToString() + ", viewingteamoffervalue = " + viewingData.floatdata[0].ToString() + " WHERE playerid = " + viewingData.intdata[0].ToString() + " AND listingteamid = " + viewingData.intdata[1].ToString() + " AND viewingteamid = " + viewingData.intdata[2].ToString() + ";";
+                    string dbcom = "UPDATE draftplayerviewings SET viewingteamoffercontract = " + viewingData.intdata[3].ToString() + ", viewingteamoffervalue = " + viewingData.floatdata[0].ToString(System.Globalization.CultureInfo.InvariantCulture) + " WHERE playerid = " + viewingData.intdata[0].ToString() + " AND listingteamid = " + viewingData.intdata[1].ToString() + " AND viewingteamid = " + viewingData.intdata[2].ToString() + ";";
                     ArrayList dbres = new ArrayList();
                     dbres = ui.db.BasicQueryReturnArrayList(dbcom);
 
@@ -391,7 +391,7 @@ public partial class uiMainLoop : MonoBehaviour {
 
                         if (teamavailfunds >= ui.singleTestPurchaseCost)
                         {
-                            string dbcom = "UPDATE draftplayerviewings SET viewingteamoffercontract = " + viewingData.intdata[3].ToString() + ", viewingteamoffervalue = " + viewingData.floatdata[0].ToString() + " WHERE playerid = " + viewingData.intdata[0].ToString() + " AND listingteamid = " + viewingData.intdata[1].ToString() + " AND viewingteamid = " + viewingData.intdata[2].ToString() + ";";
+                            string dbcom = "UPDATE draftplayerviewings SET viewingteamoffercontract = " + viewingData.intdata[3].ToString() + ", viewingteamoffervalue = " + viewingData.floatdata[0].ToString(System.Globalization.CultureInfo.InvariantCulture) + " WHERE playerid = " + viewingData.intdata[0].ToString() + " AND listingteamid = " + viewingData.intdata[1].ToString() + " AND viewingteamid = " + viewingData.intdata[2].ToString() + ";";
                             ArrayList dbres = new ArrayList();
                             dbres = ui.db.BasicQueryReturnArrayList(dbcom);
 
@@ -568,7 +568,7 @@ public partial class uiMainLoop : MonoBehaviour {
 
                     if (teamavailfunds >= ui.singleSkillTestPurchaseCost)
                     {
-                        string dbcom = "UPDATE draftplayerviewings SET viewingteamoffercontract = " + viewingData.intdata[3].ToString() + ", viewingteamoffervalue = " + viewingData.floatdata[0].ToString() + " WHERE playerid = " + viewingData.intdata[0].ToString() + " AND listingteamid = " + viewingData.intdata[1].ToString() + " AND viewingteamid = " + viewingData.intdata[2].ToString() + ";";
+                        string dbcom = "UPDATE draftplayerviewings SET viewingteamoffercontract = " + viewingData.intdata[3].ToString() + ", viewingteamoffervalue = " + viewingData.floatdata[0].ToString(System.Globalization.CultureInfo.InvariantCulture) + " WHERE playerid = " + viewingData.intdata[0].ToString() + " AND listingteamid = " + viewingData.intdata[1].ToString() + " AND viewingteamid = " + viewingData.intdata[2].ToString() + ";";
                         ArrayList dbres = new ArrayList();
                         dbres = ui.db.BasicQueryReturnArrayList(dbcom);
                         ui.popupDialogueEnabled = true;

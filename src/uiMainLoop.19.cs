@@ -919,8 +919,7 @@ public partial class uiMainLoop : MonoBehaviour
 		// apostrophe stays inside the SQL literal. Null text becomes an empty string.
 		vals [4] = "'" + (detials1 ?? string.Empty).Replace ("'", "''") + "'";
 		vals [5] = "'" + (detials2 ?? string.Empty).Replace ("'", "''") + "'";
-		// Formatted with the current culture.
-		vals [6] = amount.ToString ();
+		vals [6] = amount.ToString (System.Globalization.CultureInfo.InvariantCulture);
 		ui.db.InsertIntoSpecific (theTable, cols, vals);
 	}
 

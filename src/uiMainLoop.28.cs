@@ -855,7 +855,7 @@ public partial class uiMainLoop : MonoBehaviour {
 							
 							float adjustmentRequired = fundsDesired - currBalance;
 							
-							resetfacilitiesquery = "UPDATE teams SET init_funds = init_funds + " + adjustmentRequired.ToString() + " WHERE teamid = " + teamID.ToString() + ";";
+							resetfacilitiesquery = "UPDATE teams SET init_funds = init_funds + " + adjustmentRequired.ToString(System.Globalization.CultureInfo.InvariantCulture) + " WHERE teamid = " + teamID.ToString() + ";";
 							resetfacilitiesresult = new ArrayList();
 							resetfacilitiesresult = ui.db.BasicQueryReturnArrayList(resetfacilitiesquery);
 							

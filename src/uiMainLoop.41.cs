@@ -1576,7 +1576,7 @@ private void DraftViewScreen ()
 						) {
 						
 	
-						ss = "UPDATE draftplayerviewings SET viewingteamoffercontract = " + ui.dataTable [tableIndexDraftViewings].dataRow [i].intdata [3].ToString () + ", viewingteamoffervalue = " + ui.dataTable [tableIndexDraftViewings].dataRow [i].floatdata [0].ToString () + " WHERE playerid = " + ui.dataTable [tableIndexDraftViewings].dataRow [i].intdata [0].ToString () + " AND listingteamid = " + ui.dataTable [tableIndexDraftViewings].dataRow [i].intdata [1].ToString () + " AND viewingteamid = " + ui.dataTable [tableIndexDraftViewings].dataRow [i].intdata [2].ToString () + ";";
+						ss = "UPDATE draftplayerviewings SET viewingteamoffercontract = " + ui.dataTable [tableIndexDraftViewings].dataRow [i].intdata [3].ToString () + ", viewingteamoffervalue = " + ui.dataTable [tableIndexDraftViewings].dataRow [i].floatdata [0].ToString (System.Globalization.CultureInfo.InvariantCulture) + " WHERE playerid = " + ui.dataTable [tableIndexDraftViewings].dataRow [i].intdata [0].ToString () + " AND listingteamid = " + ui.dataTable [tableIndexDraftViewings].dataRow [i].intdata [1].ToString () + " AND viewingteamid = " + ui.dataTable [tableIndexDraftViewings].dataRow [i].intdata [2].ToString () + ";";
 						results = new ArrayList ();
 						results = ui.db.BasicQueryReturnArrayList (ss);
 						

@@ -101,7 +101,7 @@ public partial class uiMainLoop : MonoBehaviour
 				dataToInsert [1] = "'" + (ui.currUserName ?? string.Empty).Replace ("'", "''") + "'";
 				// Numbers go in unquoted. The starting balance is the in-memory
 				// ui.wageringbalance.
-				dataToInsert [2] = ui.wageringbalance.ToString ();
+				dataToInsert [2] = ui.wageringbalance.ToString (System.Globalization.CultureInfo.InvariantCulture);
 				
 				db.InsertIntoSpecific (tableName, columnNames, dataToInsert);
 				
