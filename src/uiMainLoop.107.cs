@@ -799,7 +799,7 @@ public partial class uiMainLoop : MonoBehaviour
 
                         // No half-length filter is applied here. Time played must exceed a quarter
                         // of the match, e.g. 1230 s of an 82-minute match.
-                        myQuery = "SELECT matchid, playerid, teamid, points, tackles, missedtackles, tries, passes, genplaykicks, pengoalattempts, dropgoalattempts, convattempts, pengoalsuccess, dropgoalsuccess, convsuccess, offloadsthrown, turnovers, carries, tacklesbreaks, runningmeters, hitups, hitupmeters, penaltiesholdingon, penaltiesoffside, penaltiesdangeroustackle, penaltiesnotrollingaway, penaltiesmisconduct, penaltiesobstruction, penaltieshandsinruck, totpenalties, yellowcards, redcards, linebreaks, handlingerrors, marks, lineoutthrows, lineoutthrowsnotstraight, lineoutswon, scrumfeeds, scrumswon, substitutions, forwardpasses, injuries, timeplayed, assists, defendersbeaten, rucksjoined, rucksjoinedquickly, passeshittarget, interceptsthrown, tackleassists, lineoutjumps, lineoutcleantakes, lineouthandlingerr, scrumpenalties, lineoutjumpdef, lineoutcleantakesdef, lineouthandlingerrdef, scrumpenaltiesdef, lineoutthrowhitjumper, performancerating, performanceratingraw, turnoversconceded, penaltiesforced, startinglineupindex, lineoutwonagainstthrow, age, height, weight, speed, acceleration, awareness, discipline, fitness, tackling, agility, elusiveness, fend, breaktackle, strength, handling, highball, lineoutjumping, lineoutthrow, rucking, scrummaging, form, passing, kicking, goalkicking, finesse, injury, offloads, bodyfat, leadership, ovr, emv, retirementage, prefposid, spaceAttackOVR, powerAttackOVR, defenseOVR, playmakerOVR, superbootOVR, ruckOVR, scrumOVR, lineoutOVR, ownteam_team_ovr, ownteam_forwards_ovr, ownteam_backs_ovr, ownteam_scrum_ovr, ownteam_lineout_ovr, opponent_team_ovr, opponent_forwards_ovr, opponent_backs_ovr, opponent_scrum_ovr, opponent_lineout_ovr FROM matchplayeroutput WHERE startinglineupindex = " + kPlus.ToString() + " AND timeplayed > " + (0.25f * (matchTimeInMinutes * 60f)).ToString() + " ORDER BY RANDOM() LIMIT 35;";
+                        myQuery = "SELECT matchid, playerid, teamid, points, tackles, missedtackles, tries, passes, genplaykicks, pengoalattempts, dropgoalattempts, convattempts, pengoalsuccess, dropgoalsuccess, convsuccess, offloadsthrown, turnovers, carries, tacklesbreaks, runningmeters, hitups, hitupmeters, penaltiesholdingon, penaltiesoffside, penaltiesdangeroustackle, penaltiesnotrollingaway, penaltiesmisconduct, penaltiesobstruction, penaltieshandsinruck, totpenalties, yellowcards, redcards, linebreaks, handlingerrors, marks, lineoutthrows, lineoutthrowsnotstraight, lineoutswon, scrumfeeds, scrumswon, substitutions, forwardpasses, injuries, timeplayed, assists, defendersbeaten, rucksjoined, rucksjoinedquickly, passeshittarget, interceptsthrown, tackleassists, lineoutjumps, lineoutcleantakes, lineouthandlingerr, scrumpenalties, lineoutjumpdef, lineoutcleantakesdef, lineouthandlingerrdef, scrumpenaltiesdef, lineoutthrowhitjumper, performancerating, performanceratingraw, turnoversconceded, penaltiesforced, startinglineupindex, lineoutwonagainstthrow, age, height, weight, speed, acceleration, awareness, discipline, fitness, tackling, agility, elusiveness, fend, breaktackle, strength, handling, highball, lineoutjumping, lineoutthrow, rucking, scrummaging, form, passing, kicking, goalkicking, finesse, injury, offloads, bodyfat, leadership, ovr, emv, retirementage, prefposid, spaceAttackOVR, powerAttackOVR, defenseOVR, playmakerOVR, superbootOVR, ruckOVR, scrumOVR, lineoutOVR, ownteam_team_ovr, ownteam_forwards_ovr, ownteam_backs_ovr, ownteam_scrum_ovr, ownteam_lineout_ovr, opponent_team_ovr, opponent_forwards_ovr, opponent_backs_ovr, opponent_scrum_ovr, opponent_lineout_ovr FROM matchplayeroutput WHERE startinglineupindex = " + kPlus.ToString() + " AND timeplayed > " + (0.25f * (matchTimeInMinutes * 60f)).ToString(System.Globalization.CultureInfo.InvariantCulture) + " ORDER BY RANDOM() LIMIT 35;";
                         aList = new ArrayList();
                         aList = ui.dbglobal.BasicQueryReturnArrayList(myQuery);
 
@@ -1555,7 +1555,7 @@ public partial class uiMainLoop : MonoBehaviour
                         // This samples up to 30 conversion records from kickers whose goalkicking
                         // is strictly within 2 of this kicker's. For example, a skill of 70
                         // matches values from 68 to 72, exclusive.
-                        successQuery = "SELECT convsuccess, convattempts FROM matchplayeroutput WHERE convattempts > 0 AND goalkicking >  " + (kickerSkill - 2f).ToString() + " AND goalkicking <  " + (kickerSkill + 2f).ToString() + " LIMIT 30;";
+                        successQuery = "SELECT convsuccess, convattempts FROM matchplayeroutput WHERE convattempts > 0 AND goalkicking >  " + (kickerSkill - 2f).ToString(System.Globalization.CultureInfo.InvariantCulture) + " AND goalkicking <  " + (kickerSkill + 2f).ToString(System.Globalization.CultureInfo.InvariantCulture) + " LIMIT 30;";
                     }
 
                     if (eventType == 4)
@@ -1564,7 +1564,7 @@ public partial class uiMainLoop : MonoBehaviour
                         attemptIndex = 9;
                         successIndex = 12;
                         successChance = 500;
-                        successQuery = "SELECT pengoalsuccess, pengoalattempts FROM matchplayeroutput WHERE pengoalattempts > 0 AND goalkicking >  " + (kickerSkill - 2f).ToString() + " AND goalkicking <  " + (kickerSkill + 2f).ToString() + " LIMIT 30;";
+                        successQuery = "SELECT pengoalsuccess, pengoalattempts FROM matchplayeroutput WHERE pengoalattempts > 0 AND goalkicking >  " + (kickerSkill - 2f).ToString(System.Globalization.CultureInfo.InvariantCulture) + " AND goalkicking <  " + (kickerSkill + 2f).ToString(System.Globalization.CultureInfo.InvariantCulture) + " LIMIT 30;";
                     }
 
                     if (eventType == 5)
@@ -1586,7 +1586,7 @@ public partial class uiMainLoop : MonoBehaviour
                         // Drop goals use the general kicking attribute of the player who was
                         // placed at that minute, not goalkicking. The skill stays at 50 if that
                         // player is not found.
-                        successQuery = "SELECT dropgoalsuccess, dropgoalattempts FROM matchplayeroutput WHERE dropgoalattempts > 0 AND kicking >  " + (kickerSkill - 2f).ToString() + " AND kicking <  " + (kickerSkill + 2f).ToString() + " LIMIT 30;";
+                        successQuery = "SELECT dropgoalsuccess, dropgoalattempts FROM matchplayeroutput WHERE dropgoalattempts > 0 AND kicking >  " + (kickerSkill - 2f).ToString(System.Globalization.CultureInfo.InvariantCulture) + " AND kicking <  " + (kickerSkill + 2f).ToString(System.Globalization.CultureInfo.InvariantCulture) + " LIMIT 30;";
                     }
 
                     ////////success rate of similar kickers

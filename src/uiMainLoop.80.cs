@@ -341,7 +341,8 @@ public partial class uiMainLoop : MonoBehaviour {
 						ovrs[2] = calcTeamOVR(ui.popupPlayerTable[1],3);
 						ovrs[3] = calcTeamOVR(ui.popupPlayerTable[1],4);
 						ovrs[4] = calcTeamOVR(ui.popupPlayerTable[1],5);
-						queryUpdates = "team_ovr = " + ovrs[0] + ", forwards_ovr = " + ovrs[1] + ", backs_ovr = " + ovrs[2] + ", scrum_ovr = " + ovrs[3] + ", lineout_ovr = " + ovrs[4];
+						System.IFormatProvider inv = System.Globalization.CultureInfo.InvariantCulture;
+						queryUpdates = "team_ovr = " + ovrs[0].ToString(inv) + ", forwards_ovr = " + ovrs[1].ToString(inv) + ", backs_ovr = " + ovrs[2].ToString(inv) + ", scrum_ovr = " + ovrs[3].ToString(inv) + ", lineout_ovr = " + ovrs[4].ToString(inv);
 						query = "UPDATE teams SET " + queryUpdates + " WHERE teamid = " + ui.popupDataTable[0].dataRow[i].intdata[0].ToString() + ";";
 						results = new ArrayList();
 						results = ui.db.BasicQueryReturnArrayList(query);

@@ -700,7 +700,7 @@ public partial class uiMainLoop : MonoBehaviour
                         // more than the weeks that have passed. With 1 week passing, only a
                         // remaining time of 1 (or a fraction up to 1) qualifies.
                         string
-                            query = "SELECT teamid,  " + facilitystring + "_alter_direction FROM teams WHERE " + facilitystring + "_alter_time_rem > 0 AND " + facilitystring + "_alter_time_rem <= " + weeksElapsed.ToString() + " AND leagueID = " + leagueid.ToString() + ";";
+                            query = "SELECT teamid,  " + facilitystring + "_alter_direction FROM teams WHERE " + facilitystring + "_alter_time_rem > 0 AND " + facilitystring + "_alter_time_rem <= " + weeksElapsed.ToString(System.Globalization.CultureInfo.InvariantCulture) + " AND leagueID = " + leagueid.ToString() + ";";
 
                         ArrayList
                             result = new ArrayList();
@@ -853,7 +853,7 @@ public partial class uiMainLoop : MonoBehaviour
                         // before the decrement below; if the decrement ran first, a finishing
                         // alteration would drop to zero or below, fall out of the "> 0" filter and
                         // never have its level applied.
-                        query = "UPDATE teams SET " + facilitystring + "_alter_time_rem = 0, " + facilitystring + "_level = " + facilitystring + "_level + " + facilitystring + "_alter_direction WHERE " + facilitystring + "_alter_time_rem > 0 AND " + facilitystring + "_alter_time_rem <= " + weeksElapsed.ToString() + " AND leagueID = " + leagueid.ToString() + ";";
+                        query = "UPDATE teams SET " + facilitystring + "_alter_time_rem = 0, " + facilitystring + "_level = " + facilitystring + "_level + " + facilitystring + "_alter_direction WHERE " + facilitystring + "_alter_time_rem > 0 AND " + facilitystring + "_alter_time_rem <= " + weeksElapsed.ToString(System.Globalization.CultureInfo.InvariantCulture) + " AND leagueID = " + leagueid.ToString() + ";";
 
                         result = new ArrayList();
                         result = ui.db.BasicQueryReturnArrayList(query);
@@ -863,7 +863,7 @@ public partial class uiMainLoop : MonoBehaviour
                         // Only alterations still running reach this step, since finished ones were
                         // set to 0 above. For example, with weeksElapsed 5, a remaining time of 7
                         // becomes 2, while a remaining time of 3 finished in the step above.
-                        query = "UPDATE teams SET " + facilitystring + "_alter_time_rem =  " + facilitystring + "_alter_time_rem -  " + weeksElapsed.ToString() + " WHERE " + facilitystring + "_alter_time_rem > 0 AND leagueID = " + leagueid.ToString() + ";";
+                        query = "UPDATE teams SET " + facilitystring + "_alter_time_rem =  " + facilitystring + "_alter_time_rem -  " + weeksElapsed.ToString(System.Globalization.CultureInfo.InvariantCulture) + " WHERE " + facilitystring + "_alter_time_rem > 0 AND leagueID = " + leagueid.ToString() + ";";
 
                         result = new ArrayList();
                         result = ui.db.BasicQueryReturnArrayList(query);
