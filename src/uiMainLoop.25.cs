@@ -50,17 +50,17 @@ public partial class uiMainLoop : MonoBehaviour
 				flagfromfile = thisrow[4].ToString();
 				flagfile = thisrow[5].ToString();
 				
-				flagPrimR = thisrow[6].ToString();
-				flagPrimG = thisrow[7].ToString();
-				flagPrimB = thisrow[8].ToString();
+				flagPrimR = Convert.ToString(thisrow[6], System.Globalization.CultureInfo.InvariantCulture);
+				flagPrimG = Convert.ToString(thisrow[7], System.Globalization.CultureInfo.InvariantCulture);
+				flagPrimB = Convert.ToString(thisrow[8], System.Globalization.CultureInfo.InvariantCulture);
 				
-				flagSecR = thisrow[9].ToString();
-				flagSecG = thisrow[10].ToString();
-				flagSecB = thisrow[11].ToString();
+				flagSecR = Convert.ToString(thisrow[9], System.Globalization.CultureInfo.InvariantCulture);
+				flagSecG = Convert.ToString(thisrow[10], System.Globalization.CultureInfo.InvariantCulture);
+				flagSecB = Convert.ToString(thisrow[11], System.Globalization.CultureInfo.InvariantCulture);
 				
-				flagTertR = thisrow[12].ToString();
-				flagTertG = thisrow[13].ToString();
-				flagTertB = thisrow[14].ToString();
+				flagTertR = Convert.ToString(thisrow[12], System.Globalization.CultureInfo.InvariantCulture);
+				flagTertG = Convert.ToString(thisrow[13], System.Globalization.CultureInfo.InvariantCulture);
+				flagTertB = Convert.ToString(thisrow[14], System.Globalization.CultureInfo.InvariantCulture);
 				
 				hi = thisrow[15].ToString();
 				hf = thisrow[16].ToString();
