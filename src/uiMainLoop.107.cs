@@ -2090,8 +2090,8 @@ public partial class uiMainLoop : MonoBehaviour
                     fData[i].dataRow[k].intdata[57].ToString() + "," +//lineouthandlingerrdef
                     fData[i].dataRow[k].intdata[58].ToString() + "," +//scrumpenaltiesdef
                     fData[i].dataRow[k].intdata[59].ToString() + "," +//lineoutthrowhitjumper
-                    fData[i].dataRow[k].floatdata[0].ToString("F1") + "," +//performancerating
-                    fData[i].dataRow[k].floatdata[1].ToString("F1") + "," +//performanceratingraw
+                    fData[i].dataRow[k].floatdata[0].ToString("F1", System.Globalization.CultureInfo.InvariantCulture) + "," +//performancerating
+                    fData[i].dataRow[k].floatdata[1].ToString("F1", System.Globalization.CultureInfo.InvariantCulture) + "," +//performanceratingraw
                     fData[i].dataRow[k].intdata[60].ToString() + "," +//turnoversconceded
                     fData[i].dataRow[k].intdata[61].ToString() + "," +//penaltiesforced
                     fData[i].dataRow[k].intdata[62].ToString() + "," +//startinglineupindex
