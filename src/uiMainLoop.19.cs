@@ -788,6 +788,7 @@ public partial class uiMainLoop : MonoBehaviour
 						okayfornu = true;
 					}
 					if (okayfornu) {
+						facility = char.ToUpperInvariant (facility [0]) + facility.Substring (1);
 						// Both branches below replace this starting value.
 						int hours = uiMainLoop._MAX_ROSTER_DOWNLOAD_RESULTS_PER_PAGE;
 						if (upgrade) {
@@ -918,8 +919,7 @@ public partial class uiMainLoop : MonoBehaviour
 		// apostrophe stays inside the SQL literal. Null text becomes an empty string.
 		vals [4] = "'" + (detials1 ?? string.Empty).Replace ("'", "''") + "'";
 		vals [5] = "'" + (detials2 ?? string.Empty).Replace ("'", "''") + "'";
-		// Formatted with the current culture.
-		vals [6] = amount.ToString ();
+		vals [6] = amount.ToString (System.Globalization.CultureInfo.InvariantCulture);
 		ui.db.InsertIntoSpecific (theTable, cols, vals);
 	}
 
