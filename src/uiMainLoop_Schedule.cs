@@ -5,14 +5,14 @@ using System.Collections.Generic;
 
 public partial class uiMainLoop : MonoBehaviour {
 
-	// The per-team columns of a matchschedule row after hometeam_/awayteam_, in the order addnewcomps (127) writes them.
+	// The per-team columns of a matchschedule row after hometeam_/awayteam_, in the order addnewcomps writes them.
 	static readonly string[] matchTeamColumnSuffixes = {
 		"score", "timeinpossession", "timeinownhalf", "percentpossession", "percentterritory", "redzonetime", "attackingrucks", "mauls", "maulmeters", "tackles", "missedtackles", "tries", "passes", "genplaykicks", "pengoalattempts", "dropgoalattempts", "convattempts", "pengoalsuccess", "dropgoalsuccess", "convsuccess", "offloads", "turnovers", "carries", "tacklesbreaks", "runningmeters", "hitups", "hitupmeters", "penaltiesholdingon", "penaltiesoffside", "penaltiesdangeroustackle", "penaltiesnotrollingaway", "penaltiesmisconduct", "penaltiesobstruction", "penaltieshandsinruck", "totpenalties", "yellowcards", "redcards", "linebreaks", "handlingerrors", "marks", "lineoutthrows", "lineoutthrowsnotstraight", "lineoutswon", "scrumfeeds", "scrumswon", "substitutions", "forwardpasses", "injuries", "lineoutwonagainstthrow", "totmin", "defendersbeaten", "passeshittarget", "interceptsthrown", "firsttoruck", "lineoutjumps", "lineoutcleantakes", "lineouthandlingerr", "scrumpenalties", "lineoutjumpdef", "lineoutcleantakesdef", "lineouthandlingerrdef", "scrumpenaltiesdef", "lineoutthrowhitjumper", "coachid"
 	};
 
 	/// <summary>
 	/// Writes the regular season (matchtype 0) of one league into matchschedule, numbering its rounds from the league's
-	/// current round. The groups and legs follow the compstructure help text (78): 6 plays each pool once, 7 and 8 play
+	/// current round. The groups and legs follow the compstructure help text of the in-game help popup: 6 plays each pool once, 7 and 8 play
 	/// their own division home and away and every team of the other divisions once, every other structure plays the whole
 	/// league home and away. One round is written per frame. On completion the league's scheduleGenAndChecks entry is
 	/// marked complete, which the season popups wait for.

@@ -1,6 +1,6 @@
-// Left out of the build (see README): a fragment of foreign code that stood in uiMainLoop.16.cs. It
+// Left out of the build (see README): a fragment of foreign code that stood in uiMainLoop.CopyGameFiles.cs. It
 // inserts into a "matches" table through SqlOps, which nothing in this game has; the game's playoff
-// scheduler is addnewcomps in uiMainLoop.127.cs.
+// scheduler is addnewcomps in uiMainLoop.PlayoffScheduling.cs.
 using UnityEngine;
 using System.Collections;
 
