@@ -461,8 +461,8 @@ public partial class uiMainLoop : MonoBehaviour {
 		if(scores[0] > scores[1]) {winnerSide = 0;}
 		if(scores[1] > scores[0]) {winnerSide = 1;}
 		int titleSide = winnerSide;
-		if(titleSide == -1 && winnerIfDrawID == teamIDs[0]) {titleSide = 0;}
-		if(titleSide == -1 && winnerIfDrawID == teamIDs[1]) {titleSide = 1;}
+		// a drawn final goes to the home side unless winnerifdrawid names the away side, as the finals schedule reads it
+		if(titleSide == -1) {titleSide = (winnerIfDrawID == teamIDs[1]) ? 1 : 0;}
 
 		for(int t = 0; t < 2; t++) {
 			int o = 1 - t;
