@@ -2115,11 +2115,11 @@ public partial class uiMainLoop : MonoBehaviour
             ////////////now calculate the team stat file
             int myteamid = 0;
             int myscore = 0;
-            int mytcp = 0;
-            int mytop = 0;
-            int mypP = 0;
-            int mydP = 0;
-            int myrzt = 0;
+            int mytimeinpossession = 0;
+            int mytimeinownhalf = 0;
+            int mypercentpossession = 0;
+            int mypercentterritory = 0;
+            int myredzonetime = 0;
             int myairucks = 0;
             int mymauls = 0;
             int mymaulm = 0;
@@ -2183,20 +2183,20 @@ public partial class uiMainLoop : MonoBehaviour
             string linef = "teamid,score,timeinpossession,timeinownhalf,percentpossession,percentterritory,redzonetime,attackingrucks,mauls,maulmeters,tackles,missedtackles,tries,passes,genplaykicks,pengoalattempts,dropgoalattempts,convattempts,pengoalsuccess,dropgoalsuccess,convsuccess,offloads,turnovers,carries,tacklesbreaks,runningmeters,hitups,hitupmeters,penaltiesholdingon,penaltiesoffside,penaltiesdangeroustackle,penaltiesnotrollingaway,penaltiesmisconduct,penaltiesobstruction,penaltieshandsinruck,totpenalties,yellowcards,redcards,linebreaks,handlingerrors,marks,lineoutthrows,lineoutthrowsnotstraight,lineoutswon,scrumfeeds,scrumswon,substitutions,forwardpasses,injuries,lineoutwonagainstthrow,totmin,defendersbeaten,passeshittarget,interceptsthrown,firsttoruck,lineoutjumps,lineoutcleantakes,lineouthandlingerr,scrumpenalties,lineoutjumpdef,lineoutcleantakesdef,lineouthandlingerrdef,scrumpenaltiesdef,lineoutthrowhitjumper,coachid";
             linesTeam.Add(linef);
 
-            float zdf3 = 0f;
-            float zdf4 = 0f;
-            float zdf5 = 0f;
-            float zdf6 = 0f;
-            float zdf7 = 0f;
-            float zdf8 = 0f;
-            float zdf9 = 0f;
-            float zdf10 = 0f;
-            float zdf12 = 0f;
-            float zdf13 = 0f;
+            float possessionTime0 = 0f;
+            float possessionTime1 = 0f;
+            float territoryTime0 = 0f;
+            float territoryTime1 = 0f;
+            float attackingRucks0 = 0f;
+            float attackingRucks1 = 0f;
+            float firstToRuck0 = 0f;
+            float firstToRuck1 = 0f;
+            float redZoneTime0 = 0f;
+            float redZoneTime1 = 0f;
 
             //// check player with longest matchtime for min
             float maxMatchTime = 1f;
-            // maxMatchTime starts at 1, so tmm is never based on zero.
+            // maxMatchTime starts at 1, so ballInPlayTime is never based on zero.
             for (int k = 0; k < fData.Length; k++)
             {
                 for (int k2 = 0; k2 < fData[k].numrows; k2++)
@@ -2207,26 +2207,26 @@ public partial class uiMainLoop : MonoBehaviour
                     }
                 }
             }
-            // tmm is 25% to 40% of the longest player time in seconds. For example, 4950 s gives
-            // 1237.5 to 1980.
-            float tmv = UnityEngine.Random.Range(0.25f, 0.40f); //adjustment factor based on MAX player min
-            float tmm = tmv * maxMatchTime;
+            // ballInPlayTime is 25% to 40% of the longest player time in seconds. For example,
+            // 4950 s gives 1237.5 to 1980.
+            float ballInPlayFraction = UnityEngine.Random.Range(0.25f, 0.40f); //adjustment factor based on MAX player min
+            float ballInPlayTime = ballInPlayFraction * maxMatchTime;
 
-            float tcio = 0f;
-            float tfio = 0f;
-            float tpco = 0f;
-            float tpfo = 0f;
+            float tackles0 = 0f;
+            float tackles1 = 0f;
+            float possessionPct1 = 0f;
+            float possessionPct0 = 0f;
             for (int k = 0; k < fData.Length; k++)
             {
                 for (int k2 = 0; k2 < fData[k].numrows; k2++)
                 {
                     if (k == 0)
                     {
-                        tcio += fData[k].dataRow[k2].intdata[4]; //tackles
+                        tackles0 += fData[k].dataRow[k2].intdata[4]; //tackles
                     }
                     if (k == 1)
                     {
-                        tfio += fData[k].dataRow[k2].intdata[4]; //tackles
+                        tackles1 += fData[k].dataRow[k2].intdata[4]; //tackles
                     }
                 }
             }
@@ -2236,104 +2236,104 @@ public partial class uiMainLoop : MonoBehaviour
             // The team that makes more tackles is taken to be defending, so team 0's possession
             // share comes from team 1's tackles. For example, 120 against 80 tackles, with no
             // noise, gives team 0 60% and team 1 40%.
-            tpfo = (tfio + ran2) / (tcio + ran1 + tfio + ran2);
-            tpfo = 100 * tpfo;
-            tpco = 100 - tpfo;
+            possessionPct0 = (tackles1 + ran2) / (tackles0 + ran1 + tackles1 + ran2);
+            possessionPct0 = 100 * possessionPct0;
+            possessionPct1 = 100 - possessionPct0;
 
-            // Time in possession is that share of tmm. For example, 60% of 1500 gives 900 for team
-            // 0 and 600 for team 1.
-            zdf3 = (tpfo / 100) * tmm;
-            zdf4 = (tpco / 100) * tmm;
+            // Time in possession is that share of ballInPlayTime. For example, 60% of 1500 gives
+            // 900 for team 0 and 600 for team 1.
+            possessionTime0 = (possessionPct0 / 100) * ballInPlayTime;
+            possessionTime1 = (possessionPct1 / 100) * ballInPlayTime;
 
-            float tcizs = 0f;
-            float tfizs = 0f;
-            float tpczs = 0f;
-            float tpfzs = 0f;
+            float points0 = 0f;
+            float points1 = 0f;
+            float territoryPct0 = 0f;
+            float territoryPct1 = 0f;
             for (int k = 0; k < fData.Length; k++)
             {
                 for (int k2 = 0; k2 < fData[k].numrows; k2++)
                 {
                     if (k == 0)
                     {
-                        tcizs += fData[k].dataRow[k2].intdata[3]; //points
+                        points0 += fData[k].dataRow[k2].intdata[3]; //points
                     }
                     if (k == 1)
                     {
-                        tfizs += fData[k].dataRow[k2].intdata[3]; //points
+                        points1 += fData[k].dataRow[k2].intdata[3]; //points
                     }
                 }
             }
             
             // The team with more points gets 40% to 80% territory. A tie counts as team 1 leading,
             // so team 0 gets 20% to 60%.
-            if (tcizs > tfizs)
+            if (points0 > points1)
             {
-                tpczs = UnityEngine.Random.Range(40f, 80f);
+                territoryPct0 = UnityEngine.Random.Range(40f, 80f);
             }
             else
             {
                 // In this branch team 0's territory is 100 minus the draw, giving 20% to 60%.
-                tpczs = UnityEngine.Random.Range(40f, 80f);
-                tpczs = 100 - tpczs;
+                territoryPct0 = UnityEngine.Random.Range(40f, 80f);
+                territoryPct0 = 100 - territoryPct0;
             }
-            tpfzs = 100 - tpczs;
+            territoryPct1 = 100 - territoryPct0;
 
-            zdf5 = (tpczs / 100) * tmm;
-            zdf6 = (tpfzs / 100) * tmm;
+            territoryTime0 = (territoryPct0 / 100) * ballInPlayTime;
+            territoryTime1 = (territoryPct1 / 100) * ballInPlayTime;
 
             // Attacking rucks come from total tackles, less 1 to 5 when there are more than 7.
-            float tracon = tcio + tfio;
-            if (tracon > 7)
+            float totalRucks = tackles0 + tackles1;
+            if (totalRucks > 7)
             {
-                tracon -= UnityEngine.Random.Range(1f, 5f);
+                totalRucks -= UnityEngine.Random.Range(1f, 5f);
             }
             // Team 0 gets its possession share of the rucks, plus or minus 1, and team 1 gets the
             // rest. For example, 197 at 55% gives about 108 and 89.
-            zdf7 = (tpfo / 100) * tracon;
-            zdf7 += UnityEngine.Random.Range(-1f, 1f);
-            zdf8 = tracon - zdf7;
+            attackingRucks0 = (possessionPct0 / 100) * totalRucks;
+            attackingRucks0 += UnityEngine.Random.Range(-1f, 1f);
+            attackingRucks1 = totalRucks - attackingRucks0;
             // The floor of 1 is applied after the remainder is taken, so the two values can sum to
-            // more than tracon.
-            if (zdf7 < 1)
+            // more than totalRucks.
+            if (attackingRucks0 < 1)
             {
-                zdf7 = 1;
+                attackingRucks0 = 1;
             }
-            if (zdf8 < 1)
+            if (attackingRucks1 < 1)
             {
-                zdf8 = 1;
+                attackingRucks1 = 1;
             }
 
-            zdf9 = zdf7;
-            zdf10 = zdf8;
+            firstToRuck0 = attackingRucks0;
+            firstToRuck1 = attackingRucks1;
             // The int Range gives -3 to 2. The shift between the two teams is applied only if both
             // values exceed it.
             ran1 = UnityEngine.Random.Range(-3, 3);
-            if ((zdf9 > ran1) && (zdf10 > ran1))
+            if ((firstToRuck0 > ran1) && (firstToRuck1 > ran1))
             {
-                zdf9 = zdf9 + ran1;
-                zdf10 = zdf10 - ran1;
+                firstToRuck0 = firstToRuck0 + ran1;
+                firstToRuck1 = firstToRuck1 - ran1;
             }
             // Another 1 to 6 first-to-ruck moves toward team 0 when it has strictly more points,
             // and toward team 1 otherwise.
             ran1 = UnityEngine.Random.Range(1, 7);
-            if ((zdf9 > ran1) && (zdf10 > ran1))
+            if ((firstToRuck0 > ran1) && (firstToRuck1 > ran1))
             {
-                if (tcizs > tfizs)
+                if (points0 > points1)
                 {
-                    zdf9 = zdf9 + ran1;
-                    zdf10 = zdf10 - ran1;
+                    firstToRuck0 = firstToRuck0 + ran1;
+                    firstToRuck1 = firstToRuck1 - ran1;
                 }
                 else
                 {
-                    zdf9 = zdf9 - ran1;
-                    zdf10 = zdf10 + ran1;
+                    firstToRuck0 = firstToRuck0 - ran1;
+                    firstToRuck1 = firstToRuck1 + ran1;
                 }
             }
 
             // Red zone time is 15% to 25% of the team's territory time. For example, 975 gives
             // roughly 146 to 244.
-            zdf12 = UnityEngine.Random.Range(0.15f, 0.25f) * zdf5;
-            zdf13 = UnityEngine.Random.Range(0.15f, 0.25f) * zdf6;
+            redZoneTime0 = UnityEngine.Random.Range(0.15f, 0.25f) * territoryTime0;
+            redZoneTime1 = UnityEngine.Random.Range(0.15f, 0.25f) * territoryTime1;
             
             for (int k = 0; k < fData.Length; k++)
             {
@@ -2343,53 +2343,54 @@ public partial class uiMainLoop : MonoBehaviour
                 myscore = 0;
                 if (k == 0)
                 {
-                    mytcp = Mathf.RoundToInt(zdf3);
+                    mytimeinpossession = Mathf.RoundToInt(possessionTime0);
                 }
                 else
                 {
-                    mytcp = Mathf.RoundToInt(zdf4);
+                    mytimeinpossession = Mathf.RoundToInt(possessionTime1);
                 }
                 if (k == 0)
                 {
-                    // A team's time in its own half is the other team's territory share of tmm.
-                    // For example, with 65% territory team 0 spends 35% of tmm in its own half.
-                    mytop = Mathf.RoundToInt(zdf6);
+                    // A team's time in its own half is the other team's territory share of
+                    // ballInPlayTime. For example, with 65% territory team 0 spends 35% of
+                    // ballInPlayTime in its own half.
+                    mytimeinownhalf = Mathf.RoundToInt(territoryTime1);
                 }
                 else
                 {
-                    mytop = Mathf.RoundToInt(zdf5);
+                    mytimeinownhalf = Mathf.RoundToInt(territoryTime0);
                 }
                 if (k == 0)
                 {
-                    mypP = Mathf.RoundToInt(tpfo);
+                    mypercentpossession = Mathf.RoundToInt(possessionPct0);
                 }
                 else
                 {
-                    mypP = Mathf.RoundToInt(tpco);
+                    mypercentpossession = Mathf.RoundToInt(possessionPct1);
                 }
                 if (k == 0)
                 {
-                    mydP = Mathf.RoundToInt(tpczs);
+                    mypercentterritory = Mathf.RoundToInt(territoryPct0);
                 }
                 else
                 {
-                    mydP = Mathf.RoundToInt(tpfzs);
+                    mypercentterritory = Mathf.RoundToInt(territoryPct1);
                 }   
                 if (k == 0)
                 {
-                    myrzt = Mathf.RoundToInt(zdf12);
+                    myredzonetime = Mathf.RoundToInt(redZoneTime0);
                 }
                 else
                 {
-                    myrzt = Mathf.RoundToInt(zdf13);
+                    myredzonetime = Mathf.RoundToInt(redZoneTime1);
                 }
                 if (k == 0)
                 {
-                    myairucks = Mathf.RoundToInt(zdf7);
+                    myairucks = Mathf.RoundToInt(attackingRucks0);
                 }
                 else
                 {
-                    myairucks = Mathf.RoundToInt(zdf8);
+                    myairucks = Mathf.RoundToInt(attackingRucks1);
                 }
                 mymauls = 0;
                 mymaulm = 0;
@@ -2439,11 +2440,11 @@ public partial class uiMainLoop : MonoBehaviour
                 myit = 0;
                 if (k == 0)
                 {
-                    myfirstoruck = Mathf.RoundToInt(zdf9);
+                    myfirstoruck = Mathf.RoundToInt(firstToRuck0);
                 }
                 else
                 {
-                    myfirstoruck = Mathf.RoundToInt(zdf10);
+                    myfirstoruck = Mathf.RoundToInt(firstToRuck1);
                 }
                 molj = 0;
                 molc = 0;
@@ -2522,11 +2523,11 @@ public partial class uiMainLoop : MonoBehaviour
                 linef =
                     myteamid.ToString() + "," +//teamid
                     myscore.ToString() + "," +//score
-                    mytcp.ToString() + "," +//timeinpossession
-                    mytop.ToString() + "," +//timeinownhalf
-                    mypP.ToString() + "," +//percentpossession
-                    mydP.ToString() + "," +//percentterritory
-                    myrzt.ToString() + "," +//redzonetime
+                    mytimeinpossession.ToString() + "," +//timeinpossession
+                    mytimeinownhalf.ToString() + "," +//timeinownhalf
+                    mypercentpossession.ToString() + "," +//percentpossession
+                    mypercentterritory.ToString() + "," +//percentterritory
+                    myredzonetime.ToString() + "," +//redzonetime
                     myairucks.ToString() + "," +//attackingrucks
                     mymauls.ToString() + "," +//mauls
                     mymaulm.ToString() + "," +//maulmeters
