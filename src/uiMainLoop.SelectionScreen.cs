@@ -370,11 +370,12 @@ public partial class uiMainLoop : MonoBehaviour {
 					
 					
 					
-					// If no table is named "allcomps", cms stays 0 and index 0 is searched anyway.
-					int cms = 0;
-					for(int cmr = 0; cmr < ui.dataTable.Length; cmr++) {
-						if(ui.dataTable[cmr].name == "allcomps") {
-							cms = cmr;
+					// If no table is named "allcomps", allCompsIndex stays 0 and index 0 is searched
+					// anyway.
+					int allCompsIndex = 0;
+					for(int t = 0; t < ui.dataTable.Length; t++) {
+						if(ui.dataTable[t].name == "allcomps") {
+							allCompsIndex = t;
 							break;
 						}
 					}
@@ -382,46 +383,46 @@ public partial class uiMainLoop : MonoBehaviour {
 					
 					// The league name is matched on leagueID alone; if no league matches,
 					// stringdata[3] stays empty.
-					for(int c = 0; c < ui.dataTable[cms].numrows; c++) {
-						if(ui.dataTable[cms].dataRow[c].intdata[0] == ui.dataTable[a].dataRow[b].intdata[1]) {
-							ui.dataTable[a].dataRow[b].stringdata[3] =  ui.dataTable[cms].dataRow[c].stringdata[0];
+					for(int c = 0; c < ui.dataTable[allCompsIndex].numrows; c++) {
+						if(ui.dataTable[allCompsIndex].dataRow[c].intdata[0] == ui.dataTable[a].dataRow[b].intdata[1]) {
+							ui.dataTable[a].dataRow[b].stringdata[3] =  ui.dataTable[allCompsIndex].dataRow[c].stringdata[0];
 							break;		
 						}
 					}
 					
 					
-					int cme = 0;
-					for(int cmd = 0; cmd < ui.dataTable.Length; cmd++) {
-						if(ui.dataTable[cmd].name == "allconferences") {
-							cme = cmd;
+					int allConferencesIndex = 0;
+					for(int t = 0; t < ui.dataTable.Length; t++) {
+						if(ui.dataTable[t].name == "allconferences") {
+							allConferencesIndex = t;
 							break;
 						}
 					}
 					
 					
-					for(int d = 0; d < ui.dataTable[cme].numrows; d++) {
+					for(int d = 0; d < ui.dataTable[allConferencesIndex].numrows; d++) {
 						// Matching both leagueID and conferenceID keeps equal conference IDs in
 						// different leagues apart. If nothing matches, stringdata[4] stays empty.
-						if( ui.dataTable[cme].dataRow[d].intdata[0] == ui.dataTable[a].dataRow[b].intdata[1] && ui.dataTable[cme].dataRow[d].intdata[1] == ui.dataTable[a].dataRow[b].intdata[2]) {
-							ui.dataTable[a].dataRow[b].stringdata[4] =  ui.dataTable[cme].dataRow[d].stringdata[0];
+						if( ui.dataTable[allConferencesIndex].dataRow[d].intdata[0] == ui.dataTable[a].dataRow[b].intdata[1] && ui.dataTable[allConferencesIndex].dataRow[d].intdata[1] == ui.dataTable[a].dataRow[b].intdata[2]) {
+							ui.dataTable[a].dataRow[b].stringdata[4] =  ui.dataTable[allConferencesIndex].dataRow[d].stringdata[0];
 							break;		
 						}
 					}
 		
 					// get the divison name
-					int cmk = 0;
-					for(int cmj = 0; cmj < ui.dataTable.Length; cmj++) {
-						if(ui.dataTable[cmj].name == "alldivisions") {
-							cmk = cmj;
+					int allDivisionsIndex = 0;
+					for(int t = 0; t < ui.dataTable.Length; t++) {
+						if(ui.dataTable[t].name == "alldivisions") {
+							allDivisionsIndex = t;
 							break;
 						}
 					}
 					
-					for(int e = 0; e < ui.dataTable[cmk].numrows; e++) {
+					for(int e = 0; e < ui.dataTable[allDivisionsIndex].numrows; e++) {
 						// The division name needs all three IDs to match; otherwise stringdata[5]
 						// stays empty.
-						if( ui.dataTable[cmk].dataRow[e].intdata[0] == ui.dataTable[a].dataRow[b].intdata[1] && ui.dataTable[cmk].dataRow[e].intdata[1] == ui.dataTable[a].dataRow[b].intdata[2] &&  ui.dataTable[cmk].dataRow[e].intdata[2] == ui.dataTable[a].dataRow[b].intdata[3]) {
-							ui.dataTable[a].dataRow[b].stringdata[5] =  ui.dataTable[cmk].dataRow[e].stringdata[0];
+						if( ui.dataTable[allDivisionsIndex].dataRow[e].intdata[0] == ui.dataTable[a].dataRow[b].intdata[1] && ui.dataTable[allDivisionsIndex].dataRow[e].intdata[1] == ui.dataTable[a].dataRow[b].intdata[2] &&  ui.dataTable[allDivisionsIndex].dataRow[e].intdata[2] == ui.dataTable[a].dataRow[b].intdata[3]) {
+							ui.dataTable[a].dataRow[b].stringdata[5] =  ui.dataTable[allDivisionsIndex].dataRow[e].stringdata[0];
 							break;		
 						}
 					}
@@ -520,21 +521,21 @@ public partial class uiMainLoop : MonoBehaviour {
 			ui.playerTable[bb].numPlayers = 0;
 			ui.playerTable[bb].selectedRow = -1;
 			
-			int dssc = 0;
-			// If no table is named "displayteams", dssc stays 0.
+			int displayTeamsIndex = 0;
+			// If no table is named "displayteams", displayTeamsIndex stays 0.
 			for(int t = 0; t < ui.dataTable.Length; t++) {
 				if(ui.dataTable[t].name == "displayteams") {
-					dssc = t;
+					displayTeamsIndex = t;
 					break;
 				} 
 			}
 			
-			if(ui.dataTable[dssc].numrows > 0) {
+			if(ui.dataTable[displayTeamsIndex].numrows > 0) {
 				
 				string whereclause = string.Empty;
 				
 				// Players are filtered by the teamid of the selected displayteams row.
-				whereclause = "teamid = "+ui.dataTable[dssc].dataRow[ui.dataTable[dssc].selectedRow].intdata[0].ToString()+" ";
+				whereclause = "teamid = "+ui.dataTable[displayTeamsIndex].dataRow[ui.dataTable[displayTeamsIndex].selectedRow].intdata[0].ToString()+" ";
 
 				// The column order must match the index map below and the rowResults reads; one
 				// inserted column shifts every later index. ORDER BY prefposid, ovr DESC groups
@@ -1198,14 +1199,14 @@ public partial class uiMainLoop : MonoBehaviour {
 						ui.playerTable[bb].players[b].leagueteamcity = string.Empty;
 						ui.playerTable[bb].players[b].leagueteamname = string.Empty;
 						if(ui.playerTable[bb].players[b].leagueTeamID > 0) {
-							string tcqu = "SELECT teamcity, teamname FROM teams WHERE teamid = " + ui.playerTable[bb].players[b].leagueTeamID.ToString() + ";";
-							ArrayList cgfds = new ArrayList();
-							cgfds = ui.db.BasicQueryReturnArrayList(tcqu);
-							if(cgfds.Count > 0) {
-								ArrayList cgf = new ArrayList();
-								cgf = (ArrayList)cgfds[0];
-								ui.playerTable[bb].players[b].leagueteamcity = cgf[0].ToString();
-								ui.playerTable[bb].players[b].leagueteamname = cgf[1].ToString();
+							string teamQuery = "SELECT teamcity, teamname FROM teams WHERE teamid = " + ui.playerTable[bb].players[b].leagueTeamID.ToString() + ";";
+							ArrayList teamRows = new ArrayList();
+							teamRows = ui.db.BasicQueryReturnArrayList(teamQuery);
+							if(teamRows.Count > 0) {
+								ArrayList teamRow = new ArrayList();
+								teamRow = (ArrayList)teamRows[0];
+								ui.playerTable[bb].players[b].leagueteamcity = teamRow[0].ToString();
+								ui.playerTable[bb].players[b].leagueteamname = teamRow[1].ToString();
 							}
 						}
 							
@@ -1253,16 +1254,16 @@ public partial class uiMainLoop : MonoBehaviour {
 			
 			
 			// get squads
-			if(ui.dataTable[dssc].numrows > 0) {
+			if(ui.dataTable[displayTeamsIndex].numrows > 0) {
 			
 				// ORDER BY squadnum makes row 0 the lowest squad number, which is the fallback
 				// selection.
-				DBquery = "SELECT squadid, teamid, squadnum, captainID, squadname, prop1ID, hookerID, prop3ID, lock4ID, lock5ID, loose6ID, loose7ID, loose8ID, halfbackID, flayhalfID, wing11ID, insidecenterID, outsidecenterID, wing14ID, fullbackID, res1ID, res2ID, res3ID, res4ID, res5ID, res6ID, res7ID FROM squadselection WHERE teamid = "+ui.dataTable[dssc].dataRow[ui.dataTable[dssc].selectedRow].intdata[0].ToString()+" ORDER BY squadnum";
+				DBquery = "SELECT squadid, teamid, squadnum, captainID, squadname, prop1ID, hookerID, prop3ID, lock4ID, lock5ID, loose6ID, loose7ID, loose8ID, halfbackID, flayhalfID, wing11ID, insidecenterID, outsidecenterID, wing14ID, fullbackID, res1ID, res2ID, res3ID, res4ID, res5ID, res6ID, res7ID FROM squadselection WHERE teamid = "+ui.dataTable[displayTeamsIndex].dataRow[ui.dataTable[displayTeamsIndex].selectedRow].intdata[0].ToString()+" ORDER BY squadnum";
 				
 				if(ui.isLiveGame) {
 					// In a live game hi and hf come back as columns 27 and 28; columns 0 to 26 are
 					// the same in both queries.
-					DBquery = "SELECT squadid, teamid, squadnum, captainID, squadname, prop1ID, hookerID, prop3ID, lock4ID, lock5ID, loose6ID, loose7ID, loose8ID, halfbackID, flayhalfID, wing11ID, insidecenterID, outsidecenterID, wing14ID, fullbackID, res1ID, res2ID, res3ID, res4ID, res5ID, res6ID, res7ID, hi, hf FROM squadselection WHERE teamid = "+ui.dataTable[dssc].dataRow[ui.dataTable[dssc].selectedRow].intdata[0].ToString()+" ORDER BY squadnum";
+					DBquery = "SELECT squadid, teamid, squadnum, captainID, squadname, prop1ID, hookerID, prop3ID, lock4ID, lock5ID, loose6ID, loose7ID, loose8ID, halfbackID, flayhalfID, wing11ID, insidecenterID, outsidecenterID, wing14ID, fullbackID, res1ID, res2ID, res3ID, res4ID, res5ID, res6ID, res7ID, hi, hf FROM squadselection WHERE teamid = "+ui.dataTable[displayTeamsIndex].dataRow[ui.dataTable[displayTeamsIndex].selectedRow].intdata[0].ToString()+" ORDER BY squadnum";
 				}
 				dbResults = new ArrayList();
 				dbResults = ui.db.BasicQueryReturnArrayList(DBquery);
@@ -1388,10 +1389,10 @@ public partial class uiMainLoop : MonoBehaviour {
 				    // select the squad for the team selected
 				
 				
-					int cmn = 0;
-					for(int cmm = 0; cmm < ui.dataTable.Length; cmm++) {
-						if(ui.dataTable[cmm].name == "displayteams") {
-							cmn = cmm;
+					int teamsTableIndex = 0;
+					for(int t = 0; t < ui.dataTable.Length; t++) {
+						if(ui.dataTable[t].name == "displayteams") {
+							teamsTableIndex = t;
 							break;
 						}
 					}
@@ -1404,7 +1405,7 @@ public partial class uiMainLoop : MonoBehaviour {
 						// which is the lowest squadnum because of ORDER BY squadnum. dataRow[0] of
 						// displayteams is used, which is the selected row because it was reset to
 						// 0 above.
-						if(ui.dataTable[a].dataRow[x].intdata[2] == ui.dataTable[cmn].dataRow[0].intdata[32]) {
+						if(ui.dataTable[a].dataRow[x].intdata[2] == ui.dataTable[teamsTableIndex].dataRow[0].intdata[32]) {
 							ui.dataTable[a].selectedRow = x;
 							break;
 						}
@@ -1644,16 +1645,16 @@ public partial class uiMainLoop : MonoBehaviour {
 			// Forces the player list to be re-sorted with the option chosen below.
 			ui.forceSquadSelSortUpdate = true;
 			
-			int bbd = -1;
+			int sortOptionsIndex = -1;
 			for(int t = 0; t < ui.dataTable.Length; t++) {
 				if(ui.dataTable[t].name == "sortbyoptions") {
-					bbd = t;
+					sortOptionsIndex = t;
 					break;
 				}
 			}
 			
 			// Row 1 (id 2, "Selected Position") is the default sort every time the screen opens.
-			ui.dataTable[bbd].selectedRow = 1;
+			ui.dataTable[sortOptionsIndex].selectedRow = 1;
 			
 			
 			// The player list selection is pushed back to its first row on entry.
@@ -1663,9 +1664,9 @@ public partial class uiMainLoop : MonoBehaviour {
 			GameObject.Find("UI/Canvas1/MainBGImage").SetActive(true);
 			// Color is a struct, so the alpha change takes effect only when the copy is assigned
 			// back to the Image.
-			Color msmc = GameObject.Find("UI/Canvas1/MainBGImage").GetComponent<Image>().color;
-			msmc.a = 1.0f;
-			GameObject.Find("UI/Canvas1/MainBGImage").GetComponent<Image>().color = msmc;
+			Color bgColor = GameObject.Find("UI/Canvas1/MainBGImage").GetComponent<Image>().color;
+			bgColor.a = 1.0f;
+			GameObject.Find("UI/Canvas1/MainBGImage").GetComponent<Image>().color = bgColor;
 			
 			GameObject.Find("UI/Canvas1/MainBGImage2").SetActive(true);
 			
@@ -1681,41 +1682,41 @@ public partial class uiMainLoop : MonoBehaviour {
 			GameObject.Find("UI/Canvas1/BSMPanel").SetActive(false);
 			GameObject.Find("UI/Canvas1/OptionsPanel").SetActive(false);
 			
-			string rvb = "UI/Canvas1/SquadSelectionPanel";
+			string squadPanelPath = "UI/Canvas1/SquadSelectionPanel";
 			
 			// Button labels are set again on every entry, so a language change is picked up the
 			// next time the screen opens.
-			GameObject.Find(rvb+"/InGameMenuPanel/HomeButton/Text").GetComponent<Text>().text = getLocalisedString("Home");	
-			GameObject.Find(rvb+"/InGameMenuPanel/InboxButton/Text").GetComponent<Text>().text = getLocalisedString("Inbox");	
-			GameObject.Find(rvb+"/InGameMenuPanel/SquadButton/Text").GetComponent<Text>().text = getLocalisedString("Squad");	
-			GameObject.Find(rvb+"/InGameMenuPanel/TeamStatsButton/Text").GetComponent<Text>().text = getLocalisedString("Team Statistics");	
-			GameObject.Find(rvb+"/InGameMenuPanel/PlayerStatsButton/Text").GetComponent<Text>().text = getLocalisedString("Player Statistics"); 
-			GameObject.Find(rvb+"/InGameMenuPanel/LeadersStatsButton/Text").GetComponent<Text>().text = getLocalisedString("Top Players");
-			GameObject.Find(rvb+"/InGameMenuPanel/PlayMatchButton/Text").GetComponent<Text>().text = getLocalisedString("Play Match");	
-			GameObject.Find(rvb+"/InGameMenuPanel/optionsButton/Text").GetComponent<Text>().text = getLocalisedString("Options");	
+			GameObject.Find(squadPanelPath+"/InGameMenuPanel/HomeButton/Text").GetComponent<Text>().text = getLocalisedString("Home");	
+			GameObject.Find(squadPanelPath+"/InGameMenuPanel/InboxButton/Text").GetComponent<Text>().text = getLocalisedString("Inbox");	
+			GameObject.Find(squadPanelPath+"/InGameMenuPanel/SquadButton/Text").GetComponent<Text>().text = getLocalisedString("Squad");	
+			GameObject.Find(squadPanelPath+"/InGameMenuPanel/TeamStatsButton/Text").GetComponent<Text>().text = getLocalisedString("Team Statistics");	
+			GameObject.Find(squadPanelPath+"/InGameMenuPanel/PlayerStatsButton/Text").GetComponent<Text>().text = getLocalisedString("Player Statistics"); 
+			GameObject.Find(squadPanelPath+"/InGameMenuPanel/LeadersStatsButton/Text").GetComponent<Text>().text = getLocalisedString("Top Players");
+			GameObject.Find(squadPanelPath+"/InGameMenuPanel/PlayMatchButton/Text").GetComponent<Text>().text = getLocalisedString("Play Match");	
+			GameObject.Find(squadPanelPath+"/InGameMenuPanel/optionsButton/Text").GetComponent<Text>().text = getLocalisedString("Options");	
 
 			// Only English (26) and French (18) set a font size; any other language keeps the size
 			// already on the Text.
 			if(ui.lastSetLanguage == "english") {
-				GameObject.Find(rvb+"/InGameMenuPanel/HomeButton/Text").GetComponent<Text>().fontSize = 26;	
-				GameObject.Find(rvb+"/InGameMenuPanel/InboxButton/Text").GetComponent<Text>().fontSize = 26;
-				GameObject.Find(rvb+"/InGameMenuPanel/SquadButton/Text").GetComponent<Text>().fontSize = 26;	
-				GameObject.Find(rvb+"/InGameMenuPanel/TeamStatsButton/Text").GetComponent<Text>().fontSize = 26;	
-				GameObject.Find(rvb+"/InGameMenuPanel/PlayerStatsButton/Text").GetComponent<Text>().fontSize = 26; 
-				GameObject.Find(rvb+"/InGameMenuPanel/LeadersStatsButton/Text").GetComponent<Text>().fontSize = 26; 
-				GameObject.Find(rvb+"/InGameMenuPanel/PlayMatchButton/Text").GetComponent<Text>().fontSize = 26;	
-				GameObject.Find(rvb+"/InGameMenuPanel/optionsButton/Text").GetComponent<Text>().fontSize = 26;
+				GameObject.Find(squadPanelPath+"/InGameMenuPanel/HomeButton/Text").GetComponent<Text>().fontSize = 26;	
+				GameObject.Find(squadPanelPath+"/InGameMenuPanel/InboxButton/Text").GetComponent<Text>().fontSize = 26;
+				GameObject.Find(squadPanelPath+"/InGameMenuPanel/SquadButton/Text").GetComponent<Text>().fontSize = 26;	
+				GameObject.Find(squadPanelPath+"/InGameMenuPanel/TeamStatsButton/Text").GetComponent<Text>().fontSize = 26;	
+				GameObject.Find(squadPanelPath+"/InGameMenuPanel/PlayerStatsButton/Text").GetComponent<Text>().fontSize = 26; 
+				GameObject.Find(squadPanelPath+"/InGameMenuPanel/LeadersStatsButton/Text").GetComponent<Text>().fontSize = 26; 
+				GameObject.Find(squadPanelPath+"/InGameMenuPanel/PlayMatchButton/Text").GetComponent<Text>().fontSize = 26;	
+				GameObject.Find(squadPanelPath+"/InGameMenuPanel/optionsButton/Text").GetComponent<Text>().fontSize = 26;
 			}
 				
 			if(ui.lastSetLanguage == "french") {
-				GameObject.Find(rvb+"/InGameMenuPanel/HomeButton/Text").GetComponent<Text>().fontSize = 18;	
-				GameObject.Find(rvb+"/InGameMenuPanel/InboxButton/Text").GetComponent<Text>().fontSize = 18;
-				GameObject.Find(rvb+"/InGameMenuPanel/SquadButton/Text").GetComponent<Text>().fontSize = 18;	
-				GameObject.Find(rvb+"/InGameMenuPanel/TeamStatsButton/Text").GetComponent<Text>().fontSize = 18;	
-				GameObject.Find(rvb+"/InGameMenuPanel/PlayerStatsButton/Text").GetComponent<Text>().fontSize = 18; 
-				GameObject.Find(rvb+"/InGameMenuPanel/LeadersStatsButton/Text").GetComponent<Text>().fontSize = 18; 
-				GameObject.Find(rvb+"/InGameMenuPanel/PlayMatchButton/Text").GetComponent<Text>().fontSize = 18;	
-				GameObject.Find(rvb+"/InGameMenuPanel/optionsButton/Text").GetComponent<Text>().fontSize = 18;
+				GameObject.Find(squadPanelPath+"/InGameMenuPanel/HomeButton/Text").GetComponent<Text>().fontSize = 18;	
+				GameObject.Find(squadPanelPath+"/InGameMenuPanel/InboxButton/Text").GetComponent<Text>().fontSize = 18;
+				GameObject.Find(squadPanelPath+"/InGameMenuPanel/SquadButton/Text").GetComponent<Text>().fontSize = 18;	
+				GameObject.Find(squadPanelPath+"/InGameMenuPanel/TeamStatsButton/Text").GetComponent<Text>().fontSize = 18;	
+				GameObject.Find(squadPanelPath+"/InGameMenuPanel/PlayerStatsButton/Text").GetComponent<Text>().fontSize = 18; 
+				GameObject.Find(squadPanelPath+"/InGameMenuPanel/LeadersStatsButton/Text").GetComponent<Text>().fontSize = 18; 
+				GameObject.Find(squadPanelPath+"/InGameMenuPanel/PlayMatchButton/Text").GetComponent<Text>().fontSize = 18;	
+				GameObject.Find(squadPanelPath+"/InGameMenuPanel/optionsButton/Text").GetComponent<Text>().fontSize = 18;
 			}
 			
 			populateLeftTeamOverlayImage();
@@ -1799,20 +1800,20 @@ public partial class uiMainLoop : MonoBehaviour {
 						}
 						else {
 						
-							int cks = -1;
+							int displayTeamsIndex = -1;
 							for(int a1 = 0; a1 < ui.dataTable.Length; a1++) {
 								if(ui.dataTable[a1].name == "displayteams") {
-									cks = a1;
+									displayTeamsIndex = a1;
 									break;
 								}
 							}
 							
-							if(cks > -1) {
+							if(displayTeamsIndex > -1) {
 								// The teamid of the selected squad (intdata[1]) picks the matching
 								// displayteams row; its intdata[32] and teamid supply the update.
-								for(int a1 = 0; a1 < ui.dataTable[cks].numrows; a1++) {
-									if(ui.dataTable[a].dataRow[ui.dataTable[a].selectedRow].intdata[1] == ui.dataTable[cks].dataRow[a1].intdata[0]) {
-										dbquery = "UPDATE teams SET selected_squad_num = "+ui.dataTable[cks].dataRow[a1].intdata[32]+" WHERE teamid = "+ui.dataTable[cks].dataRow[a1].intdata[0];
+								for(int a1 = 0; a1 < ui.dataTable[displayTeamsIndex].numrows; a1++) {
+									if(ui.dataTable[a].dataRow[ui.dataTable[a].selectedRow].intdata[1] == ui.dataTable[displayTeamsIndex].dataRow[a1].intdata[0]) {
+										dbquery = "UPDATE teams SET selected_squad_num = "+ui.dataTable[displayTeamsIndex].dataRow[a1].intdata[32]+" WHERE teamid = "+ui.dataTable[displayTeamsIndex].dataRow[a1].intdata[0];
 										tempResults = new ArrayList();
 										tempResults = ui.db.BasicQueryReturnArrayList(dbquery);
 									}
