@@ -1213,10 +1213,7 @@ public partial class uiMainLoop : MonoBehaviour {
 						ui.playerTable[bb].players[b].player_avatar = null;
 						Resources.UnloadUnusedAssets();
 						
-						bool adlc = false;
-						adlc = true;
-						
-						if(adlc) {
+						{
 							
 							// A prebuilt 150x150 image under "playerimages/150x150/" is used when
 							// present. Otherwise the avatar is generated from the player data, so
