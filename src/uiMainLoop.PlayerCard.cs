@@ -988,15 +988,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.CR).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.CR).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.CR).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.CR).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.CR).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.CR).ToString(statFormat);
 						}
 					}
 					if (col == 4)
@@ -1008,15 +1008,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.RM).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.RM).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.RM).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.RM).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.RM).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.RM).ToString(statFormat);
 						}
 					}
 					if (col == 5)
@@ -1073,15 +1073,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.DB).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.DB).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.DB).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.DB).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.DB).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.DB).ToString(statFormat);
 						}
 					}
 					if (col == 7)
@@ -1093,15 +1093,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.T).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.T).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.T).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.T).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.T).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.T).ToString(statFormat);
 						}
 					}
 					if (col == 8)
@@ -1113,15 +1113,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.TM).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.TM).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.TM).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.TM).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.TM).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.TM).ToString(statFormat);
 						}
 					}
 					if (col == 9)
@@ -1133,15 +1133,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.TA).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.TA).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.TA).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.TA).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.TA).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.TA).ToString(statFormat);
 						}
 					}
 					if (col == 10)
@@ -1153,15 +1153,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.PO).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.PO).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.PO).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.PO).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.PO).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.PO).ToString(statFormat);
 						}
 					}
 					if (col == 11)
@@ -1173,15 +1173,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.PT).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.PT).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.PT).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.PT).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.PT).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.PT).ToString(statFormat);
 						}
 					}
 					if (col == 12)
@@ -1193,15 +1193,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.IT).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.IT).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.IT).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.IT).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.IT).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.IT).ToString(statFormat);
 						}
 					}
 					if (col == 13)
@@ -1213,15 +1213,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.FP).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.FP).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.FP).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.FP).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.FP).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.FP).ToString(statFormat);
 						}
 					}
 					if (col == 14)
@@ -1233,15 +1233,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.O).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.O).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.O).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.O).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.O).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.O).ToString(statFormat);
 						}
 					}
 					if (col == 15)
@@ -1253,15 +1253,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.RJ).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.RJ).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.RJ).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.RJ).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.RJ).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.RJ).ToString(statFormat);
 						}
 					}
 					cellRect.width = columnWidth;
@@ -1352,15 +1352,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.RJQ).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.RJQ).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.RJQ).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.RJQ).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.RJQ).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.RJQ).ToString(statFormat);
 						}
 					}
 					if (col == 2)
@@ -1372,15 +1372,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.TF).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.TF).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.TF).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.TF).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.TF).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.TF).ToString(statFormat);
 						}
 					}
 					if (col == 3)
@@ -1392,15 +1392,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.TC).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.TC).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.TC).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.TC).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.TC).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.TC).ToString(statFormat);
 						}
 					}
 					if (col == 4)
@@ -1412,15 +1412,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.PF).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.PF).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.PF).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.PF).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.PF).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.PF).ToString(statFormat);
 						}
 					}
 					if (col == 5)
@@ -1432,15 +1432,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.PC).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.PC).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.PC).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.PC).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.PC).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.PC).ToString(statFormat);
 						}
 					}
 					if (col == 6)
@@ -1452,15 +1452,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.HE).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.HE).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.HE).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.HE).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.HE).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.HE).ToString(statFormat);
 						}
 					}
 					if (col == 7)
@@ -1472,15 +1472,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.CS).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.CS).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.CS).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.CS).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.CS).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.CS).ToString(statFormat);
 						}
 					}
 					if (col == 8)
@@ -1492,15 +1492,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.CA).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.CA).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.CA).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.CA).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.CA).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.CA).ToString(statFormat);
 						}
 					}
 					if (col == 9)
@@ -1512,15 +1512,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.PS).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.PS).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.PS).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.PS).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.PS).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.PS).ToString(statFormat);
 						}
 					}
 					if (col == 10)
@@ -1532,15 +1532,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.PA).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.PA).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.PA).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.PA).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.PA).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.PA).ToString(statFormat);
 						}
 					}
 					if (col == 11)
@@ -1552,15 +1552,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.DG).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.DG).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.DG).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.DG).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.DG).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.DG).ToString(statFormat);
 						}
 					}
 					if (col == 12)
@@ -1572,15 +1572,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.TR).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.TR).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.TR).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.TR).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.TR).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.TR).ToString(statFormat);
 						}
 					}
 					if (col == 13)
@@ -1592,15 +1592,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.A).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.A).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.A).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.A).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.A).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.A).ToString(statFormat);
 						}
 					}
 					if (col == 14)
@@ -1612,15 +1612,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.PTS).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.PTS).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.PTS).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.PTS).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.PTS).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.PTS).ToString(statFormat);
 						}
 					}
 					if (col == 15)
@@ -1632,15 +1632,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.LJA).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.LJA).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.LJA).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.LJA).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.LJA).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.LJA).ToString(statFormat);
 						}
 					}
 					cellRect.width = columnWidth;
@@ -1729,15 +1729,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.LJD).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.LJD).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.LJD).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.LJD).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.LJD).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.LJD).ToString(statFormat);
 						}
 					}
 					if (col == 2)
@@ -1749,15 +1749,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.LTA).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.LTA).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.LTA).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.LTA).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.LTA).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.LTA).ToString(statFormat);
 						}
 					}
 					if (col == 3)
@@ -1769,15 +1769,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.LTD).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.LTD).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.LTD).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.LTD).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.LTD).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.LTD).ToString(statFormat);
 						}
 					}
 					if (col == 4)
@@ -1789,15 +1789,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.LCA).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.LCA).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.LCA).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.LCA).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.LCA).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.LCA).ToString(statFormat);
 						}
 					}
 					if (col == 5)
@@ -1809,15 +1809,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.LCD).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.LCD).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.LCD).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.LCD).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.LCD).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.LCD).ToString(statFormat);
 						}
 					}
 					if (col == 6)
@@ -1829,15 +1829,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.LHA).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.LHA).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.LHA).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.LHA).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.LHA).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.LHA).ToString(statFormat);
 						}
 					}
 					if (col == 7)
@@ -1849,15 +1849,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.LHD).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.LHD).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.LHD).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.LHD).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.LHD).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.LHD).ToString(statFormat);
 						}
 					}
 					if (col == 8)
@@ -1869,15 +1869,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.LTO).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.LTO).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.LTO).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.LTO).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.LTO).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.LTO).ToString(statFormat);
 						}
 					}
 					if (col == 9)
@@ -1889,15 +1889,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.LT).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.LT).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.LT).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.LT).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.LT).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.LT).ToString(statFormat);
 						}
 					}
 					if (col == 10)
@@ -1909,15 +1909,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.NS).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.NS).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.NS).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.NS).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.NS).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.NS).ToString(statFormat);
 						}
 					}
 					if (col == 11)
@@ -1929,15 +1929,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.SPA).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.SPA).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.SPA).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.SPA).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.SPA).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.SPA).ToString(statFormat);
 						}
 					}
 					if (col == 12)
@@ -1949,15 +1949,15 @@ public partial class uiMainLoop : MonoBehaviour
 						}
 						if (row == 1)
 						{
-							cellText = (currSeasonScale * (float)player.statsCurrSeason.SPD).ToString(statFormat);
+							cellText = (currSeasonScale * player.statsCurrSeason.SPD).ToString(statFormat);
 						}
 						if (row == 2)
 						{
-							cellText = (allSeasonsScale * (float)player.statsAllSeasons.SPD).ToString(statFormat);
+							cellText = (allSeasonsScale * player.statsAllSeasons.SPD).ToString(statFormat);
 						}
 						if (row == 3)
 						{
-							cellText = (internationalScale * (float)player.statsInternational.SPD).ToString(statFormat);
+							cellText = (internationalScale * player.statsInternational.SPD).ToString(statFormat);
 						}
 					}
 					if (col == 13)
