@@ -452,7 +452,6 @@ public partial class uiMainLoop : MonoBehaviour
 				{
 					this.DrawStarGrid(drawRect.x, drawRect.y, roleStars, 5, starGridWidth);
 					roleLabelRect = drawRect;
-					roleLabelRect.x = roleLabelRect.x;
 					// The role name sits 14 px above its stars.
 					roleLabelRect.y -= 14f;
 					roleLabelRect.width = 100f;
