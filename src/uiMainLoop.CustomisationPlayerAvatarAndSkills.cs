@@ -41,8 +41,8 @@ public partial class uiMainLoop : MonoBehaviour
         // pulled into range on any call.
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.skinColor < 1) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.skinColor = 1; }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.skinColor > maxToggle) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.skinColor = maxToggle; }
-        string text1 = getLocalisedString("Skin colour");
-        string text2 = ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.skinColor.ToString() + "/" + maxToggle.ToString();
+        string skinColourLabel = getLocalisedString("Skin colour");
+        string skinColourValue = ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.skinColor.ToString() + "/" + maxToggle.ToString();
 
         // toggle 2
         toggleValue = 2;
@@ -61,8 +61,8 @@ public partial class uiMainLoop : MonoBehaviour
         // call when skin moves to 2.
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.baseNum < 1) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.baseNum = 1; }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.baseNum > maxToggle) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.baseNum = maxToggle; }
-        string text3 = getLocalisedString("Base");
-        string text4 = ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.baseNum.ToString() + "/" + maxToggle.ToString();
+        string baseLabel = getLocalisedString("Base");
+        string baseValue = ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.baseNum.ToString() + "/" + maxToggle.ToString();
 
         // toggle 3
         toggleValue = 3;
@@ -74,8 +74,8 @@ public partial class uiMainLoop : MonoBehaviour
         // Face has only two variants; any stored value above 2 is cut back to 2 here.
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.face < 1) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.face = 1; }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.face > maxToggle) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.face = maxToggle; }
-        string text5 = getLocalisedString("Face");
-        string text6 = ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.face.ToString() + "/" + maxToggle.ToString();
+        string faceLabel = getLocalisedString("Face");
+        string faceValue = ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.face.ToString() + "/" + maxToggle.ToString();
 
         // toggle 4
         toggleValue = 4;
@@ -86,8 +86,8 @@ public partial class uiMainLoop : MonoBehaviour
         }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.lips < 1) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.lips = 1; }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.lips > maxToggle) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.lips = maxToggle; }
-        string text7 = getLocalisedString("Lips");
-        string text8 = ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.lips.ToString() + "/" + maxToggle.ToString();
+        string lipsLabel = getLocalisedString("Lips");
+        string lipsValue = ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.lips.ToString() + "/" + maxToggle.ToString();
 
         // toggle 5
         toggleValue = 5;
@@ -98,8 +98,8 @@ public partial class uiMainLoop : MonoBehaviour
         }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.ears < 1) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.ears = 1; }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.ears > maxToggle) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.ears = maxToggle; }
-        string text9 = getLocalisedString("Ears");
-        string text10 = ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.ears.ToString() + "/" + maxToggle.ToString();
+        string earsLabel = getLocalisedString("Ears");
+        string earsValue = ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.ears.ToString() + "/" + maxToggle.ToString();
 
         // toggle 6
         toggleValue = 6;
@@ -110,8 +110,8 @@ public partial class uiMainLoop : MonoBehaviour
         }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.eyeColor < 1) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.eyeColor = 1; }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.eyeColor > maxToggle) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.eyeColor = maxToggle; }
-        string text11 = getLocalisedString("Eye colour");
-        string text12 = ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.eyeColor.ToString() + "/" + maxToggle.ToString();
+        string eyeColourLabel = getLocalisedString("Eye colour");
+        string eyeColourValue = ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.eyeColor.ToString() + "/" + maxToggle.ToString();
 
         // toggle 7
         toggleValue = 7;
@@ -122,8 +122,8 @@ public partial class uiMainLoop : MonoBehaviour
         }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.eyes < 1) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.eyes = 1; }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.eyes > maxToggle) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.eyes = maxToggle; }
-        string text13 = getLocalisedString("Eyes");
-        string text14 = ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.eyes.ToString() + "/" + maxToggle.ToString();
+        string eyesLabel = getLocalisedString("Eyes");
+        string eyesValue = ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.eyes.ToString() + "/" + maxToggle.ToString();
 
         // toggle 8
         toggleValue = 8;
@@ -134,8 +134,8 @@ public partial class uiMainLoop : MonoBehaviour
         }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.eyebrows < 1) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.eyebrows = 1; }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.eyebrows > maxToggle) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.eyebrows = maxToggle; }
-        string text15 = getLocalisedString("Eyebrows");
-        string text16 = ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.eyebrows.ToString() + "/" + maxToggle.ToString();
+        string eyebrowsLabel = getLocalisedString("Eyebrows");
+        string eyebrowsValue = ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.eyebrows.ToString() + "/" + maxToggle.ToString();
 
         // toggle 9
         toggleValue = 9;
@@ -146,8 +146,8 @@ public partial class uiMainLoop : MonoBehaviour
         }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.nose < 1) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.nose = 1; }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.nose > maxToggle) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.nose = maxToggle; }
-        string text17 = getLocalisedString("Nose");
-        string text18 = ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.nose.ToString() + "/" + maxToggle.ToString();
+        string noseLabel = getLocalisedString("Nose");
+        string noseValue = ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.nose.ToString() + "/" + maxToggle.ToString();
 
         // toggle 10
         toggleValue = 10;
@@ -158,8 +158,8 @@ public partial class uiMainLoop : MonoBehaviour
         }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.hairColor < 1) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.hairColor = 1; }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.hairColor > maxToggle) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.hairColor = maxToggle; }
-        string text19 = getLocalisedString("Hair colour");
-        string text20 = ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.hairColor.ToString() + "/" + maxToggle.ToString();
+        string hairColourLabel = getLocalisedString("Hair colour");
+        string hairColourValue = ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.hairColor.ToString() + "/" + maxToggle.ToString();
 
         // toggle 11
         maxToggle = 12;
@@ -185,8 +185,8 @@ public partial class uiMainLoop : MonoBehaviour
         }
         if (toggleValue < minToggle) { toggleValue = minToggle; }
         if (toggleValue > maxToggle) { toggleValue = maxToggle; }
-        string text21 = getLocalisedString("Hair style");
-        string text22 = toggleValue.ToString() + "/" + maxToggle.ToString();
+        string hairStyleLabel = getLocalisedString("Hair style");
+        string hairStyleValue = toggleValue.ToString() + "/" + maxToggle.ToString();
         // The index is split back into the two fields, so a step across 4 flips hasHair. From 5
         // down one gives hasHair 0 and hair 4; from 4 up one gives hasHair 1 and hair 1. Any
         // nonzero hasHair read above is written back as 1.
@@ -212,9 +212,9 @@ public partial class uiMainLoop : MonoBehaviour
         // the floor is 0 rather than 1.
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.stubble < 0) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.stubble = 0; }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.stubble > maxToggle) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.stubble = maxToggle; }
-        string text23 = getLocalisedString("Stubble");
+        string stubbleLabel = getLocalisedString("Stubble");
         // The display adds one to both sides, so stubble 0 shows "1/4" and 3 shows "4/4".
-        string text24 = (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.stubble + 1).ToString() + "/" + (maxToggle + 1).ToString();
+        string stubbleValue = (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.stubble + 1).ToString() + "/" + (maxToggle + 1).ToString();
 
         // toggle 13
         toggleValue = 13;
@@ -225,9 +225,9 @@ public partial class uiMainLoop : MonoBehaviour
         }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.beard < 0) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.beard = 0; }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.beard > maxToggle) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.beard = maxToggle; }
-        string text25 = getLocalisedString("beard");
+        string beardLabel = getLocalisedString("beard");
         // Same shift: beard 0..6 shows as "1/7" to "7/7".
-        string text26 = (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.beard + 1).ToString() + "/" + (maxToggle + 1).ToString();
+        string beardValue = (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.beard + 1).ToString() + "/" + (maxToggle + 1).ToString();
 
         // toggle 14
         toggleValue = 14;
@@ -239,11 +239,11 @@ public partial class uiMainLoop : MonoBehaviour
         }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.headgear < 0) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.headgear = 0; }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.headgear > maxToggle) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.headgear = maxToggle; }
-        string text27 = getLocalisedString("Head gear");
-        string text28 = "No";
+        string headGearLabel = getLocalisedString("Head gear");
+        string headGearValue = "No";
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.headgear == 1)
         {
-            text28 = "Yes";
+            headGearValue = "Yes";
         }
 
         // toggle 15
@@ -255,11 +255,11 @@ public partial class uiMainLoop : MonoBehaviour
         }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.legtape < 0) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.legtape = 0; }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.legtape > maxToggle) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.legtape = maxToggle; }
-        string text29 = getLocalisedString("Leg tape");
-        string text30 = "No";
+        string legTapeLabel = getLocalisedString("Leg tape");
+        string legTapeValue = "No";
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.legtape == 1)
         {
-            text30 = "Yes";
+            legTapeValue = "Yes";
         }
 
         // toggle 16
@@ -271,50 +271,50 @@ public partial class uiMainLoop : MonoBehaviour
         }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.wristtape < 0) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.wristtape = 0; }
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.wristtape > maxToggle) { ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.wristtape = maxToggle; }
-        string text31 = getLocalisedString("Wrist tape");
-        string text32 = "No";
+        string wristTapeLabel = getLocalisedString("Wrist tape");
+        string wristTapeValue = "No";
         if (ui.popupPlayerTable[dtNo].players[ui.popupPlayerTable[dtNo].selectedRow].appearance.wristtape == 1)
         {
-            text32 = "Yes";
+            wristTapeValue = "Yes";
         }
 
 
 
         // sync UI
-        GameObject.Find(gobjName + "/avatarToggle1/LabelText").GetComponent<Text>().text = text1;
+        GameObject.Find(gobjName + "/avatarToggle1/LabelText").GetComponent<Text>().text = skinColourLabel;
         // The caption goes on the LabelText child; the "n/max" text goes on the toggle's own Text
         // component.
-        GameObject.Find(gobjName + "/avatarToggle1").GetComponent<Text>().text = text2;
-        GameObject.Find(gobjName + "/avatarToggle2/LabelText").GetComponent<Text>().text = text3;
-        GameObject.Find(gobjName + "/avatarToggle2").GetComponent<Text>().text = text4;
-        GameObject.Find(gobjName + "/avatarToggle3/LabelText").GetComponent<Text>().text = text5;
-        GameObject.Find(gobjName + "/avatarToggle3").GetComponent<Text>().text = text6;
-        GameObject.Find(gobjName + "/avatarToggle4/LabelText").GetComponent<Text>().text = text7;
-        GameObject.Find(gobjName + "/avatarToggle4").GetComponent<Text>().text = text8;
-        GameObject.Find(gobjName + "/avatarToggle5/LabelText").GetComponent<Text>().text = text9;
-        GameObject.Find(gobjName + "/avatarToggle5").GetComponent<Text>().text = text10;
-        GameObject.Find(gobjName + "/avatarToggle6/LabelText").GetComponent<Text>().text = text11;
-        GameObject.Find(gobjName + "/avatarToggle6").GetComponent<Text>().text = text12;
-        GameObject.Find(gobjName + "/avatarToggle7/LabelText").GetComponent<Text>().text = text13;
-        GameObject.Find(gobjName + "/avatarToggle7").GetComponent<Text>().text = text14;
-        GameObject.Find(gobjName + "/avatarToggle8/LabelText").GetComponent<Text>().text = text15;
-        GameObject.Find(gobjName + "/avatarToggle8").GetComponent<Text>().text = text16;
-        GameObject.Find(gobjName + "/avatarToggle9/LabelText").GetComponent<Text>().text = text17;
-        GameObject.Find(gobjName + "/avatarToggle9").GetComponent<Text>().text = text18;
-        GameObject.Find(gobjName + "/avatarToggle10/LabelText").GetComponent<Text>().text = text19;
-        GameObject.Find(gobjName + "/avatarToggle10").GetComponent<Text>().text = text20;
-        GameObject.Find(gobjName + "/avatarToggle11/LabelText").GetComponent<Text>().text = text21;
-        GameObject.Find(gobjName + "/avatarToggle11").GetComponent<Text>().text = text22;
-        GameObject.Find(gobjName + "/avatarToggle12/LabelText").GetComponent<Text>().text = text23;
-        GameObject.Find(gobjName + "/avatarToggle12").GetComponent<Text>().text = text24;
-        GameObject.Find(gobjName + "/avatarToggle13/LabelText").GetComponent<Text>().text = text25;
-        GameObject.Find(gobjName + "/avatarToggle13").GetComponent<Text>().text = text26;
-        GameObject.Find(gobjName + "/avatarToggle14/LabelText").GetComponent<Text>().text = text27;
-        GameObject.Find(gobjName + "/avatarToggle14").GetComponent<Text>().text = text28;
-        GameObject.Find(gobjName + "/avatarToggle15/LabelText").GetComponent<Text>().text = text29;
-        GameObject.Find(gobjName + "/avatarToggle15").GetComponent<Text>().text = text30;
-        GameObject.Find(gobjName + "/avatarToggle16/LabelText").GetComponent<Text>().text = text31;
-        GameObject.Find(gobjName + "/avatarToggle16").GetComponent<Text>().text = text32;
+        GameObject.Find(gobjName + "/avatarToggle1").GetComponent<Text>().text = skinColourValue;
+        GameObject.Find(gobjName + "/avatarToggle2/LabelText").GetComponent<Text>().text = baseLabel;
+        GameObject.Find(gobjName + "/avatarToggle2").GetComponent<Text>().text = baseValue;
+        GameObject.Find(gobjName + "/avatarToggle3/LabelText").GetComponent<Text>().text = faceLabel;
+        GameObject.Find(gobjName + "/avatarToggle3").GetComponent<Text>().text = faceValue;
+        GameObject.Find(gobjName + "/avatarToggle4/LabelText").GetComponent<Text>().text = lipsLabel;
+        GameObject.Find(gobjName + "/avatarToggle4").GetComponent<Text>().text = lipsValue;
+        GameObject.Find(gobjName + "/avatarToggle5/LabelText").GetComponent<Text>().text = earsLabel;
+        GameObject.Find(gobjName + "/avatarToggle5").GetComponent<Text>().text = earsValue;
+        GameObject.Find(gobjName + "/avatarToggle6/LabelText").GetComponent<Text>().text = eyeColourLabel;
+        GameObject.Find(gobjName + "/avatarToggle6").GetComponent<Text>().text = eyeColourValue;
+        GameObject.Find(gobjName + "/avatarToggle7/LabelText").GetComponent<Text>().text = eyesLabel;
+        GameObject.Find(gobjName + "/avatarToggle7").GetComponent<Text>().text = eyesValue;
+        GameObject.Find(gobjName + "/avatarToggle8/LabelText").GetComponent<Text>().text = eyebrowsLabel;
+        GameObject.Find(gobjName + "/avatarToggle8").GetComponent<Text>().text = eyebrowsValue;
+        GameObject.Find(gobjName + "/avatarToggle9/LabelText").GetComponent<Text>().text = noseLabel;
+        GameObject.Find(gobjName + "/avatarToggle9").GetComponent<Text>().text = noseValue;
+        GameObject.Find(gobjName + "/avatarToggle10/LabelText").GetComponent<Text>().text = hairColourLabel;
+        GameObject.Find(gobjName + "/avatarToggle10").GetComponent<Text>().text = hairColourValue;
+        GameObject.Find(gobjName + "/avatarToggle11/LabelText").GetComponent<Text>().text = hairStyleLabel;
+        GameObject.Find(gobjName + "/avatarToggle11").GetComponent<Text>().text = hairStyleValue;
+        GameObject.Find(gobjName + "/avatarToggle12/LabelText").GetComponent<Text>().text = stubbleLabel;
+        GameObject.Find(gobjName + "/avatarToggle12").GetComponent<Text>().text = stubbleValue;
+        GameObject.Find(gobjName + "/avatarToggle13/LabelText").GetComponent<Text>().text = beardLabel;
+        GameObject.Find(gobjName + "/avatarToggle13").GetComponent<Text>().text = beardValue;
+        GameObject.Find(gobjName + "/avatarToggle14/LabelText").GetComponent<Text>().text = headGearLabel;
+        GameObject.Find(gobjName + "/avatarToggle14").GetComponent<Text>().text = headGearValue;
+        GameObject.Find(gobjName + "/avatarToggle15/LabelText").GetComponent<Text>().text = legTapeLabel;
+        GameObject.Find(gobjName + "/avatarToggle15").GetComponent<Text>().text = legTapeValue;
+        GameObject.Find(gobjName + "/avatarToggle16/LabelText").GetComponent<Text>().text = wristTapeLabel;
+        GameObject.Find(gobjName + "/avatarToggle16").GetComponent<Text>().text = wristTapeValue;
 
         // generate avatar img
         int N = ui.popupPlayerTable[dtNo].selectedRow;
