@@ -29,41 +29,41 @@ public partial class uiMainLoop : MonoBehaviour
             this.ui.popupScrollViewVector = Vector2.zero;
         }
         Rect popupRect = new Rect(this.ui.popupRect);
-        Rect position = new Rect();
-        Rect rect2 = new Rect();
-        Rect rect3 = new Rect();
+        Rect bandRect = new Rect();
+        Rect itemRect = new Rect();
+        Rect underlineRect = new Rect();
         string text = string.Empty;
         GUI.DrawTexture(popupRect, this.blackTex);
-        position = popupRect;
-        position.height = this.ui.popupHeaderHeight;
-        GUI.DrawTexture(position, this.genTex10);
-        rect2 = position;
-        rect2.y += rect2.height;
-        rect2.height = 1f;
-        rect2.y -= rect2.height;
-        GUI.DrawTexture(rect2, this.redTex);
+        bandRect = popupRect;
+        bandRect.height = this.ui.popupHeaderHeight;
+        GUI.DrawTexture(bandRect, this.genTex10);
+        itemRect = bandRect;
+        itemRect.y += itemRect.height;
+        itemRect.height = 1f;
+        itemRect.y -= itemRect.height;
+        GUI.DrawTexture(itemRect, this.redTex);
         this.ui.popupScrollViewVector = GUI.BeginScrollView(this.ui.popupViewPortRect, this.ui.popupScrollViewVector, this.ui.popupTotContentRect);
-        position = this.ui.popupViewPortRect;
-        position.width = 0.9f * this.ui.popupViewPortRect.width;
-        position.height = 0.9f * this.ui.popupViewPortRect.height;
-        position.x += 0.5f * (this.ui.popupViewPortRect.width - position.width);
-        string text2 = getLocalisedString("Are you sure you want to delete") + " " + this.ui.userDeleteDirectoryShortPath + "?";
-        GUI.Label(position, text2, "customStyle15");
-        this.ui.popupTotContentRect.height = position.y - this.ui.popupViewPortRect.y + 5f;
+        bandRect = this.ui.popupViewPortRect;
+        bandRect.width = 0.9f * this.ui.popupViewPortRect.width;
+        bandRect.height = 0.9f * this.ui.popupViewPortRect.height;
+        bandRect.x += 0.5f * (this.ui.popupViewPortRect.width - bandRect.width);
+        string confirmMessage = getLocalisedString("Are you sure you want to delete") + " " + this.ui.userDeleteDirectoryShortPath + "?";
+        GUI.Label(bandRect, confirmMessage, "customStyle15");
+        this.ui.popupTotContentRect.height = bandRect.y - this.ui.popupViewPortRect.y + 5f;
         GUI.EndScrollView();
-        position = popupRect;
-        position.height = this.ui.popupFooterHeight;
-        position.y = popupRect.y + popupRect.height - position.height;
-        GUI.DrawTexture(position, this.genTex10);
-        rect2 = position;
-        rect2.height = 1f;
-        GUI.DrawTexture(rect2, this.redTex);
-        rect2 = position;
-        rect2.height = 25f;
-        rect2.width = 80f;
-        rect2.x = position.x + 10f;
-        rect2.y = position.y + 5f;
-        if (GUI.Button(rect2, getLocalisedString("Cancel"), "customStyle1"))
+        bandRect = popupRect;
+        bandRect.height = this.ui.popupFooterHeight;
+        bandRect.y = popupRect.y + popupRect.height - bandRect.height;
+        GUI.DrawTexture(bandRect, this.genTex10);
+        itemRect = bandRect;
+        itemRect.height = 1f;
+        GUI.DrawTexture(itemRect, this.redTex);
+        itemRect = bandRect;
+        itemRect.height = 25f;
+        itemRect.width = 80f;
+        itemRect.x = bandRect.x + 10f;
+        itemRect.y = bandRect.y + 5f;
+        if (GUI.Button(itemRect, getLocalisedString("Cancel"), "customStyle1"))
         {
             this.ui.popupDialogueEnabled = true;
             this.ui.initialisePopUp = true;
@@ -72,14 +72,14 @@ public partial class uiMainLoop : MonoBehaviour
             this.ui.userDeleteDirectoryFullPath = string.Empty;
             this.ui.userDeleteDirectoryShortPath = string.Empty;
         }
-        rect3 = rect2;
-        rect3.y = rect2.y + rect2.height;
-        rect3.height = 1f;
-        GUI.DrawTexture(rect3, this.whiteTex);
-        rect2.height = 25f;
-        rect2.width = 80f;
-        rect2.x = (position.x + position.width) - rect2.width - 10f;
-        if (GUI.Button(rect2, getLocalisedString("OK"), "customStyle1"))
+        underlineRect = itemRect;
+        underlineRect.y = itemRect.y + itemRect.height;
+        underlineRect.height = 1f;
+        GUI.DrawTexture(underlineRect, this.whiteTex);
+        itemRect.height = 25f;
+        itemRect.width = 80f;
+        itemRect.x = (bandRect.x + bandRect.width) - itemRect.width - 10f;
+        if (GUI.Button(itemRect, getLocalisedString("OK"), "customStyle1"))
         {
             try
             {
@@ -111,10 +111,10 @@ public partial class uiMainLoop : MonoBehaviour
             this.ui.userDeleteDirectoryFullPath = string.Empty;
             this.ui.userDeleteDirectoryShortPath = string.Empty;
         }
-        rect3 = rect2;
-        rect3.y = rect2.y + rect2.height;
-        rect3.height = 1f;
-        GUI.DrawTexture(rect3, this.whiteTex);
+        underlineRect = itemRect;
+        underlineRect.y = itemRect.y + itemRect.height;
+        underlineRect.height = 1f;
+        GUI.DrawTexture(underlineRect, this.whiteTex);
     }
 
     private void DrawGRMLiveMailUpdateErrorPopup()
@@ -137,40 +137,40 @@ public partial class uiMainLoop : MonoBehaviour
             this.ui.popupScrollViewVector = Vector2.zero;
         }
         Rect popupRect = new Rect(this.ui.popupRect);
-        Rect position = new Rect();
-        Rect rect2 = new Rect();
-        Rect rect3 = new Rect();
+        Rect bandRect = new Rect();
+        Rect itemRect = new Rect();
+        Rect underlineRect = new Rect();
         string text = string.Empty;
         GUI.DrawTexture(popupRect, this.blackTex);
-        position = popupRect;
-        position.height = this.ui.popupHeaderHeight;
-        GUI.DrawTexture(position, this.genTex10);
-        rect2 = position;
-        rect2.y += rect2.height;
-        rect2.height = 1f;
-        rect2.y -= rect2.height;
-        GUI.DrawTexture(rect2, this.redTex);
+        bandRect = popupRect;
+        bandRect.height = this.ui.popupHeaderHeight;
+        GUI.DrawTexture(bandRect, this.genTex10);
+        itemRect = bandRect;
+        itemRect.y += itemRect.height;
+        itemRect.height = 1f;
+        itemRect.y -= itemRect.height;
+        GUI.DrawTexture(itemRect, this.redTex);
         this.ui.popupScrollViewVector = GUI.BeginScrollView(this.ui.popupViewPortRect, this.ui.popupScrollViewVector, this.ui.popupTotContentRect);
-        position = this.ui.popupViewPortRect;
-        position.width = 0.9f * this.ui.popupViewPortRect.width;
-        position.height = 0.9f * this.ui.popupViewPortRect.height;
-        position.x += 0.5f * (this.ui.popupViewPortRect.width - position.width);
-        GUI.Label(position, getLocalisedString("An error ocurred while updating your mail. Check your internet connection."), "customStyle15");
-        this.ui.popupTotContentRect.height = position.y - this.ui.popupViewPortRect.y + 5f;
+        bandRect = this.ui.popupViewPortRect;
+        bandRect.width = 0.9f * this.ui.popupViewPortRect.width;
+        bandRect.height = 0.9f * this.ui.popupViewPortRect.height;
+        bandRect.x += 0.5f * (this.ui.popupViewPortRect.width - bandRect.width);
+        GUI.Label(bandRect, getLocalisedString("An error ocurred while updating your mail. Check your internet connection."), "customStyle15");
+        this.ui.popupTotContentRect.height = bandRect.y - this.ui.popupViewPortRect.y + 5f;
         GUI.EndScrollView();
-        position = popupRect;
-        position.height = this.ui.popupFooterHeight;
-        position.y = popupRect.y + popupRect.height - position.height;
-        GUI.DrawTexture(position, this.genTex10);
-        rect2 = position;
-        rect2.height = 1f;
-        GUI.DrawTexture(rect2, this.redTex);
-        rect2 = position;
-        rect2.height = 25f;
-        rect2.width = 80f;
-        rect2.x = position.x + 10f;
-        rect2.y = position.y + 5f;
-        if (GUI.Button(rect2, getLocalisedString("Cancel"), "customStyle1"))
+        bandRect = popupRect;
+        bandRect.height = this.ui.popupFooterHeight;
+        bandRect.y = popupRect.y + popupRect.height - bandRect.height;
+        GUI.DrawTexture(bandRect, this.genTex10);
+        itemRect = bandRect;
+        itemRect.height = 1f;
+        GUI.DrawTexture(itemRect, this.redTex);
+        itemRect = bandRect;
+        itemRect.height = 25f;
+        itemRect.width = 80f;
+        itemRect.x = bandRect.x + 10f;
+        itemRect.y = bandRect.y + 5f;
+        if (GUI.Button(itemRect, getLocalisedString("Cancel"), "customStyle1"))
         {
             this.ui.popupDialogueEnabled = false;
             if ((this.ui.currState != this.ui.requestedState) || this.ui.inGameCustPopUpRequested)
@@ -191,14 +191,14 @@ public partial class uiMainLoop : MonoBehaviour
                 }
             }
         }
-        rect3 = rect2;
-        rect3.y = rect2.y + rect2.height;
-        rect3.height = 1f;
-        GUI.DrawTexture(rect3, this.whiteTex);
-        rect2.height = 25f;
-        rect2.width = 80f;
-        rect2.x = (position.x + position.width) - rect2.width - 10f;
-        if (GUI.Button(rect2, getLocalisedString("Retry"), "customStyle1"))
+        underlineRect = itemRect;
+        underlineRect.y = itemRect.y + itemRect.height;
+        underlineRect.height = 1f;
+        GUI.DrawTexture(underlineRect, this.whiteTex);
+        itemRect.height = 25f;
+        itemRect.width = 80f;
+        itemRect.x = (bandRect.x + bandRect.width) - itemRect.width - 10f;
+        if (GUI.Button(itemRect, getLocalisedString("Retry"), "customStyle1"))
         {
             this.ui.generalPopupProgressFrac = 0f;
             this.ui.generalPopupProgressString = string.Empty;
@@ -208,10 +208,10 @@ public partial class uiMainLoop : MonoBehaviour
             this.ui.uiCountUpTimer = 0f;
             base.StartCoroutine(this.COROUTINEupdateEmailsFromLiveDB(this.ui.emailCurrPage));
         }
-        rect3 = rect2;
-        rect3.y = rect2.y + rect2.height;
-        rect3.height = 1f;
-        GUI.DrawTexture(rect3, this.whiteTex);
+        underlineRect = itemRect;
+        underlineRect.y = itemRect.y + itemRect.height;
+        underlineRect.height = 1f;
+        GUI.DrawTexture(underlineRect, this.whiteTex);
     }
 
     private void enterStudentIDPopup()
