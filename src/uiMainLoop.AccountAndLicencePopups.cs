@@ -32,7 +32,6 @@ public partial class uiMainLoop : MonoBehaviour
         Rect bandRect = new Rect();
         Rect itemRect = new Rect();
         Rect underlineRect = new Rect();
-        string text = string.Empty;
         GUI.DrawTexture(popupRect, this.blackTex);
         bandRect = popupRect;
         bandRect.height = this.ui.popupHeaderHeight;
@@ -140,7 +139,6 @@ public partial class uiMainLoop : MonoBehaviour
         Rect bandRect = new Rect();
         Rect itemRect = new Rect();
         Rect underlineRect = new Rect();
-        string text = string.Empty;
         GUI.DrawTexture(popupRect, this.blackTex);
         bandRect = popupRect;
         bandRect.height = this.ui.popupHeaderHeight;
