@@ -2926,7 +2926,7 @@ public partial class uiMainLoop : MonoBehaviour
                     GUI.Label (ui.temprect3,ui.tempstring, "customStyle8");
                     // The player's name goes 20% of the image height below the position label.
                     ui.temprect3.y = ui.temprect3.y + 0.2f * saveIconRect.height;
-                    bool flag2 = false;
+                    bool playerFound = false;
                     if(ui.dataTable[tempPosSelDropdownTableInd].dataRow[j].intdata[0] >= 0)
                     {
                         // The roster is searched for the ID in this position's slot. A slot
@@ -2941,14 +2941,14 @@ public partial class uiMainLoop : MonoBehaviour
                                 {
                                     tempstring30 = " (c)";
                                 }
-                                flag2 = true;
+                                playerFound = true;
                                 // firstname[0] needs a non-empty first name and throws on an empty
                                 // one.
                                 GUI.Label (ui.temprect3, ui.playerTable[tempPlayerTableInd].players[i2b].firstname[0] + " " + ui.playerTable[tempPlayerTableInd].players[i2b].lastname + tempstring30,"customStyle9");
                             }
                         }
                     }
-                    if(flag2 == false)
+                    if(playerFound == false)
                     {
                         GUI.Label (ui.temprect3, getLocalisedString("Not Selected"), "customStyle11");
                     }
@@ -2956,21 +2956,21 @@ public partial class uiMainLoop : MonoBehaviour
                 else
                 // reserves
                 {
-                    bool flag = false;
+                    bool playerFound = false;
                     if(ui.dataTable[tempPosSelDropdownTableInd].dataRow[j].intdata[0] >= 0)
                     {
                         for(int i2b = 0; i2b < ui.playerTable[tempPlayerTableInd].numPlayers; i2b++)
                         {
                             if(ui.playerTable[tempPlayerTableInd].players[i2b].ID == ui.dataTable[tempSquadDropDownTableInd].dataRow[ui.dataTable[tempSquadDropDownTableInd].selectedRow].intdata[ui.dataTable[tempPosSelDropdownTableInd].dataRow[j].intdata[0]])
                             {
-                                flag = true;
+                                playerFound = true;
                                 // Reserve labels read like "16. J Smith (Prop)": row number,
                                 // initial, surname and reserve role.
                                 GUI.Label (ui.temprect3, j.ToString() + ". " + ui.playerTable[tempPlayerTableInd].players[i2b].firstname[0] + " " + ui.playerTable[tempPlayerTableInd].players[i2b].lastname + " " + ui.tempstring,"customStyle10");
                             }
                         }
                     }
-                    if(flag == false)
+                    if(playerFound == false)
                     {
                         GUI.Label (ui.temprect3, j.ToString() + ". " + getLocalisedString("Not Selected") + " " + ui.tempstring, "customStyle12");
                     }
