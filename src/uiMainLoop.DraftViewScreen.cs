@@ -1252,7 +1252,7 @@ private void DraftViewScreen ()
 			
 			//flag			
 			tempPlayers.x = tempPlayers.x + tempPlayers.width + 10.0f;
-			tempPlayers.width = 20;
+			tempPlayers.width = _INJURY_AND_COUNTRY_FLAG_WIDTH_HEIGHT;
 			
 			Rect drawFlagRect = tempPlayers;
 			drawFlagRect.height = drawFlagRect.width;

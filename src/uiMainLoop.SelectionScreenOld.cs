@@ -1834,7 +1834,7 @@ public partial class uiMainLoop : MonoBehaviour
                         outputRect.width = 50;
                         GUI.Label (outputRect, getLocalisedString("OVR") + ": " + ui.playerTable[tempPlayerTableInd].players[i15].ovr.ToString("F0"),"customStyle6");
                         outputRect.x = outputRect.x + outputRect.width + 7.5f;
-                        outputRect.width = 20;
+                        outputRect.width = _INJURY_AND_COUNTRY_FLAG_WIDTH_HEIGHT;
                         Rect medRect = new Rect();
                         medRect = outputRect;
                         medRect.height = medRect.width;
@@ -1843,7 +1843,7 @@ public partial class uiMainLoop : MonoBehaviour
                             GUI.DrawTexture(medRect,medicIcon); 
 
                         outputRect.x = outputRect.x + outputRect.width + 10;
-                        outputRect.width = 20;
+                        outputRect.width = _INJURY_AND_COUNTRY_FLAG_WIDTH_HEIGHT;
                         medRect = new Rect();
                         medRect = outputRect;
                         medRect.height = medRect.width;
