@@ -1108,7 +1108,7 @@ private void DraftViewScreen ()
 	}
 	
 	
-	UnityEngine.GUI.DrawTexture (ui.bgImageRect, bgImageInGame as Texture);						
+	UnityEngine.GUI.DrawTexture (ui.bgImageRect, bgImageInGame);						
 
 	Rect tempRect;
 	tempRect = new Rect ();
@@ -1117,7 +1117,7 @@ private void DraftViewScreen ()
 	// The header background is centred horizontally within uiRect at the top of the screen.
 	tempRect.x = ui.uiRect.x + 0.5f * ui.uiRect.width - 0.5f * tempRect.width;
 	tempRect.y = 0;
-	UnityEngine.GUI.DrawTexture (tempRect, bgTex1 as Texture);
+	UnityEngine.GUI.DrawTexture (tempRect, bgTex1);
 
 	Rect scrollRect2 = ui.uiRect;
 	// The scroll view extends to the design width so its scrollbar sits at the right screen edge
@@ -1165,12 +1165,12 @@ private void DraftViewScreen ()
 	
 	
 	
-	UnityEngine.GUI.DrawTexture (ui.temprect, genTex15 as Texture);
+	UnityEngine.GUI.DrawTexture (ui.temprect, genTex15);
 	ui.temprect2 = ui.temprect;
 	ui.temprect2.height = 1.0f;
 	// A 1 px red line is drawn along the bottom edge of the funds bar.
 	ui.temprect2.y = ui.temprect.y + ui.temprect.height - ui.temprect2.height;
-	UnityEngine.GUI.DrawTexture (ui.temprect2, redTex as Texture);
+	UnityEngine.GUI.DrawTexture (ui.temprect2, redTex);
 	
 	ui.temprect2 = ui.temprect;
 	ui.temprect2.x = ui.temprect2.x + 5.0f;
@@ -1203,13 +1203,13 @@ private void DraftViewScreen ()
 		
 		//background
 		if (IsOdd (i2)) {
-			UnityEngine.GUI.DrawTexture (tempPlayersHolder, genTex06 as Texture);
+			UnityEngine.GUI.DrawTexture (tempPlayersHolder, genTex06);
 		} else {
-			UnityEngine.GUI.DrawTexture (tempPlayersHolder, genTex05 as Texture);
+			UnityEngine.GUI.DrawTexture (tempPlayersHolder, genTex05);
 		}
 		
 		if (i2 == ui.playerTable [tableIndexDraftPlayers].selectedRow) {
-			UnityEngine.GUI.DrawTexture (tempPlayersHolder, genTex22 as Texture);
+			UnityEngine.GUI.DrawTexture (tempPlayersHolder, genTex22);
 		}
 		
 		if (i2 < ui.playerTable [tableIndexDraftPlayers].numPlayers) {
@@ -1222,7 +1222,7 @@ private void DraftViewScreen ()
 				tempPlayers.width = tempPlayers.height;
 				tempPlayers.x = tempPlayers.x + 4;
 				tempPlayers.y = tempPlayers.y + 0.5f * tempPlayersHolder.height - 0.5f * tempPlayers.height;
-				UnityEngine.GUI.DrawTexture (tempPlayers, genTex16 as Texture);
+				UnityEngine.GUI.DrawTexture (tempPlayers, genTex16);
 			}
 			
 			//first name
@@ -1257,7 +1257,7 @@ private void DraftViewScreen ()
 			Rect drawFlagRect = tempPlayers;
 			drawFlagRect.height = drawFlagRect.width;
 			drawFlagRect.y = drawFlagRect.y + 0.5f * tempPlayers.height - 0.5f * drawFlagRect.height;
-			UnityEngine.GUI.DrawTexture (drawFlagRect, ui.countryFlagDictionary[ui.playerTable[tableIndexDraftPlayers].players[i2].country] as Texture);
+			UnityEngine.GUI.DrawTexture (drawFlagRect, ui.countryFlagDictionary[ui.playerTable[tableIndexDraftPlayers].players[i2].country]);
 			
 			// The "Listed by" label is drawn only when a listing team city or name was found.
 			if (ui.playerTable [tableIndexDraftPlayers].players [i2].leagueteamcity != string.Empty || ui.playerTable [tableIndexDraftPlayers].players [i2].leagueteamname != string.Empty) {
@@ -1364,32 +1364,32 @@ private void DraftViewScreen ()
 				optionsOverlay.x = ui.playerCardDrawnAtRect.x + ui.playerCardDrawnAtRect.width - optionsOverlay.width - 10.0f;
 				optionsOverlay.y = ui.playerCardDrawnAtRect.y + 10;
 			
-				UnityEngine.GUI.DrawTexture (optionsOverlay, blackTex as Texture);
+				UnityEngine.GUI.DrawTexture (optionsOverlay, blackTex);
 				Rect optionsOverlayEdge = optionsOverlay;
 				optionsOverlayEdge.height = 1;
-				UnityEngine.GUI.DrawTexture (optionsOverlayEdge, whiteTex as Texture);
+				UnityEngine.GUI.DrawTexture (optionsOverlayEdge, whiteTex);
 				optionsOverlayEdge.y = optionsOverlay.y + optionsOverlay.height - optionsOverlayEdge.height;
-				UnityEngine.GUI.DrawTexture (optionsOverlayEdge, whiteTex as Texture);
+				UnityEngine.GUI.DrawTexture (optionsOverlayEdge, whiteTex);
 				optionsOverlayEdge = optionsOverlay;
 				optionsOverlayEdge.width = 1;
-				UnityEngine.GUI.DrawTexture (optionsOverlayEdge, whiteTex as Texture);
+				UnityEngine.GUI.DrawTexture (optionsOverlayEdge, whiteTex);
 				optionsOverlayEdge.x = optionsOverlay.x + optionsOverlay.width - optionsOverlayEdge.width;
-				UnityEngine.GUI.DrawTexture (optionsOverlayEdge, whiteTex as Texture);
+				UnityEngine.GUI.DrawTexture (optionsOverlayEdge, whiteTex);
 				
 				optionsOverlayEdge = optionsOverlay;
 				optionsOverlayEdge.height = 22;
-				UnityEngine.GUI.DrawTexture (optionsOverlayEdge, genTex02 as Texture);
+				UnityEngine.GUI.DrawTexture (optionsOverlayEdge, genTex02);
 				
 				Rect optionsOverlayEdge2 = optionsOverlayEdge;
 				optionsOverlayEdge2.height = 1;
-				UnityEngine.GUI.DrawTexture (optionsOverlayEdge2, whiteTex as Texture);
+				UnityEngine.GUI.DrawTexture (optionsOverlayEdge2, whiteTex);
 				optionsOverlayEdge2.y = optionsOverlayEdge.y + optionsOverlayEdge.height - optionsOverlayEdge2.height;
-				UnityEngine.GUI.DrawTexture (optionsOverlayEdge2, whiteTex as Texture);
+				UnityEngine.GUI.DrawTexture (optionsOverlayEdge2, whiteTex);
 				optionsOverlayEdge2 = optionsOverlayEdge;
 				optionsOverlayEdge2.width = 1;
-				UnityEngine.GUI.DrawTexture (optionsOverlayEdge2, whiteTex as Texture);
+				UnityEngine.GUI.DrawTexture (optionsOverlayEdge2, whiteTex);
 				optionsOverlayEdge2.x = optionsOverlayEdge.x + optionsOverlayEdge.width - optionsOverlayEdge2.width;
-				UnityEngine.GUI.DrawTexture (optionsOverlayEdge2, whiteTex as Texture);
+				UnityEngine.GUI.DrawTexture (optionsOverlayEdge2, whiteTex);
 				
 				
 				//dropbox etc..
@@ -1505,7 +1505,7 @@ private void DraftViewScreen ()
 				tempPlayers.height = 1;
 				tempPlayers.y = tempPlayers.y + ui.playerCardDrawnAtRect.height - tempPlayers.height;
 				tempPlayers.width = ui.uiRect.width;
-				UnityEngine.GUI.DrawTexture (tempPlayers, redTex as Texture);
+				UnityEngine.GUI.DrawTexture (tempPlayers, redTex);
 				
 				
 			}			
@@ -1518,7 +1518,7 @@ private void DraftViewScreen ()
 		// Every row, padded or not, gets a 1 px red divider along its bottom edge.
 		tempPlayers.height = 1;
 		tempPlayers.y = tempPlayersHolder.y + tempPlayersHolder.height - tempPlayers.height;
-		UnityEngine.GUI.DrawTexture (tempPlayers, redTex as Texture);
+		UnityEngine.GUI.DrawTexture (tempPlayers, redTex);
 		
 		// Rows are stacked downward. The selected row also reserves the height of the player card
 		// drawn beneath it.
