@@ -1567,7 +1567,6 @@ public partial class uiMainLoop : MonoBehaviour
                 posSelectRectContent.y = posSelectRectContent.y + posSelectRectContent.height;
             }
 
-            posSelectRectContent.x = posSelectRectContent.x;
             // The label row is moved up 5 pixels, closer to the list.
             posSelectRectContent.y = posSelectRectContent.y + posSelectRectContent.height + -5; 
             posSelectRectContent.width = 55;
@@ -2358,9 +2357,7 @@ public partial class uiMainLoop : MonoBehaviour
                                 }
                             }
 
-                            outputRect.x = outputRect.x;
                             outputRect.y = outputRect.y + outputRect.height + 5;
-                            outputRect.width = outputRect.width;
                             // The sort box takes the rest of the card below the position box: card
                             // height minus 175 minus 25 pixels of gaps. A 400-pixel card leaves it
                             // 200 pixels.
