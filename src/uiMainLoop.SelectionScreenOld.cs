@@ -1567,7 +1567,6 @@ public partial class uiMainLoop : MonoBehaviour
                 posSelectRectContent.y = posSelectRectContent.y + posSelectRectContent.height;
             }
 
-            posSelectRectContent.x = posSelectRectContent.x;
             // The label row is moved up 5 pixels, closer to the list.
             posSelectRectContent.y = posSelectRectContent.y + posSelectRectContent.height + -5; 
             posSelectRectContent.width = 55;
@@ -1834,7 +1833,7 @@ public partial class uiMainLoop : MonoBehaviour
                         outputRect.width = 50;
                         GUI.Label (outputRect, getLocalisedString("OVR") + ": " + ui.playerTable[tempPlayerTableInd].players[i15].ovr.ToString("F0"),"customStyle6");
                         outputRect.x = outputRect.x + outputRect.width + 7.5f;
-                        outputRect.width = 20;
+                        outputRect.width = _INJURY_AND_COUNTRY_FLAG_WIDTH_HEIGHT;
                         Rect medRect = new Rect();
                         medRect = outputRect;
                         medRect.height = medRect.width;
@@ -1843,7 +1842,7 @@ public partial class uiMainLoop : MonoBehaviour
                             GUI.DrawTexture(medRect,medicIcon); 
 
                         outputRect.x = outputRect.x + outputRect.width + 10;
-                        outputRect.width = 20;
+                        outputRect.width = _INJURY_AND_COUNTRY_FLAG_WIDTH_HEIGHT;
                         medRect = new Rect();
                         medRect = outputRect;
                         medRect.height = medRect.width;
@@ -2358,9 +2357,7 @@ public partial class uiMainLoop : MonoBehaviour
                                 }
                             }
 
-                            outputRect.x = outputRect.x;
                             outputRect.y = outputRect.y + outputRect.height + 5;
-                            outputRect.width = outputRect.width;
                             // The sort box takes the rest of the card below the position box: card
                             // height minus 175 minus 25 pixels of gaps. A 400-pixel card leaves it
                             // 200 pixels.
@@ -2926,7 +2923,7 @@ public partial class uiMainLoop : MonoBehaviour
                     GUI.Label (ui.temprect3,ui.tempstring, "customStyle8");
                     // The player's name goes 20% of the image height below the position label.
                     ui.temprect3.y = ui.temprect3.y + 0.2f * saveIconRect.height;
-                    bool flag2 = false;
+                    bool playerFound = false;
                     if(ui.dataTable[tempPosSelDropdownTableInd].dataRow[j].intdata[0] >= 0)
                     {
                         // The roster is searched for the ID in this position's slot. A slot
@@ -2941,14 +2938,14 @@ public partial class uiMainLoop : MonoBehaviour
                                 {
                                     tempstring30 = " (c)";
                                 }
-                                flag2 = true;
+                                playerFound = true;
                                 // firstname[0] needs a non-empty first name and throws on an empty
                                 // one.
                                 GUI.Label (ui.temprect3, ui.playerTable[tempPlayerTableInd].players[i2b].firstname[0] + " " + ui.playerTable[tempPlayerTableInd].players[i2b].lastname + tempstring30,"customStyle9");
                             }
                         }
                     }
-                    if(flag2 == false)
+                    if(playerFound == false)
                     {
                         GUI.Label (ui.temprect3, getLocalisedString("Not Selected"), "customStyle11");
                     }
@@ -2956,21 +2953,21 @@ public partial class uiMainLoop : MonoBehaviour
                 else
                 // reserves
                 {
-                    bool flag = false;
+                    bool playerFound = false;
                     if(ui.dataTable[tempPosSelDropdownTableInd].dataRow[j].intdata[0] >= 0)
                     {
                         for(int i2b = 0; i2b < ui.playerTable[tempPlayerTableInd].numPlayers; i2b++)
                         {
                             if(ui.playerTable[tempPlayerTableInd].players[i2b].ID == ui.dataTable[tempSquadDropDownTableInd].dataRow[ui.dataTable[tempSquadDropDownTableInd].selectedRow].intdata[ui.dataTable[tempPosSelDropdownTableInd].dataRow[j].intdata[0]])
                             {
-                                flag = true;
+                                playerFound = true;
                                 // Reserve labels read like "16. J Smith (Prop)": row number,
                                 // initial, surname and reserve role.
                                 GUI.Label (ui.temprect3, j.ToString() + ". " + ui.playerTable[tempPlayerTableInd].players[i2b].firstname[0] + " " + ui.playerTable[tempPlayerTableInd].players[i2b].lastname + " " + ui.tempstring,"customStyle10");
                             }
                         }
                     }
-                    if(flag == false)
+                    if(playerFound == false)
                     {
                         GUI.Label (ui.temprect3, j.ToString() + ". " + getLocalisedString("Not Selected") + " " + ui.tempstring, "customStyle12");
                     }
