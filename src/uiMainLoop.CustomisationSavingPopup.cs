@@ -56,7 +56,7 @@ void DrawCustSavingPopup()
 		// Progress is the count-up timer divided by 7.5, capped at 1, and it also paces the
 		// stages. A timer of 3.0 gives 0.4, which passes the 0.3 gate but not the 0.4 one, because
 		// every gate needs strictly greater.
-		float PopupIterationF = (float)ui.uiCountUpTimer / 7.5f;
+		float PopupIterationF = ui.uiCountUpTimer / 7.5f;
 		if(PopupIterationF > 1.0f)
 		{
 			PopupIterationF = 1.0f;

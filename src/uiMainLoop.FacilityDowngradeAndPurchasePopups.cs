@@ -150,7 +150,7 @@ public partial class uiMainLoop : MonoBehaviour
             
             ArrayList arrList2 = new ArrayList();
             arrList2.Clear();
-            arrList2 = (ArrayList)ui.db.BasicQueryReturnArrayList(queryString2);
+            arrList2 = ui.db.BasicQueryReturnArrayList(queryString2);
 
             ArrayList item2 = new ArrayList();
             item2.Clear();

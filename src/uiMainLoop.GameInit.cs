@@ -193,7 +193,7 @@ public partial class uiMainLoop : MonoBehaviour
                 // The height is scaled from the device ratio, so ui_design_width /
                 // ui_design_height matches Screen.width / Screen.height whenever the search
                 // succeeds.
-                float fixedheight = ((float)fixedwidth * (float)devHeight) / ((float)devWidth);
+                float fixedheight = (fixedwidth * devHeight) / devWidth;
 
                 if (fixedheight >= baseheight)
                 {
@@ -1343,7 +1343,7 @@ public partial class uiMainLoop : MonoBehaviour
 		// The background is scaled to cover the whole design area at its own aspect ratio. It is
 		// fitted to the width first, and to the height if that leaves a gap. bgImage must load,
 		// since its size is read here.
-		ui.bgImageRect.width = (float)ui_design_width;
+		ui.bgImageRect.width = ui_design_width;
 		ui.bgImageRect.height = ui_design_width * Convert.ToSingle(bgImage.height) / Convert.ToSingle(bgImage.width);
 		// For example, with a 2048 x 800 image on a 1920 x 1080 design, the width fit gives a
 		// height of 750. That is short, so the height becomes 1080 and the width 1080 * 2048 / 800

@@ -3134,11 +3134,11 @@ public partial class uiMainLoop : MonoBehaviour {
                                             }
                                         }else{
 
-                                            float tempminsbefopens = (float)_WAGERING_OPENS_MINS_BEFORE_GAMES_AVAIL;
+                                            float tempminsbefopens = _WAGERING_OPENS_MINS_BEFORE_GAMES_AVAIL;
                                             if(ui.currRoundNum<=ui.lastRegularSeasonRound){
-                                                tempminsbefopens=(float)_WAGERING_OPENS_MINS_BEFORE_GAMES_AVAIL;
+                                                tempminsbefopens=_WAGERING_OPENS_MINS_BEFORE_GAMES_AVAIL;
                                             }else{
-                                                tempminsbefopens=(float)_WAGERING_OPENS_MINS_BEFORE_GAMES_AVAIL_PLAYOFFS;
+                                                tempminsbefopens=_WAGERING_OPENS_MINS_BEFORE_GAMES_AVAIL_PLAYOFFS;
                                             }
 
                                             if( ui.minutesToGamesAvailable > tempminsbefopens){

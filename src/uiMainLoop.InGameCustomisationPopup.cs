@@ -27,8 +27,8 @@ public partial class uiMainLoop : MonoBehaviour {
 			ui.popupRect.height = ui_design_height;
 			// The popup is centred on the design canvas. For example, a 1200-wide uiRect on a
 			// 1280-wide design gives x = 640-600 = 40.
-			ui.popupRect.x = ((float)ui_design_width*0.5f)-(ui.popupRect.width*0.5f);
-			ui.popupRect.y = ((float)ui_design_height*0.5f)-(ui.popupRect.height*0.5f);
+			ui.popupRect.x = (ui_design_width*0.5f)-(ui.popupRect.width*0.5f);
+			ui.popupRect.y = (ui_design_height*0.5f)-(ui.popupRect.height*0.5f);
 			ui.popupHeaderHeight = 40.0f;
 			ui.popupFooterHeight = 57.5f;
 			

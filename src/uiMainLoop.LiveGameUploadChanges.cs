@@ -64,7 +64,7 @@ public partial class uiMainLoop : MonoBehaviour {
                                                 }
                                                 int dataPiecesPerRow = 1;
                                                 if(totRows > 0) {
-                                                    dataPiecesPerRow = (int)(totalPiecesOfData / totRows);
+                                                    dataPiecesPerRow = totalPiecesOfData / totRows;
                                                 }
                                                 Debug.Log("dataPiecesPerRow " + dataPiecesPerRow);
 
@@ -102,7 +102,7 @@ public partial class uiMainLoop : MonoBehaviour {
 
 
         System.GC.Collect();
-        yield return (object)null;
+        yield return null;
 
         ArrayList thisrow = new ArrayList();
 
@@ -126,7 +126,7 @@ public partial class uiMainLoop : MonoBehaviour {
                                         int filetimesinceepoch = -1;
 
                                         System.GC.Collect();
-                                        yield return (object)null;
+                                        yield return null;
 
                                         if(needToSync) {
 
@@ -1131,7 +1131,7 @@ public partial class uiMainLoop : MonoBehaviour {
 
 
                 System.GC.Collect();
-                yield return (object)null;
+                yield return null;
 
                 string newDBname = "GameDB_" + gameID.ToString() + "-" + ui.userTeamID.ToString() + "-" + ui.currSeasonNum.ToString() + "-" + ui.currRoundNum.ToString() + "-" + ui.userCoachID.ToString() + "-" + Convert.ToInt32(secondsSinceEpoch).ToString();
 
@@ -1355,7 +1355,7 @@ public partial class uiMainLoop : MonoBehaviour {
 								    theDB.CloseDB();
 								    theDB = null;
                                     System.GC.Collect();
-                                    yield return (object)null;
+                                    yield return null;
 
 
 
@@ -1478,7 +1478,7 @@ public partial class uiMainLoop : MonoBehaviour {
                                                                                             }
                                                                                             int dataPiecesPerRow = 1;
                                                                                             if(totRows > 0) {
-                                                                                                dataPiecesPerRow = (int)(totalPiecesOfData / totRows);
+                                                                                                dataPiecesPerRow = totalPiecesOfData / totRows;
                                                                                             }
 
                                                                                             int currRowIndex = 0;
@@ -1604,7 +1604,7 @@ public partial class uiMainLoop : MonoBehaviour {
                                                                                             }
                                                                                             int dataPiecesPerRow = 1;
                                                                                             if(totRows > 0) {
-                                                                                                dataPiecesPerRow = (int)(totalPiecesOfData / totRows);
+                                                                                                dataPiecesPerRow = totalPiecesOfData / totRows;
                                                                                             }
 
                                                                                             int currRowIndex = 0;
@@ -1698,7 +1698,7 @@ public partial class uiMainLoop : MonoBehaviour {
                                                                                                     }
                                                                                                     int dataPiecesPerRow = 1;
                                                                                                     if(totRows > 0) {
-                                                                                                        dataPiecesPerRow = (int)(totalPiecesOfData / totRows);
+                                                                                                        dataPiecesPerRow = totalPiecesOfData / totRows;
                                                                                                     }
 
                                                                                                     int currRowIndex = 0;

@@ -1651,7 +1651,7 @@ public partial class uiMainLoop : MonoBehaviour {
 		// The header uses the logo when one loaded (textures[1]), otherwise the generated flag
 		// (textures[0]). b_hideFlagBorder2 is true exactly when the generated flag is shown.
 		int flagStyle2 = 0;
-		if((Texture2D)ui.dataTable[displayTeamsIndex2].dataRow[ui.dataTable[displayTeamsIndex2].selectedRow].textures[1] != null){
+		if(ui.dataTable[displayTeamsIndex2].dataRow[ui.dataTable[displayTeamsIndex2].selectedRow].textures[1] != null){
 			flagStyle2 = 1;
 		}
 		bool b_hideFlagBorder2 = false;
@@ -1698,10 +1698,10 @@ public partial class uiMainLoop : MonoBehaviour {
 			ui.temprect2.x = ui.temprect2.x+15;
 			ui.temprect2.y = ui.temprect2.y+0.5f*ui.temprect.height-0.5f*ui.temprect2.height;
 			int decoTexIndexFlag = 0;
-			if((Texture2D)ui.dataTable[displayTeamsIndex2].dataRow[i].textures[1] != null){
+			if(ui.dataTable[displayTeamsIndex2].dataRow[i].textures[1] != null){
 				decoTexIndexFlag = 1;
 			}
-			GUI.DrawTexture(ui.temprect2,(Texture2D)ui.dataTable[displayTeamsIndex2].dataRow[i].textures[decoTexIndexFlag]);
+			GUI.DrawTexture(ui.temprect2,ui.dataTable[displayTeamsIndex2].dataRow[i].textures[decoTexIndexFlag]);
 			// The border frames only the generated flag; a logo is drawn without it.
 			if(decoTexIndexFlag == 0){
 				GUI.DrawTexture(ui.temprect2,flagBorderTex);

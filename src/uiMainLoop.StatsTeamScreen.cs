@@ -42,7 +42,7 @@ void StatsTeamScreen()
     ui.scrollViewVector = Vector2.zero;
     // The content height is reset to the visible area, and every table's scroll position goes back
     // to the top below, so nothing carries over from the previous screen.
-    ui.uiTotContentRect.height = (float)ui.uiRect.height;
+    ui.uiTotContentRect.height = ui.uiRect.height;
     for(int i=0;i<ui.dataTable.Length;i++)
     {
       ui.dataTable[i].scrollViewVector = Vector2.zero;
