@@ -159,7 +159,7 @@ public partial class uiMainLoop : MonoBehaviour {
 		brect.width = _MIN_MARKET_VIEW_FACTOR*ui.popupViewPortRect.width;
 		brect.height = _MIN_MARKET_VIEW_FACTOR*ui.popupViewPortRect.height;
 		brect.x += 0.5f*(ui.popupViewPortRect.width - brect.width);
-		GUI.Label(brect,getLocalisedString("Acquiring match of the week data"),(GUIStyle)"customStyle16");
+		GUI.Label(brect,getLocalisedString("Acquiring match of the week data"),"customStyle16");
 		
 		bgRect = brect;
 		bgRect.width = 0.8f*bgRect.width;
@@ -273,7 +273,7 @@ public partial class uiMainLoop : MonoBehaviour {
 		brect.width = _MIN_MARKET_VIEW_FACTOR*ui.popupViewPortRect.width;
 		brect.height = _MIN_MARKET_VIEW_FACTOR*ui.popupViewPortRect.height;
 		brect.x += 0.5f*(ui.popupViewPortRect.width - brect.width);
-		GUI.Label(brect,getLocalisedString("You have not updated your most recent changes by clicking the Update Changes button on the top banner. Do you wish to exit anyway?"),(GUIStyle)"customStyle15");
+		GUI.Label(brect,getLocalisedString("You have not updated your most recent changes by clicking the Update Changes button on the top banner. Do you wish to exit anyway?"),"customStyle15");
 		
 		
 		// total content rect

@@ -758,7 +758,7 @@ public partial class uiMainLoop : MonoBehaviour {
 		tempRect1.width = ui_design_width-ui.uiRect.x;
 		
 		// Begin the ScrollView
-		ui.scrollViewVector = GUI.BeginScrollView(tempRect1, ui.scrollViewVector, ui.uiTotContentRect, (GUIStyle)"custscrollStyle", (GUIStyle)"custscrollStyle");
+		ui.scrollViewVector = GUI.BeginScrollView(tempRect1, ui.scrollViewVector, ui.uiTotContentRect, "custscrollStyle", "custscrollStyle");
 		
 		ui.tempsingle = DrawGameMenus (0);
 		ui.tempsingle = DrawHorizDividingLine (ui.tempsingle);
@@ -846,9 +846,9 @@ public partial class uiMainLoop : MonoBehaviour {
 			}
 			
 			if (i != ui.dataTable[myind].selectedRow){
-				GUI.Label (ui.temprect2, ui.dataTable[myind].dataRow[i].stringdata[0]+" "+ui.dataTable[myind].dataRow[i].stringdata[1]+mygcstr , (GUIStyle)"customStyle6");
+				GUI.Label (ui.temprect2, ui.dataTable[myind].dataRow[i].stringdata[0]+" "+ui.dataTable[myind].dataRow[i].stringdata[1]+mygcstr , "customStyle6");
 			} else {
-				GUI.Label (ui.temprect2, ui.dataTable[myind].dataRow[i].stringdata[0]+" "+ui.dataTable[myind].dataRow[i].stringdata[1]+mygcstr , (GUIStyle)"customStyle34");
+				GUI.Label (ui.temprect2, ui.dataTable[myind].dataRow[i].stringdata[0]+" "+ui.dataTable[myind].dataRow[i].stringdata[1]+mygcstr , "customStyle34");
 			}
 			
 			
@@ -859,7 +859,7 @@ public partial class uiMainLoop : MonoBehaviour {
 			
 			//draw cover button
 			
-			if (GUI.Button (ui.temprect, GUIContent.none, (GUIStyle)"customStyle4")) {
+			if (GUI.Button (ui.temprect, GUIContent.none, "customStyle4")) {
 				// Clicks anywhere on the 35 px row land here, because the button is drawn after
 				// the row's art. The new selection takes effect at once: the panel check for this
 				// same row, just below, already sees it.
@@ -918,13 +918,13 @@ public partial class uiMainLoop : MonoBehaviour {
 					
 					tempRect4.x = tempRect4.x+5;
 					if (j == 0) {
-						GUI.Label (tempRect4, getLocalisedString ("Current Season/Competition"), (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Current Season/Competition"), "customStyle5");
 					} 
 					if (j == 1) {
-						GUI.Label (tempRect4, getLocalisedString ("All time"), (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("All time"), "customStyle5");
 					}
 					if (j == 2) {
-						GUI.Label (tempRect4, getLocalisedString ("Records"), (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Records"), "customStyle5");
 					}
 					
 					//bottom line
@@ -968,7 +968,7 @@ public partial class uiMainLoop : MonoBehaviour {
 						string tempstr2 = string.Empty;
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Points in a match")+" : ", (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Points in a match")+" : ", "customStyle5");
 						tempint2 = ui.dataTable[myind].dataRow[i].intdata[199];
 						tempstr2 = ui.dataTable[myind].dataRow[i].stringdata[37];
 						tempRect4.y += tempRect4.height+2;
@@ -978,17 +978,17 @@ public partial class uiMainLoop : MonoBehaviour {
 						if (tempint2 == 0){
 							tempstring1 = getLocalisedString ("Not set yet");
 						}
-						GUI.Label (tempRect4, tempstring1 , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstring1 , "customStyle5");
 						if (tempint2 > 0 && tempstr2 != string.Empty){
 							tempRect4.x = tempRect3.x+175;
 							tempstring1 = tempstr2;
-							GUI.Label (tempRect4, tempstr2 , (GUIStyle)"customStyle5");
+							GUI.Label (tempRect4, tempstr2 , "customStyle5");
 						}
 						
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Tries in a match")+" : ", (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Tries in a match")+" : ", "customStyle5");
 						tempint2 = ui.dataTable[myind].dataRow[i].intdata[197];
 						tempstr2 = ui.dataTable[myind].dataRow[i].stringdata[35];
 						tempRect4.y += tempRect4.height+2;
@@ -996,17 +996,17 @@ public partial class uiMainLoop : MonoBehaviour {
 						if (tempint2 == 0){
 							tempstring1 = getLocalisedString ("Not set yet");
 						}
-						GUI.Label (tempRect4, tempstring1 , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstring1 , "customStyle5");
 						if (tempint2 > 0 && tempstr2 != string.Empty){
 							tempRect4.x = tempRect3.x+175;
 							tempstring1 = tempstr2;
-							GUI.Label (tempRect4, tempstr2 , (GUIStyle)"customStyle5");
+							GUI.Label (tempRect4, tempstr2 , "customStyle5");
 						}
 						
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Assists in a match")+" : ", (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Assists in a match")+" : ", "customStyle5");
 						tempint2 = ui.dataTable[myind].dataRow[i].intdata[198];
 						tempstr2 = ui.dataTable[myind].dataRow[i].stringdata[36];
 						tempRect4.y += tempRect4.height+2;
@@ -1014,17 +1014,17 @@ public partial class uiMainLoop : MonoBehaviour {
 						if (tempint2 == 0){
 							tempstring1 = getLocalisedString ("Not set yet");
 						}
-						GUI.Label (tempRect4, tempstring1 , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstring1 , "customStyle5");
 						if (tempint2 > 0 && tempstr2 != string.Empty){
 							tempRect4.x = tempRect3.x+175;;
 							tempstring1 = tempstr2;
-							GUI.Label (tempRect4, tempstr2 , (GUIStyle)"customStyle5");
+							GUI.Label (tempRect4, tempstr2 , "customStyle5");
 						}
 						
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Carries in a match")+" : ", (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Carries in a match")+" : ", "customStyle5");
 						tempint2 = ui.dataTable[myind].dataRow[i].intdata[174];
 						tempstr2 = ui.dataTable[myind].dataRow[i].stringdata[12];
 						tempRect4.y += tempRect4.height+2;
@@ -1032,17 +1032,17 @@ public partial class uiMainLoop : MonoBehaviour {
 						if (tempint2 == 0){
 							tempstring1 = getLocalisedString ("Not set yet");
 						}
-						GUI.Label (tempRect4, tempstring1 , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstring1 , "customStyle5");
 						if (tempint2 > 0 && tempstr2 != string.Empty){
 							tempRect4.x = tempRect3.x+175;
 							tempstring1 = tempstr2;
-							GUI.Label (tempRect4, tempstr2 , (GUIStyle)"customStyle5");
+							GUI.Label (tempRect4, tempstr2 , "customStyle5");
 						}
 						
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Meters in a match")+" : ", (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Meters in a match")+" : ", "customStyle5");
 						tempint2 = ui.dataTable[myind].dataRow[i].intdata[175];
 						tempstr2 = ui.dataTable[myind].dataRow[i].stringdata[13];
 						tempRect4.y += tempRect4.height+2;
@@ -1050,17 +1050,17 @@ public partial class uiMainLoop : MonoBehaviour {
 						if (tempint2 == 0){
 							tempstring1 = getLocalisedString ("Not set yet");
 						}
-						GUI.Label (tempRect4, tempstring1 , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstring1 , "customStyle5");
 						if (tempint2 > 0 && tempstr2 != string.Empty){
 							tempRect4.x = tempRect3.x+175;
 							tempstring1 = tempstr2;
-							GUI.Label (tempRect4, tempstr2 , (GUIStyle)"customStyle5");
+							GUI.Label (tempRect4, tempstr2 , "customStyle5");
 						}
 						
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Tackles in a match")+" : ", (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Tackles in a match")+" : ", "customStyle5");
 						tempint2 = ui.dataTable[myind].dataRow[i].intdata[177];
 						tempstr2 = ui.dataTable[myind].dataRow[i].stringdata[15];
 						tempRect4.y += tempRect4.height+2;
@@ -1068,11 +1068,11 @@ public partial class uiMainLoop : MonoBehaviour {
 						if (tempint2 == 0){
 							tempstring1 = getLocalisedString ("Not set yet");
 						}
-						GUI.Label (tempRect4, tempstring1 , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstring1 , "customStyle5");
 						if (tempint2 > 0 && tempstr2 != string.Empty){
 							tempRect4.x = tempRect3.x+175;
 							tempstring1 = tempstr2;
-							GUI.Label (tempRect4, tempstr2 , (GUIStyle)"customStyle5");
+							GUI.Label (tempRect4, tempstr2 , "customStyle5");
 						}
 						
 						
@@ -1080,7 +1080,7 @@ public partial class uiMainLoop : MonoBehaviour {
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Defenders beaten in a match")+" : ", (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Defenders beaten in a match")+" : ", "customStyle5");
 						tempint2 = ui.dataTable[myind].dataRow[i].intdata[176];
 						tempstr2 = ui.dataTable[myind].dataRow[i].stringdata[14];
 						tempRect4.y += tempRect4.height+2;
@@ -1088,11 +1088,11 @@ public partial class uiMainLoop : MonoBehaviour {
 						if (tempint2 == 0){
 							tempstring1 = getLocalisedString ("Not set yet");
 						}
-						GUI.Label (tempRect4, tempstring1 , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstring1 , "customStyle5");
 						if (tempint2 > 0 && tempstr2 != string.Empty){
 							tempRect4.x = tempRect3.x+175;
 							tempstring1 = tempstr2;
-							GUI.Label (tempRect4, tempstr2 , (GUIStyle)"customStyle5");
+							GUI.Label (tempRect4, tempstr2 , "customStyle5");
 						}
 						
 						
@@ -1100,7 +1100,7 @@ public partial class uiMainLoop : MonoBehaviour {
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Offloads in a match")+" : ", (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Offloads in a match")+" : ", "customStyle5");
 						tempint2 = ui.dataTable[myind].dataRow[i].intdata[184];
 						tempstr2 = ui.dataTable[myind].dataRow[i].stringdata[22];
 						tempRect4.y += tempRect4.height+2;
@@ -1108,11 +1108,11 @@ public partial class uiMainLoop : MonoBehaviour {
 						if (tempint2 == 0){
 							tempstring1 = getLocalisedString ("Not set yet");
 						}
-						GUI.Label (tempRect4, tempstring1 , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstring1 , "customStyle5");
 						if (tempint2 > 0 && tempstr2 != string.Empty){
 							tempRect4.x = tempRect3.x+175;
 							tempstring1 = tempstr2;
-							GUI.Label (tempRect4, tempstr2 , (GUIStyle)"customStyle5");
+							GUI.Label (tempRect4, tempstr2 , "customStyle5");
 						}
 						
 						
@@ -1153,42 +1153,42 @@ public partial class uiMainLoop : MonoBehaviour {
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y = tempRect3.y+labelheight+3;
-						GUI.Label (tempRect4, getLocalisedString ("Played")+" :", (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Played")+" :", "customStyle5");
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, ui.dataTable[myind].dataRow[i].intdata[datamod+32].ToString (), (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, ui.dataTable[myind].dataRow[i].intdata[datamod+32].ToString (), "customStyle5");
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("W-L-D")+":", (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("W-L-D")+":", "customStyle5");
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, ui.dataTable[myind].dataRow[i].intdata[datamod+35]+"-"+ui.dataTable[myind].dataRow[i].intdata[datamod+36]+"-"+ui.dataTable[myind].dataRow[i].intdata[datamod+37], (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, ui.dataTable[myind].dataRow[i].intdata[datamod+35]+"-"+ui.dataTable[myind].dataRow[i].intdata[datamod+36]+"-"+ui.dataTable[myind].dataRow[i].intdata[datamod+37], "customStyle5");
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Points for")+" :", (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Points for")+" :", "customStyle5");
 						tempRect4.y += tempRect4.height+2;
 						tempstr = (mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+38])).ToString (formatstr)+str80;
-						GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstr , "customStyle5");
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Points against")+" :" , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Points against")+" :" , "customStyle5");
 						tempRect4.y += tempRect4.height+2;
 						// Points against comes from scoreagainst, the last column of each
 						// 70-column block (offset 101).
 						tempstr = (mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+101])).ToString (formatstr)+str80;
-						GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstr , "customStyle5");
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Tries")+" :" , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Tries")+" :" , "customStyle5");
 						tempRect4.y += tempRect4.height+2;
 						tempstr = (mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+49])).ToString (formatstr)+str80;
-						GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstr , "customStyle5");
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Conversions")+" :" , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Conversions")+" :" , "customStyle5");
 						tempRect4.y += tempRect4.height+2;
 						float tempfloat3 = 0;
 						// The percentage uses the unscaled counts; scaling both sides by mod80
@@ -1200,34 +1200,34 @@ public partial class uiMainLoop : MonoBehaviour {
 						tempstr = (mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+57])).ToString (formatstr)
 							+ "/" + ( mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+54])).ToString (formatstr)
 								+ " ("+ tempfloat3.ToString ("F0")+"%)"+str80;
-						GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstr , "customStyle5");
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Penalty goals")+" :" , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Penalty goals")+" :" , "customStyle5");
 						tempRect4.y += tempRect4.height+2;
 						tempfloat3 = 0;
 						if (ui.dataTable[myind].dataRow[i].intdata[datamod+52] > 0) {
 							tempfloat3 = 100*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+55]) / System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+52]);
 						}
 						tempstr = (mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+55])).ToString (formatstr)+ "/" + ( mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+52])).ToString (formatstr)+ " ("+ tempfloat3.ToString ("F0")+"%)"+str80;
-						GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstr , "customStyle5");
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Drop goals")+" :" , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Drop goals")+" :" , "customStyle5");
 						tempRect4.y += tempRect4.height+2;
 						tempfloat3 = 0;
 						if (ui.dataTable[myind].dataRow[i].intdata[datamod+53] > 0) {
 							tempfloat3 = 100*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+56]) / System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+53]);
 						}
 						tempstr = (mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+56])).ToString (formatstr)+ "/" + ( mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+53])).ToString (formatstr)+ " ("+ tempfloat3.ToString ("F0")+"%)"+str80;
-						GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstr , "customStyle5");
 						
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Possession")+ " :" , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Possession")+ " :" , "customStyle5");
 						tempRect4.y += tempRect4.height+2;
 						// Possession and territory are summed per-match percentages, so dividing
 						// by matches played gives the average percentage. They are never scaled to
@@ -1239,30 +1239,30 @@ public partial class uiMainLoop : MonoBehaviour {
 						}
 						tempstr = (mod80_3).ToString ("F0");
 						
-						GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstr , "customStyle5");
 						
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Territory")+" :" , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Territory")+" :" , "customStyle5");
 						tempRect4.y += tempRect4.height+2;
 						mod80_3 = 0;
 						if (teamPlayed > 0) {
 							mod80_3 = System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+42]) / System.Convert.ToSingle (teamPlayed);
 						}
 						tempstr = (mod80_3).ToString ("F0");
-						GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstr , "customStyle5");
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Redzone time (min:sec)")+" :" , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Redzone time (min:sec)")+" :" , "customStyle5");
 						tempRect4.y += tempRect4.height+2;
 						tempstr = viewerMainLoop.secondsToClockString (Mathf.RoundToInt (mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+43])))+str80;
-						GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstr , "customStyle5");
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Tackles (made/attempted)")+" :" , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Tackles (made/attempted)")+" :" , "customStyle5");
 						tempRect4.y += tempRect4.height+2;
 						// Attempted tackles are made plus missed. Example: 90 made and 10 missed
 						// show 90/100 (90%).
@@ -1272,45 +1272,45 @@ public partial class uiMainLoop : MonoBehaviour {
 							tempfloat3 = 100*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+47]) / System.Convert.ToSingle (nttackles);
 						}
 						tempstr = (mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+47])).ToString (formatstr)+ "/" + ( mod80*System.Convert.ToSingle (nttackles)).ToString (formatstr)+ " ("+ tempfloat3.ToString ("F0")+"%)"+str80;
-						GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstr , "customStyle5");
 						
 						
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Offloads")+" :" , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Offloads")+" :" , "customStyle5");
 						tempRect4.y += tempRect4.height+2;
 						tempstr = (mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+58])).ToString (formatstr)+str80;
-						GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstr , "customStyle5");
 						
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Turnovers")+" :" , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Turnovers")+" :" , "customStyle5");
 						tempRect4.y += tempRect4.height+2;
 						tempstr = (mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+59])).ToString (formatstr)+str80;
-						GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstr , "customStyle5");
 						
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Carries")+" :" , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Carries")+" :" , "customStyle5");
 						tempRect4.y += tempRect4.height+2;
 						tempstr = (mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+60])).ToString (formatstr)+str80;
-						GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstr , "customStyle5");
 						
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Running meters")+" :" , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Running meters")+" :" , "customStyle5");
 						tempRect4.y += tempRect4.height+2;
 						tempstr = (mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+62])).ToString (formatstr)+str80;
-						GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstr , "customStyle5");
 						
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Running meters per carry")+" :" , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Running meters per carry")+" :" , "customStyle5");
 						tempRect4.y += tempRect4.height+2;
 						// Meters per carry is a ratio of two totals, so it ignores mod80 and
 						// always shows one decimal. Example: 450 meters over 100 carries shows
@@ -1320,54 +1320,54 @@ public partial class uiMainLoop : MonoBehaviour {
 							mod80_4 = System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+62]) / System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+60]);
 						}
 						tempstr = (mod80_4).ToString ("F1");
-						GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstr , "customStyle5");
 						
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Tackle breaks")+" :" , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Tackle breaks")+" :" , "customStyle5");
 						tempRect4.y += tempRect4.height+2;
 						tempstr = (mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+61])).ToString (formatstr)+str80;
-						GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstr , "customStyle5");
 						
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Defenders beaten")+" :" , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Defenders beaten")+" :" , "customStyle5");
 						tempRect4.y += tempRect4.height+2;
 						tempstr = (mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+88])).ToString (formatstr)+str80;
-						GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstr , "customStyle5");
 						
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Passes (thrown/hit target)")+" :" , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Passes (thrown/hit target)")+" :" , "customStyle5");
 						tempRect4.y += tempRect4.height+2;
 						tempfloat3 = 0;
 						if (ui.dataTable[myind].dataRow[i].intdata[datamod+50] > 0) {
 							tempfloat3 = 100*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+89]) / System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+50]);
 						}
 						tempstr = (mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+89])).ToString (formatstr)+ "/" + ( mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+50])).ToString (formatstr)+ " ("+ tempfloat3.ToString ("F0")+"%)"+str80;
-						GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstr , "customStyle5");
 						
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Handling errors")+" :" , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Handling errors")+" :" , "customStyle5");
 						tempRect4.y += tempRect4.height+2;
 						tempstr = (mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+76])).ToString (formatstr)+str80;
-						GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstr , "customStyle5");
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Penalties conceded")+" :" , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Penalties conceded")+" :" , "customStyle5");
 						tempRect4.y += tempRect4.height+2;
 						tempstr = (mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+72])).ToString (formatstr)+str80;
-						GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstr , "customStyle5");
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Lineouts (thrown/hit target)")+" :" , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Lineouts (thrown/hit target)")+" :" , "customStyle5");
 						tempRect4.y += tempRect4.height+2;
 						tempfloat3 = 0;
 						if (ui.dataTable[myind].dataRow[i].intdata[datamod+78] > 0) {
@@ -1375,46 +1375,46 @@ public partial class uiMainLoop : MonoBehaviour {
 						}
 						tempstr = (mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+100])).ToString (formatstr)+ "/" + ( mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+78])).ToString (formatstr)+ " ("+ tempfloat3.ToString ("F0")+"%)"+str80;
 						
-						GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstr , "customStyle5");
 						
 						
 						tempRect4.x = tempRect3.x+3+7;
 						tempRect4.y += tempRect4.height+2;
-						GUI.Label (tempRect4, getLocalisedString ("Penalised at Scrum") +" :" , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, getLocalisedString ("Penalised at Scrum") +" :" , "customStyle5");
 						tempRect4.y += tempRect4.height+2;
 						// The scrum figure adds scrumpenalties and scrumpenaltiesdef for the
 						// block, each scaled by mod80.
 						tempstr = (mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+95]) + mod80*System.Convert.ToSingle (ui.dataTable[myind].dataRow[i].intdata[datamod+99])).ToString (formatstr)+str80;
-						GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle5");
+						GUI.Label (tempRect4, tempstr , "customStyle5");
 						
 						
 						if (j == 1) {
 							tempRect4.x = tempRect3.x+3+7;
 							tempRect4.y += tempRect4.height+2;
-							GUI.Label (tempRect4, getLocalisedString ("Playoff Seasons") +" :", (GUIStyle)"customStyle64");
+							GUI.Label (tempRect4, getLocalisedString ("Playoff Seasons") +" :", "customStyle64");
 							tempRect4.y += tempRect4.height+2;
 							// These are fixed indexes into the all-time block, not offsets from
 							// datamod: intdata[103] is alltime_playoffseasons and intdata[104] is
 							// alltime_titles. They are drawn only in the all-time column.
 							tempstr = (ui.dataTable[myind].dataRow[i].intdata[103]).ToString ();
-							GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle64");
+							GUI.Label (tempRect4, tempstr , "customStyle64");
 							
 							tempRect4.x = tempRect3.x+3+7;
 							tempRect4.y += tempRect4.height+2;
-							GUI.Label (tempRect4, getLocalisedString ("League Titles") +" :" , (GUIStyle)"customStyle64");
+							GUI.Label (tempRect4, getLocalisedString ("League Titles") +" :" , "customStyle64");
 							tempRect4.y += tempRect4.height+2;
 							tempstr = (ui.dataTable[myind].dataRow[i].intdata[104]).ToString ();
-							GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle64");
+							GUI.Label (tempRect4, tempstr , "customStyle64");
 							
 							if (ui.isLiveGame) {
 								tempRect4.x = tempRect3.x+3+7;
 								tempRect4.y += tempRect4.height+2;
-								GUI.Label (tempRect4, getLocalisedString ("Grand Championships") +" :" , (GUIStyle)"customStyle64");
+								GUI.Label (tempRect4, getLocalisedString ("Grand Championships") +" :" , "customStyle64");
 								tempRect4.x = tempRect3.x+152;
 								// intdata[259] is alltime_grandtitles (column 279). It is drawn on
 								// the label's own line at x+152 rather than on the next line.
 								tempstr = (ui.dataTable[myind].dataRow[i].intdata[259]).ToString ();
-								GUI.Label (tempRect4, tempstr , (GUIStyle)"customStyle64");
+								GUI.Label (tempRect4, tempstr , "customStyle64");
 							}
 						} //if j == 1
 						
@@ -1434,7 +1434,7 @@ public partial class uiMainLoop : MonoBehaviour {
 				// subtracting scrollBarwidth.
 				tempRect4.x = tempRect2.x+tempRect2.width-tempRect4.width-ui.scrollBarwidth-10;
 				tempRect4.y = tempRect2.y+tempRect2.height-tempRect4.height-10;
-				if (GUI.Button (tempRect4, tempstr1, (GUIStyle)"customStyle7")) {
+				if (GUI.Button (tempRect4, tempstr1, "customStyle7")) {
 					ui.showStatsPer80min = !ui.showStatsPer80min;
 				}
 				ui.temprect.y = tempRect2.y+tempRect2.height;
