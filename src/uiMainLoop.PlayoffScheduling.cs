@@ -89,8 +89,6 @@ public partial class uiMainLoop: MonoBehaviour {
 						// a later check in the same call pass.
 						int numberOfPlayoffRounds = matchList.Count;
 						
-						split playLooper;
-						playLooper.numrows = 8;
 						ArrayList massQ = new ArrayList();
 						yield return null;
 						
@@ -866,8 +864,6 @@ public partial class uiMainLoop: MonoBehaviour {
 						matchList = ui.db.BasicQueryReturnArrayList(qry);
 						int numberOfPlayoffRounds = matchList.Count;
 						
-						split playLooper;
-						playLooper.numrows = 8;
 						ArrayList massQ = new ArrayList();
 						yield return null;
 						
@@ -1585,8 +1581,6 @@ public partial class uiMainLoop: MonoBehaviour {
 						matchList = ui.db.BasicQueryReturnArrayList(qry);
 						int numberOfPlayoffRounds = matchList.Count;
 						
-						split playLooper;
-						playLooper.numrows = 8;
 						ArrayList massQ = new ArrayList();
 						
 						// Unlike most formats, this one yields inside each stage rather than once
@@ -2331,8 +2325,6 @@ public partial class uiMainLoop: MonoBehaviour {
 						matchList = ui.db.BasicQueryReturnArrayList(qry);
 						int numberOfPlayoffRounds = matchList.Count;
 						
-						split playLooper;
-						playLooper.numrows = 8;
 						ArrayList massQ = new ArrayList();
 						yield return null;
 						
@@ -3050,9 +3042,6 @@ public partial class uiMainLoop: MonoBehaviour {
 						// stage runs.
 						int numberOfPlayoffRounds = matchList.Count;
 						
-						split playLooper;
-						playLooper.numrows = 8;
-						
 						// In this format the yield comes inside the stage, before the ladder is
 						// read.
 						if (numberOfPlayoffRounds == 0) {
@@ -3737,8 +3726,6 @@ public partial class uiMainLoop: MonoBehaviour {
 						matchList = ui.db.BasicQueryReturnArrayList(qry);
 						int numberOfPlayoffRounds = matchList.Count;
 						
-						split playLooper;
-						playLooper.numrows = 8;
 						ArrayList massQ = new ArrayList();
 						yield return null;
 						
@@ -4162,8 +4149,6 @@ public partial class uiMainLoop: MonoBehaviour {
 						matchList = ui.db.BasicQueryReturnArrayList(qry);
 						int numberOfPlayoffRounds = matchList.Count;
 						
-						split playLooper;
-						playLooper.numrows = 8;
 						ArrayList massQ = new ArrayList();
 						yield return null;
 						
@@ -4929,8 +4914,6 @@ public partial class uiMainLoop: MonoBehaviour {
 						// Formats 1 to 9 each decide their stage from this count in the same way.
 						int numberOfPlayoffRounds = matchList.Count;
 						
-						split playLooper;
-						playLooper.numrows = 8;
 						ArrayList massQ = new ArrayList();
 						
 						// per conference: the division winners play off

@@ -1,5 +1,0 @@
-// A row count.
-public struct split
-{
-	public int numrows;
-}
