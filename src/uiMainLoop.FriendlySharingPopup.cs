@@ -959,7 +959,6 @@ public partial class uiMainLoop : MonoBehaviour
 				GUI.Label (separatorRect, getLocalisedString("Page") + " " + ui.downloadRequestedPageNum.ToString() + "/" + maxPageNum.ToString(), "customStyle6");
 				
 				
-				separatorRect.y = separatorRect.y;
 				separatorRect.x += separatorRect.width + _ABS_WEIGHT_TRAIN_EFFECT_RANGE;
 				separatorRect.width = 21;
 				separatorRect.height = 21;

@@ -2002,7 +2002,6 @@ public partial class uiMainLoop : MonoBehaviour {
 					
 					//team logo
 					tempOutlineBox.y = tempOutlineBox.y+tempOutlineBox.height+10.0f;
-					tempOutlineBox.width = tempOutlineBox.width;
 					tempOutlineBox.height = 205.0f;
 					GUI.DrawTexture(tempOutlineBox, blackTex);
 					tempOutlineBox2 = tempOutlineBox;

@@ -57,7 +57,6 @@ public partial class uiMainLoop : MonoBehaviour
 
 			//offset text panel and draw
 			tempRect.x=tempRect.x+tempRect.width+5;
-			tempRect.y=tempRect.y;
 			tempRect.height=15;
 			tempRect.width=100;
 			GUI.Label(tempRect,homeTeamCity,"customStyle5");
@@ -92,7 +91,6 @@ public partial class uiMainLoop : MonoBehaviour
 			
 			//offset text panel and draw
 			tempRect.x=tempRect.x+tempRect.width+5;
-			tempRect.y=tempRect.y;
 			tempRect.height=15;
 			tempRect.width=100;
 			GUI.Label(tempRect,awayTeamCity,"customStyle5");

@@ -115,7 +115,6 @@ public partial class uiMainLoop : MonoBehaviour {
 				GUI.Label (ui.temprect, currleaguetext,"CustomStyle3");
 				
 				ui.temprect.x = ui.temprect.x + ui.temprect.width + 5;
-				ui.temprect.height = ui.temprect.height;
 				ui.temprect.width = ui.temprect.height;
 				ui.temprect.y = temptop;
 				if (GUI.Button(ui.temprect,GUIContent.none,"customStyle81"))
@@ -210,7 +209,6 @@ public partial class uiMainLoop : MonoBehaviour {
 				GUI.Label(ui.temprect,motwtext,"CustomStyle3");
 				
 				ui.temprect.x = ui.temprect.x + ui.temprect.width + 5;
-				ui.temprect.height = ui.temprect.height;
 				ui.temprect.width = ui.temprect.height;
 				ui.temprect.y = temptop;
 				if (GUI.Button(ui.temprect,"-","customStyle16"))

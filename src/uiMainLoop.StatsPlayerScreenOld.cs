@@ -1993,11 +1993,9 @@ public partial class uiMainLoop : MonoBehaviour {
 
 
 							//rect for sort options (down by 5 px)
-							playerCardBgPanel1.x = playerCardBgPanel1.x;
 							// The sort panel sits 5 px under the season panel, 300 px high, with a
 							// 66 px header that holds the two-line label.
 							playerCardBgPanel1.y = playerCardBgPanel1.y+playerCardBgPanel1.height+5;
-							playerCardBgPanel1.width = playerCardBgPanel1.width;
 							playerCardBgPanel1.height = 300;
 							GUI.DrawTexture(playerCardBgPanel1,blackTex);
 							//border

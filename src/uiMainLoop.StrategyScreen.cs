@@ -1309,7 +1309,6 @@ public partial class uiMainLoop : MonoBehaviour
 			{
 				
 				sliderSet = true;
-				screenRectInner.x = screenRectInner.x;
 				
 				// Each panel starts 1 pixel above the previous panel's bottom, so the two white
 				// borders fall on the same line.
@@ -1376,8 +1375,6 @@ public partial class uiMainLoop : MonoBehaviour
 				tempstring2 = getLocalisedString("Med");
 				tempstring3 = getLocalisedString("High");
 				
-				screenRectInner.x = screenRectInner.x;
-				
 				screenRectInner.y = screenRectInner.y + screenRectInner.height - 1f;
 				
 				screenRectInner.width = 245f;
@@ -1412,10 +1409,8 @@ public partial class uiMainLoop : MonoBehaviour
 				// Panels 3 and 4 sit side by side to the right of panel 2, at its y and with its
 				// height of 165. Each is shifted by width - 1 so the borders overlap.
 				screenRectInner.x = screenRectInner.x + screenRectInner.width - 1f;
-				screenRectInner.y = screenRectInner.y;
 				
 				screenRectInner.width = 254f;
-				screenRectInner.height = screenRectInner.height; 
 				
 				firstOffset = 36;
 				secondOffset = 55;
@@ -1448,12 +1443,9 @@ public partial class uiMainLoop : MonoBehaviour
 				sliderSet = true;
 				
 				screenRectInner.x = screenRectInner.x + screenRectInner.width - 1f;
-				screenRectInner.y = screenRectInner.y;
 				
 				screenRectInner.width = 254f;
 
-				screenRectInner.height = screenRectInner.height; 
-				
 				firstOffset = 36;
 				secondOffset = 55;
 				startOffset = 0f;
@@ -1524,11 +1516,7 @@ public partial class uiMainLoop : MonoBehaviour
 					tempstring2 = getLocalisedString("Med");
 					tempstring3 = getLocalisedString("Fast");
 					
-					screenRectInner.x = screenRectInner.x;
-					
 					screenRectInner.y = screenRectInner.y + screenRectInner.height - 1f;
-					
-					screenRectInner.width = screenRectInner.width; 
 					
 					screenRectInner.height = 110f; 
 				
@@ -1551,11 +1539,7 @@ public partial class uiMainLoop : MonoBehaviour
 					//7.
 					sliderSet = true;
 					
-					screenRectInner.x = screenRectInner.x;
-					
 					screenRectInner.y = screenRectInner.y + screenRectInner.height - 1f;
-					
-					screenRectInner.width = screenRectInner.width; 
 					
 					screenRectInner.height = 200f; 
 				
@@ -1588,11 +1572,7 @@ public partial class uiMainLoop : MonoBehaviour
 					//8.
 					sliderSet = true;
 					
-					screenRectInner.x = screenRectInner.x;
-					
 					screenRectInner.y = screenRectInner.y + screenRectInner.height - 1f;
-					
-					screenRectInner.width = screenRectInner.width; 
 					
 					// The penalty panel is the last in its column and fills down to the lowest
 					// bottom reached by the earlier panels. For example, if the left column ends
