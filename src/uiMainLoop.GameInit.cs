@@ -1613,7 +1613,10 @@ public partial class uiMainLoop : MonoBehaviour
 			}
 
 
-            //PARTIAL fix the issue whereby user leaves matches unfinished and subsequent query assumes they are complete and updates and continues
+            // The current round's matches in this league that are still unplayed (played = 0) are
+            // checked one by one against the engine's output files. A match with complete output is
+            // marked played; one left unfinished has its partial output deleted and stays unplayed,
+            // so it is not taken as complete.
             // do we need 2 more details to test that these match ids are for the correct game? - for instance within 2 weeks of each other
             franquery = "SELECT matchID, leagueID, hometeamID, awayteamID, matchtype, seasonnum, roundnum,played, resultsvisible, viewing, fullsim FROM matchschedule WHERE leagueID = " + ui.currLeagueID.ToString() +  " AND seasonnum = " + ui.currSeasonNum.ToString() + " AND roundnum = " + ui.currRoundNum.ToString() + " AND played = 0 ORDER BY matchID;";
 		
