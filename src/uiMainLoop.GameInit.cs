@@ -193,7 +193,7 @@ public partial class uiMainLoop : MonoBehaviour
                 // The height is scaled from the device ratio, so ui_design_width /
                 // ui_design_height matches Screen.width / Screen.height whenever the search
                 // succeeds.
-                float fixedheight = ((float)fixedwidth * (float)devHeight) / ((float)devWidth);
+                float fixedheight = (fixedwidth * devHeight) / devWidth;
 
                 if (fixedheight >= baseheight)
                 {
@@ -1343,7 +1343,7 @@ public partial class uiMainLoop : MonoBehaviour
 		// The background is scaled to cover the whole design area at its own aspect ratio. It is
 		// fitted to the width first, and to the height if that leaves a gap. bgImage must load,
 		// since its size is read here.
-		ui.bgImageRect.width = (float)ui_design_width;
+		ui.bgImageRect.width = ui_design_width;
 		ui.bgImageRect.height = ui_design_width * Convert.ToSingle(bgImage.height) / Convert.ToSingle(bgImage.width);
 		// For example, with a 2048 x 800 image on a 1920 x 1080 design, the width fit gives a
 		// height of 750. That is short, so the height becomes 1080 and the width 1080 * 2048 / 800
@@ -1613,7 +1613,10 @@ public partial class uiMainLoop : MonoBehaviour
 			}
 
 
-            //PARTIAL fix the issue whereby user leaves matches unfinished and subsequent query assumes they are complete and updates and continues
+            // The current round's matches in this league that are still unplayed (played = 0) are
+            // checked one by one against the engine's output files. A match with complete output is
+            // marked played; one left unfinished has its partial output deleted and stays unplayed,
+            // so it is not taken as complete.
             // do we need 2 more details to test that these match ids are for the correct game? - for instance within 2 weeks of each other
             franquery = "SELECT matchID, leagueID, hometeamID, awayteamID, matchtype, seasonnum, roundnum,played, resultsvisible, viewing, fullsim FROM matchschedule WHERE leagueID = " + ui.currLeagueID.ToString() +  " AND seasonnum = " + ui.currSeasonNum.ToString() + " AND roundnum = " + ui.currRoundNum.ToString() + " AND played = 0 ORDER BY matchID;";
 		
