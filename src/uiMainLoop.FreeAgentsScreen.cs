@@ -28,10 +28,7 @@ public partial class uiMainLoop : MonoBehaviour {
 			
 			ui.recentMessageID = 0;
 			
-			if(ui.isLiveGame == false)
-			{
-				ui.currLeagueID = ui.userLeagueID;
-			}
+			ui.currLeagueID = ui.userLeagueID;
 			ui.currRoundNum = getCurrentRoundOfLeague(ui.currLeagueID);
 			ui.currSeasonNum = getCurrentSeasonOfLeague(ui.currLeagueID);
 			

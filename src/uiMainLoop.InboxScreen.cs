@@ -19,9 +19,7 @@ public partial class uiMainLoop : MonoBehaviour {
             if (ui.isLiveGame) {
                 ui.currLeagueID = ui.GRMuserLeagueID;
             }
-            else {
-                ui.currLeagueID = ui.userLeagueID;
-            }
+            ui.currLeagueID = ui.userLeagueID;
             ui.currRoundNum = getCurrentRoundOfLeague(ui.currLeagueID);
             ui.currSeasonNum = getCurrentSeasonOfLeague(ui.currLeagueID);
             // Live games start on menu-2 item 4 and offline games on item 0. Menu 1 always starts

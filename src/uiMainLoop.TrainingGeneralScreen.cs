@@ -25,9 +25,7 @@ public partial class uiMainLoop : MonoBehaviour {
 			
 			ui.recentMessageID = 0;
 			
-			if (!ui.isLiveGame) {
-				ui.currLeagueID = ui.userLeagueID;
-			}
+			ui.currLeagueID = ui.userLeagueID;
 			// Round and season are read for the league set just above, so these lines must stay
 			// after it.
 			ui.currRoundNum = getCurrentRoundOfLeague(ui.currLeagueID);

@@ -27,9 +27,9 @@ public partial class uiMainLoop : MonoBehaviour {
 			// ************** NEW CODE ADDED ON 09/03/2016 FOR PSEUDO PLAYER ***********
 
 			ui.recentMessageID = 0;
-			if (!ui.isLiveGame){ ui.currLeagueID = ui.userLeagueID; }
-			// Round and season are derived from currLeagueID, so they must come after it is set
-			// above.
+			ui.currLeagueID = ui.userLeagueID;
+			// Round and season are derived from currLeagueID, so they must come after it is set on
+			// the line above.
 			ui.currRoundNum = getCurrentRoundOfLeague(ui.currLeagueID);
 			ui.currSeasonNum = getCurrentSeasonOfLeague(ui.currLeagueID);
 		

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Collections;
 using System.IO;
 using System.Linq;
@@ -243,7 +244,6 @@ public class InGameTests
 		string reply = Path.Combine(data, "reply.txt");
 		File.WriteAllText(reply, "\n7;;;1;;;Good win;;;Well played;;;1;;;1;;;##totresults##;;;1");
 		runner.Game.ui.isLiveGame = true;
-		runner.Game.ui.GRMuserLeagueID = runner.Game.ui.userLeagueID;
 		runner.Game.ui.updateGRMTimeSettingsTimer = 100000f;
 		runner.Game.ui.generalqueryscript = "file://" + reply;
 		Open(runner, "inboxClicked");
@@ -314,10 +314,10 @@ public class InGameTests
 	public void LiveInboxKeepsTheLiveLeague()
 	{
 		GameRunner runner = NewGame();
-		// a live login sets only the live league
-		runner.Game.ui.isLiveGame = true;
-		runner.Game.ui.GRMuserLeagueID = runner.Game.ui.userLeagueID;
+		// a live login loads the save's league over the league of an earlier offline game
 		runner.Game.ui.userLeagueID = 0;
+		runner.Game.ui.isLiveGame = true;
+		typeof(uiMainLoop).GetMethod("loadGRMliveFranchise", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(runner.Game, new object[] { false, -1, -1, "", "", "", "" });
 		runner.Game.ui.updateGRMTimeSettingsTimer = 100000f;
 		Open(runner, "inboxClicked");
 		Assert.Equal(runner.Game.ui.GRMuserLeagueID, runner.Game.ui.currLeagueID);
