@@ -167,9 +167,9 @@ public partial class uiMainLoop : MonoBehaviour {
                 // matchtype
                 theLineToAdd = theLineToAdd + myleaguematchtype + ",";
                 // coachsurname
-                theLineToAdd = theLineToAdd + coachFirstName + ",";
-                // coachfirstname
                 theLineToAdd = theLineToAdd + coachLastName + ",";
+                // coachfirstname
+                theLineToAdd = theLineToAdd + coachFirstName + ",";
                 // jerseyid
                 theLineToAdd = theLineToAdd + (i + 1).ToString() + ",";
                 // teamcity

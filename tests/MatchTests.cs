@@ -92,6 +92,8 @@ public class MatchTests
 		Assert.Equal("0 1 1", Cell(db, "SELECT played || ' ' || viewing || ' ' || fullsim FROM matchschedule WHERE " + user + ";"));
 		string init = Path.Combine(data, "custdata", "engine", "csvinput", "internetinit");
 		Assert.Equal(45, File.ReadAllLines(Path.Combine(init, "players.csv")).Length);
+		string[] row = File.ReadAllLines(Path.Combine(init, "players.csv"))[1].Split(',');
+		Assert.Equal(Cell(db, "SELECT surname FROM coaches JOIN teams USING (coachid) WHERE teamid = " + row[2] + ";"), row[6]);
 		Assert.Equal(93, File.ReadAllLines(Path.Combine(init, "fieldstrat.csv")).Length);
 
 		// the viewer plays the match and writes its output, then the game starts again
