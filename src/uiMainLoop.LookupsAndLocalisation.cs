@@ -458,6 +458,7 @@ public partial class uiMainLoop : UnityEngine.MonoBehaviour {
         ui.submittedWagersStatusString = "processing";
         bool generalQueryError = false;
         int numGenQueryAttempts = 3;
+        int numWagersDone = 0;
         string phpScriptURL = string.Empty;
         string generalqueryscript = string.Empty;
 		string query = "SELECT generalqueryscript FROM franchisedetials;";
@@ -574,6 +575,10 @@ public partial class uiMainLoop : UnityEngine.MonoBehaviour {
                 System.GC.Collect();
                 yield return null;
             }
+            if (generalQueryError == false)
+            {
+                numWagersDone = i + 1;
+            }
             System.GC.Collect();
             yield return null;
         }
@@ -584,6 +589,9 @@ public partial class uiMainLoop : UnityEngine.MonoBehaviour {
         }
         else
         {
+            // the wagers already sent leave the slip, so a retry sends only the failed one and the rest
+            System.Array.Copy(ui.unsubmittedWagersTable.wagers, numWagersDone, ui.unsubmittedWagersTable.wagers, 0, ui.unsubmittedWagersTable.numWagers - numWagersDone);
+            ui.unsubmittedWagersTable.numWagers = ui.unsubmittedWagersTable.numWagers - numWagersDone;
             ui.submittedWagersStatusString = "error";
         }
     }

@@ -310,6 +310,55 @@ public class InGameTests
 		league.CloseDB();
 	}
 
+	// When the league server takes the first wager and fails the second, submitting again sends only the second.
+	[Fact]
+	public void ResubmittingAfterAFailedWagerSendsOnlyTheWagersNotYetStored()
+	{
+		GameRunner runner = NewGame();
+		int coach = runner.Game.ui.userCoachID;
+		int season = runner.Game.ui.currSeasonNum;
+		dbAccess league = new dbAccess();
+		league.OpenDB(Path.Combine(data, "league.db"));
+		league.BasicQueryReturnArrayList("CREATE TABLE coaches (coachid INTEGER, wageringbalance REAL);"
+			+ "CREATE TABLE submittedwagers (coachid, gameid, matchid, seasonnum, roundnum, wagerType, wageredOnPlayerid, wageredOnTeamid, wageredOnAdditionalInt, wagerOnAdditionalFloat, wageredDollars, wageredPriceOffered, wagerStatus, wagerDisplayString);"
+			+ "INSERT INTO coaches VALUES (@p0, 100);", coach);
+		bool down = true;
+		WebApplication server = WebApplication.Create(new[] { "--urls", "http://127.0.0.1:0", "--Logging:LogLevel:Default=Warning" });
+		server.MapPost("/{**path}", (HttpRequest r) =>
+		{
+			if (down && r.Form["query"].ToString().Contains("'Second'"))
+				return Results.StatusCode(500);
+			ArrayList rows = league.BasicQueryReturnArrayList(r.Form["query"].ToString());
+			return Results.Text(string.Concat(rows.Cast<ArrayList>().SelectMany(row => row.Cast<object>()).Select(v => v + ";;;")) + "##totresults##;;;" + rows.Count);
+		});
+		server.Start();
+		Environment.SetEnvironmentVariable("WWW_REDIRECT", server.Urls.First());
+		try
+		{
+			runner.Game.ui.db.BasicQueryReturnArrayList("UPDATE franchisedetials SET generalqueryscript = 'http://league/query.php';");
+			runner.Game.ui.unsubmittedWagersTable.numWagers = 2;
+			runner.Game.ui.unsubmittedWagersTable.wagers = new[] { "First", "Second" }.Select(name => new wagerData { coachid = coach, seasonnum = season, wagerType = "wins", wageredDollars = 10, wageredPriceOffered = 2, wagerStatus = -1, wagerDisplayString = name }).ToArray();
+			foreach (bool fails in new[] { true, false })
+			{
+				down = fails;
+				runner.Game.StartCoroutine("COROUTINEsubmitUnsubmittedWagers");
+				for (int f = 0; f < 3000 && runner.Game.ui.submittedWagersStatusString == "processing"; f++)
+				{
+					runner.Run("frames 1");
+					System.Threading.Thread.Sleep(2);
+				}
+				Assert.Equal(fails ? "error" : "ok", runner.Game.ui.submittedWagersStatusString);
+			}
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("WWW_REDIRECT", null);
+			server.DisposeAsync().AsTask().Wait();
+		}
+		Assert.Equal("First Second", string.Join(" ", league.BasicQueryReturnArrayList("SELECT wagerDisplayString FROM submittedwagers ORDER BY rowid;").Cast<ArrayList>().Select(row => row[0])));
+		league.CloseDB();
+	}
+
 	[Fact]
 	public void LiveInboxKeepsTheLiveLeague()
 	{
