@@ -254,7 +254,7 @@ public partial class uiMainLoop : MonoBehaviour
                                 {
                                     float offerValue = getOfferValue(playersToRecruit.players[i], transfermarketfactor);
                                     if(thisTeamBalance < offerValue){
-                                        thisTeamBalance = offerValue;
+                                        offerValue = thisTeamBalance;
                                     }
                                     // Any offer below 1000 is replaced by a flat 1500 or 2000.
                                     // That makes every sub-1000 offer larger than a computed 1000.
@@ -265,7 +265,7 @@ public partial class uiMainLoop : MonoBehaviour
                                         // 1500 and values 500 to 1000 give 2000, which is 499
                                         // against 501 in a thousand. For example, a computed offer
                                         // of 800 becomes 1500 or 2000, while an offer of 1000 or
-                                        // more keeps its computed value.
+                                        // more keeps its value.
                                         if (UnityEngine.Random.Range(1, 1000 + 1) < 500)
                                         {
                                             offerValue = 1500f;
@@ -286,7 +286,7 @@ public partial class uiMainLoop : MonoBehaviour
                                     float offerValue = getOfferValue(playersToRecruit.players[i], freeagentmarketfactor);
                                     if (thisTeamBalance < offerValue)
                                     {
-                                        thisTeamBalance = offerValue;
+                                        offerValue = thisTeamBalance;
                                     }
                                     if (offerValue < 1000f)
                                     {
@@ -309,7 +309,7 @@ public partial class uiMainLoop : MonoBehaviour
                                     float offerValue = getOfferValue(playersToRecruit.players[i], draftmarketfactor);
                                     if (thisTeamBalance < offerValue)
                                     {
-                                        thisTeamBalance = offerValue;
+                                        offerValue = thisTeamBalance;
                                     }
                                     if (offerValue < 1000f)
                                     {

@@ -95,6 +95,19 @@ public class RolloverTests
 		Assert.Equal("-6000 | -10000", Rows(db, "SELECT amount FROM financialtransactions WHERE teamid = 3 AND detials1 IN ('Facility upkeep - Academy', 'Facility upkeep - Medical') ORDER BY detials1;"));
 	}
 
+	// A computer club short of money offers its whole balance, not the player's emv times its market factor.
+	[Fact]
+	public void AComputerClubOffersNoMoreThanItsBalance()
+	{
+		GameRunner runner = NewGame(out string db);
+		runner.Game.ui.updatePlayerOffers = true;
+		runner.Game.ui.db.BasicQueryReturnArrayList("UPDATE matchschedule SET played = 1, dataimported = 1 WHERE roundnum = 1;"
+			+ "UPDATE players SET ovr = 99, emv = 200000, listedfortransfer = 1 WHERE playerid = 1; UPDATE teams SET init_funds = 5000 WHERE teamid = 2;"
+			+ "INSERT INTO transferviewings (playerid, listingteamid, viewingteamid) VALUES (1, 1, 2);");
+		Advance(runner);
+		Assert.Equal("1 5000", Rows(db, "SELECT viewingteamoffercontract, viewingteamoffervalue FROM transferviewings;"));
+	}
+
 	// compstructure 3: once the last regular round is played, 1st hosts 4th and 2nd hosts 3rd; the next
 	// advance pairs the semi winners in a grand final hosted by the better placed; a draw goes to the host.
 	[Fact]
