@@ -268,31 +268,35 @@ public class InGameTests
 		Assert.Equal(uiMainLoop.uiState.home, runner.Game.ui.currState);
 	}
 
-	// The league server charges this season's unpaid wagers and marks just those as paid.
-	[Fact]
-	public void SubmittedWagersOfThisSeasonAreChargedAndMarkedPaid()
+	// The league's database beside the game: the coach with a wagering balance of 100, and no wagers.
+	dbAccess OpenLeague(int coach)
 	{
-		GameRunner runner = NewGame();
-		int coach = runner.Game.ui.userCoachID;
-		int season = runner.Game.ui.currSeasonNum;
 		dbAccess league = new dbAccess();
 		league.OpenDB(Path.Combine(data, "league.db"));
 		league.BasicQueryReturnArrayList("CREATE TABLE coaches (coachid INTEGER, wageringbalance REAL);"
 			+ "CREATE TABLE submittedwagers (coachid, gameid, matchid, seasonnum, roundnum, wagerType, wageredOnPlayerid, wageredOnTeamid, wageredOnAdditionalInt, wagerOnAdditionalFloat, wageredDollars, wageredPriceOffered, wagerStatus, wagerDisplayString);"
-			+ "INSERT INTO coaches VALUES (@p0, 100);"
-			+ "INSERT INTO submittedwagers VALUES (@p0, 1, 1, @p1, 1, 'win', 0, 1, 0, 0, 10, 2, -1, 'This season'), (@p0, 1, 1, @p1 - 1, 1, 'win', 0, 1, 0, 0, 20, 2, -1, 'Last season');", coach, season);
+			+ "INSERT INTO coaches VALUES (@p0, 100);", coach);
+		return league;
+	}
+
+	// Runs the game's coroutine against a league server on this machine that runs each posted query on
+	// the league's database, until the wagers are no longer "processing"; a query holding failingText gets an HTTP 500.
+	static void RunOnLeagueServer(GameRunner runner, dbAccess league, string coroutine, string failingText)
+	{
 		WebApplication server = WebApplication.Create(new[] { "--urls", "http://127.0.0.1:0", "--Logging:LogLevel:Default=Warning" });
 		server.MapPost("/{**path}", (HttpRequest r) =>
 		{
+			if (failingText != null && r.Form["query"].ToString().Contains(failingText))
+				return Results.StatusCode(500);
 			ArrayList rows = league.BasicQueryReturnArrayList(r.Form["query"].ToString());
-			return string.Concat(rows.Cast<ArrayList>().SelectMany(row => row.Cast<object>()).Select(v => v + ";;;")) + "##totresults##;;;" + rows.Count;
+			return Results.Text(string.Concat(rows.Cast<ArrayList>().SelectMany(row => row.Cast<object>()).Select(v => v + ";;;")) + "##totresults##;;;" + rows.Count);
 		});
 		server.Start();
 		Environment.SetEnvironmentVariable("WWW_REDIRECT", server.Urls.First());
 		try
 		{
 			runner.Game.ui.db.BasicQueryReturnArrayList("UPDATE franchisedetials SET generalqueryscript = 'http://league/query.php';");
-			runner.Game.StartCoroutine("COROUTINEgetSubmittedWagers");
+			runner.Game.StartCoroutine(coroutine);
 			for (int f = 0; f < 3000 && runner.Game.ui.submittedWagersStatusString == "processing"; f++)
 			{
 				runner.Run("frames 1");
@@ -304,6 +308,18 @@ public class InGameTests
 			Environment.SetEnvironmentVariable("WWW_REDIRECT", null);
 			server.DisposeAsync().AsTask().Wait();
 		}
+	}
+
+	// The league server charges this season's unpaid wagers and marks just those as paid.
+	[Fact]
+	public void SubmittedWagersOfThisSeasonAreChargedAndMarkedPaid()
+	{
+		GameRunner runner = NewGame();
+		int coach = runner.Game.ui.userCoachID;
+		int season = runner.Game.ui.currSeasonNum;
+		dbAccess league = OpenLeague(coach);
+		league.BasicQueryReturnArrayList("INSERT INTO submittedwagers VALUES (@p0, 1, 1, @p1, 1, 'win', 0, 1, 0, 0, 10, 2, -1, 'This season'), (@p0, 1, 1, @p1 - 1, 1, 'win', 0, 1, 0, 0, 20, 2, -1, 'Last season');", coach, season);
+		RunOnLeagueServer(runner, league, "COROUTINEgetSubmittedWagers", null);
 		Assert.Equal("ok", runner.Game.ui.submittedWagersStatusString);
 		// last season's wager was not charged, so it stays unpaid
 		Assert.Equal("90 0 -1", string.Join(" ", ((ArrayList)league.BasicQueryReturnArrayList("SELECT wageringbalance, (SELECT wagerStatus FROM submittedwagers WHERE seasonnum = @p0), (SELECT wagerStatus FROM submittedwagers WHERE seasonnum = @p0 - 1) FROM coaches;", season)[0]).Cast<object>()));
@@ -317,44 +333,13 @@ public class InGameTests
 		GameRunner runner = NewGame();
 		int coach = runner.Game.ui.userCoachID;
 		int season = runner.Game.ui.currSeasonNum;
-		dbAccess league = new dbAccess();
-		league.OpenDB(Path.Combine(data, "league.db"));
-		league.BasicQueryReturnArrayList("CREATE TABLE coaches (coachid INTEGER, wageringbalance REAL);"
-			+ "CREATE TABLE submittedwagers (coachid, gameid, matchid, seasonnum, roundnum, wagerType, wageredOnPlayerid, wageredOnTeamid, wageredOnAdditionalInt, wagerOnAdditionalFloat, wageredDollars, wageredPriceOffered, wagerStatus, wagerDisplayString);"
-			+ "INSERT INTO coaches VALUES (@p0, 100);", coach);
-		bool down = true;
-		WebApplication server = WebApplication.Create(new[] { "--urls", "http://127.0.0.1:0", "--Logging:LogLevel:Default=Warning" });
-		server.MapPost("/{**path}", (HttpRequest r) =>
-		{
-			if (down && r.Form["query"].ToString().Contains("'Second'"))
-				return Results.StatusCode(500);
-			ArrayList rows = league.BasicQueryReturnArrayList(r.Form["query"].ToString());
-			return Results.Text(string.Concat(rows.Cast<ArrayList>().SelectMany(row => row.Cast<object>()).Select(v => v + ";;;")) + "##totresults##;;;" + rows.Count);
-		});
-		server.Start();
-		Environment.SetEnvironmentVariable("WWW_REDIRECT", server.Urls.First());
-		try
-		{
-			runner.Game.ui.db.BasicQueryReturnArrayList("UPDATE franchisedetials SET generalqueryscript = 'http://league/query.php';");
-			runner.Game.ui.unsubmittedWagersTable.numWagers = 2;
-			runner.Game.ui.unsubmittedWagersTable.wagers = new[] { "First", "Second" }.Select(name => new wagerData { coachid = coach, seasonnum = season, wagerType = "wins", wageredDollars = 10, wageredPriceOffered = 2, wagerStatus = -1, wagerDisplayString = name }).ToArray();
-			foreach (bool fails in new[] { true, false })
-			{
-				down = fails;
-				runner.Game.StartCoroutine("COROUTINEsubmitUnsubmittedWagers");
-				for (int f = 0; f < 3000 && runner.Game.ui.submittedWagersStatusString == "processing"; f++)
-				{
-					runner.Run("frames 1");
-					System.Threading.Thread.Sleep(2);
-				}
-				Assert.Equal(fails ? "error" : "ok", runner.Game.ui.submittedWagersStatusString);
-			}
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("WWW_REDIRECT", null);
-			server.DisposeAsync().AsTask().Wait();
-		}
+		dbAccess league = OpenLeague(coach);
+		runner.Game.ui.unsubmittedWagersTable.numWagers = 2;
+		runner.Game.ui.unsubmittedWagersTable.wagers = new[] { "First", "Second" }.Select(name => new wagerData { coachid = coach, seasonnum = season, wagerType = "wins", wageredDollars = 10, wageredPriceOffered = 2, wagerStatus = -1, wagerDisplayString = name }).ToArray();
+		RunOnLeagueServer(runner, league, "COROUTINEsubmitUnsubmittedWagers", "'Second'");
+		Assert.Equal("error", runner.Game.ui.submittedWagersStatusString);
+		RunOnLeagueServer(runner, league, "COROUTINEsubmitUnsubmittedWagers", null);
+		Assert.Equal("ok", runner.Game.ui.submittedWagersStatusString);
 		Assert.Equal("First Second", string.Join(" ", league.BasicQueryReturnArrayList("SELECT wagerDisplayString FROM submittedwagers ORDER BY rowid;").Cast<ArrayList>().Select(row => row[0])));
 		league.CloseDB();
 	}

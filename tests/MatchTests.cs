@@ -91,8 +91,9 @@ public class MatchTests
 		string user = "roundnum = 1 AND (hometeamID = " + runner.Game.ui.userTeamID + " OR awayteamID = " + runner.Game.ui.userTeamID + ")";
 		Assert.Equal("0 1 1", Cell(db, "SELECT played || ' ' || viewing || ' ' || fullsim FROM matchschedule WHERE " + user + ";"));
 		string init = Path.Combine(data, "custdata", "engine", "csvinput", "internetinit");
-		Assert.Equal(45, File.ReadAllLines(Path.Combine(init, "players.csv")).Length);
-		string[] row = File.ReadAllLines(Path.Combine(init, "players.csv"))[1].Split(',');
+		string[] playerLines = File.ReadAllLines(Path.Combine(init, "players.csv"));
+		Assert.Equal(45, playerLines.Length);
+		string[] row = playerLines[1].Split(',');
 		Assert.Equal(Cell(db, "SELECT surname FROM coaches JOIN teams USING (coachid) WHERE teamid = " + row[2] + ";"), row[6]);
 		Assert.Equal(93, File.ReadAllLines(Path.Combine(init, "fieldstrat.csv")).Length);
 
